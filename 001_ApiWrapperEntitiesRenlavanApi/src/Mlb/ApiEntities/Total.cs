@@ -1,0 +1,119 @@
+namespace ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities
+{
+    using Newtonsoft.Json;
+    public partial class Total
+    {
+        /// <summary>
+        /// Counters are nullable, and a missing key leaves them null instead of 0.
+        /// </summary>
+        [JsonProperty("ab")]
+        public int? Ab { get; set; }
+
+        /// <summary>
+        /// Average stays a string, but OBP, SLG and OPS below bind as doubles. Keep each property's
+        /// type in line with how the feed sends that key.
+        /// </summary>
+        [JsonProperty("avg")]
+        public string Avg { get; set; }
+
+        [JsonProperty("bb")]
+        public int? Bb { get; set; }
+
+        [JsonProperty("bf")]
+        public int? Bf { get; set; }
+
+        [JsonProperty("complete")]
+        public int? Complete { get; set; }
+
+        [JsonProperty("cs")]
+        public int? Cs { get; set; }
+
+        [JsonProperty("d")]
+        public int? D { get; set; }
+
+        [JsonProperty("er")]
+        public int? Er { get; set; }
+
+        /// <summary>
+        /// Shares the DoubleWithDefault handling used for ERA on the team and venue models.
+        /// </summary>
+        [JsonProperty("era")]
+        public DoubleWithDefault Era { get; set; }
+
+        [JsonProperty("h")]
+        public int? H { get; set; }
+
+        [JsonProperty("hbp")]
+        public int? Hbp { get; set; }
+
+        [JsonProperty("hr")]
+        public int? Hr { get; set; }
+
+        [JsonProperty("ibb")]
+        public int? Ibb { get; set; }
+
+        /// <summary>
+        /// Innings pitched comes as two keys of different types, int ip_1 and double ip_2. Keep
+        /// their types as they are so each still binds.
+        /// </summary>
+        [JsonProperty("ip_1")]
+        public int? Ip1 { get; set; }
+
+        [JsonProperty("ip_2")]
+        public double? Ip2 { get; set; }
+
+        [JsonProperty("ktotal")]
+        public int? Ktotal { get; set; }
+
+        [JsonProperty("loss")]
+        public int? Loss { get; set; }
+
+        [JsonProperty("oba")]
+        public double? Oba { get; set; }
+
+        [JsonProperty("obp")]
+        public double? Obp { get; set; }
+
+        [JsonProperty("ops")]
+        public double? Ops { get; set; }
+
+        [JsonProperty("play")]
+        public int? Play { get; set; }
+
+        [JsonProperty("rbi")]
+        public int? Rbi { get; set; }
+
+        [JsonProperty("runs")]
+        public int? Runs { get; set; }
+
+        [JsonProperty("s")]
+        public int? S { get; set; }
+
+        [JsonProperty("save")]
+        public int? Save { get; set; }
+
+        [JsonProperty("sb")]
+        public int? Sb { get; set; }
+
+        [JsonProperty("slg")]
+        public double? Slg { get; set; }
+
+        [JsonProperty("start")]
+        public int? Start { get; set; }
+
+        [JsonProperty("svo")]
+        public int? Svo { get; set; }
+
+        [JsonProperty("t")]
+        public int? T { get; set; }
+
+        [JsonProperty("team_loss")]
+        public int? TeamLoss { get; set; }
+
+        [JsonProperty("team_win")]
+        public int? TeamWin { get; set; }
+
+        [JsonProperty("win")]
+        public int? Win { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+namespace ApiWrapper.Entities.RenlavanApi.Mlb.Responses
+{
+    using System.Collections.Generic;
+    using Newtonsoft.Json;
+    using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
+    using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities.Statistics;
+
+
+    /// <summary>
+    /// Statistical leaders for a season, listed per league.
+    /// </summary>
+    public class LeagueLeaders
+    {
+        [JsonProperty("season")]
+        public Season Season { get; set; }
+
+        [JsonProperty("leagues")]
+        public List<League> Leagues { get; set; }
+
+        [JsonProperty("_comment")]
+        public string Comment { get; set; }
+    }
+}

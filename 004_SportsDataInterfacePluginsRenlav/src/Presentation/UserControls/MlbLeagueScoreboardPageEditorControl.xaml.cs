@@ -1,0 +1,19 @@
+namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.UserControls
+{
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// Interaction logic for MlbLeagueScoreboardPageEditorControl.
+    /// </summary>
+    public partial class MlbLeagueScoreboardPageEditorControl : UserControl
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MlbLeagueScoreboardPageEditorControl"/> class.
+        /// </summary>
+        public MlbLeagueScoreboardPageEditorControl()
+        {
+            // Loads the paired XAML; like the conference editor, the markup is an empty Grid.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SportsDataInterface.Domain.Projects.Enums
+{
+    /// <summary>
+    /// Only a None value is defined.
+    /// </summary>
+    public enum PageReportRowIndex
+    {
+        None
+    }
+}

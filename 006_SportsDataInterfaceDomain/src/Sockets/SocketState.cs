@@ -1,0 +1,14 @@
+namespace SportsDataInterface.Domain.Sockets
+{
+    /// <summary>
+    /// Order runs from Connecting through Closed.
+    /// </summary>
+    public enum SocketState
+    {
+        Connecting,
+        Connected,
+        Listening,
+        Closing,
+        Closed
+    }
+}

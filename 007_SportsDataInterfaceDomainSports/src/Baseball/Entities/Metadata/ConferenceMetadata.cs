@@ -1,0 +1,12 @@
+namespace SportsDataInterface.Domain.Sports.Baseball.Entities.Metadata
+{
+    public class ConferenceMetadata : BaseEntity
+    {
+        public string Name { get; set; }
+        public string Alias { get; set; }
+        /// <summary>
+        /// Sort key for ConferenceStandings.CompareTo; lower values sort first.
+        /// </summary>
+        public int Order { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+namespace SportsDataInterface.Domain.Sports.Baseball.Entities
+{
+    public class Score
+    {
+        public Score() { }
+
+        /// <summary>
+        /// A null source leaves every value at its default.
+        /// </summary>
+        public Score(Score clone)
+        {
+            if (clone == null)
+                return;
+
+            Runs = clone.Runs;
+            Hits = clone.Hits;
+            Errors = clone.Errors;
+            LeftOnBase = clone.LeftOnBase;
+            InningNumber = clone.InningNumber;
+        }
+
+        /// <summary>
+        /// Nullable, so an unreported figure differs from a real zero.
+        /// </summary>
+        public int? Runs { get; set; }
+
+        public int? Hits { get; set; }
+
+        public int? Errors { get; set; }
+
+        public int LeftOnBase { get; set; }
+
+        public int? InningNumber { get; set; }
+    }
+}

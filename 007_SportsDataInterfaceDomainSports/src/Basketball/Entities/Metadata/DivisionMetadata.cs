@@ -1,0 +1,14 @@
+namespace SportsDataInterface.Domain.Sports.Basketball.Entities.Metadata
+{
+    public class DivisionMetadata : BaseEntity
+    {
+        public string Name { get; set; }
+
+        public string Alias { get; set; }
+
+        /// <summary>
+        /// Sort key read by DivisionStandings.CompareTo; lower values sort first.
+        /// </summary>
+        public int Order { get; set; }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using SportsDataInterface.Domain.Sports.Basketball.Entities;
+using SportsDataInterface.Domain.Sports.Common.Entities;
+using SportsDataInterface.Domain.Sports.Common.Formulas;
+
+namespace SportsDataInterface.Domain.Sports.Basketball.Services
+{
+    public class GameStartersContext : TeamContext
+    {
+        public GameStartersContext(BasketballPageService pageService, BasketballDataService dataService, Int32 teamIndex, Boolean usePreferredTeam, Boolean sortByPosition) 
+            : base(pageService, dataService, teamIndex, usePreferredTeam)
+        {
+            SortByPosition = sortByPosition;
+        }
+
+        public Boolean SortByPosition { get; }
+
+        /// <summary>
+        /// Field 0 is the team; any higher field returns the full starter list, not one player per
+        /// field. A negative field or a missing team gives null.
+        /// </summary>
+        public override IEnumerable<Object> GetFieldEntities(Int32 fieldIndex)
+        {
+            Team team = GetTeamByIndex(TeamIndex);
+            if ((team == null) || (fieldIndex < 0))
+                return null;
+
+            if (fieldIndex == 0)
+                return CreateEntityList(team);
+
+            // The players are filtered by IsStarter and optionally ordered by position.
+            return CreateEntityList( GetPlayers(TeamIndex, x => x.IsStarter, true, SortByPosition));
+        }
+
+        /// <summary>
+        /// Only away (0) and home (1) have starter tokens; field 1 for home sorted by position
+        /// gives "currentgame.home.starterbypos1". Field 0 uses the base team prefix.
+        /// </summary>
+        public override String GetTokenPrefix(Int32 fieldIndex)
+        {
+            if (fieldIndex > 0)
+            {
+                switch (TeamIndex)
+                {
+                    case 0:
+                        return $"currentgame.away.starter{(SortByPosition ? "bypos" : "")}{fieldIndex}";
+                    case 1:
+                        return $"currentgame.home.starter{(SortByPosition ? "bypos" : "")}{fieldIndex}";
+                    default:
+                        return null;
+                }
+            }
+
+            return base.GetTokenPrefix(fieldIndex);
+        }
+
+        public override IEnumerable<Object> EvaluateVariable(String name)
+        {
+            switch (name)
+            {
+                case "Page.Players":
+                    return GetPlayers(TeamIndex, x => x.IsStarter, true, SortByPosition);
+                default:
+                    return base.EvaluateVariable(name);
+            }
+        }
+    }
+}
