@@ -1,4 +1,5 @@
 using SportsDataInterface.Domain;
+using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
 using System;
 
@@ -74,6 +75,7 @@ namespace SportsDataInterface.Presentation.Common.Editors
 				// The name is stored trimmed, so "  Foo " is saved as "Foo".
 				_entity.Name = Name.Trim();
 				IsEditing = false;
+				DependencyManager.Instance.ResolveInstance<IProjectManager>()?.Save();
 
 				Updated?.Invoke(this, EventArgs.Empty);
 			}

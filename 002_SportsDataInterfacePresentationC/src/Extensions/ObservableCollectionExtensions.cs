@@ -56,11 +56,11 @@ namespace SportsDataInterface.Presentation.Common.Extensions
             switch (moveOperation)
             {
                 case MoveOperation.Up:
-                case MoveOperation.Top:
+                case MoveOperation.ToTop:
                     return index > 0;
 
                 case MoveOperation.Down:
-                case MoveOperation.Bottom:
+                case MoveOperation.ToBottom:
                     return index < collection.Count - 1;
 
                 default:
@@ -79,7 +79,7 @@ namespace SportsDataInterface.Presentation.Common.Extensions
                     collection.Move(index, index - 1);
                     break;
 
-                case MoveOperation.Top:
+                case MoveOperation.ToTop:
                     collection.Move(index, 0);
                     break;
 
@@ -87,7 +87,7 @@ namespace SportsDataInterface.Presentation.Common.Extensions
                     collection.Move(index, index + 1);
                     break;
 
-                case MoveOperation.Bottom:
+                case MoveOperation.ToBottom:
                     collection.Move(index, collection.Count - 1);
                     break;
             }

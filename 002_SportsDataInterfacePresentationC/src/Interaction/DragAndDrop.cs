@@ -249,7 +249,7 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 			// The modifier state is read live, so the Ctrl key handlers refresh the indicator and
 			// tooltip.
 			return ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control) ?
-				DragAndDropMode.Convert : DragAndDropMode.Move;
+				DragAndDropMode.Copy : DragAndDropMode.Move;
 		}
 
 		//Releases control's mouse resources and event listeners.
@@ -541,5 +541,22 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 		}
 
 		#endregion
+	}
+
+	public enum DragAndDropMode
+	{
+	    Move,
+	    Copy
+	}
+
+	public enum DragAndDropLocation
+	{
+	    Above,
+	    Below,
+	    Into,
+	    /// <summary>
+	    /// None comes last, so Above, Below and Into keep values 0 to 2.
+	    /// </summary>
+	    None
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using SportsDataInterface.Domain.Controls;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
 

@@ -40,9 +40,9 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
             int count = container.Where( x => x.Type == type ).Count() + 1;
             switch ( type )
             {
-                case PageType.RequestPage:
+                case PageType.Request:
                     return string.Format("Request Page {0}", count);
-                case PageType.LinkedPage:
+                case PageType.Linked:
                     return string.Format("Linked Page {0}", count);
                 case PageType.LiveInsert:
                     return string.Format("Live Insert {0}", count);

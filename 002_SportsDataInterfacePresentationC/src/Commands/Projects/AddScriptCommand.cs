@@ -41,9 +41,9 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
         {
             switch ( type )
             {
-                case ScriptType.UserScript:
+                case ScriptType.CustomField:
                     return ProjectManager.GenerateUniqueScriptName( "User Script" );
-                case ScriptType.HelperScript:
+                case ScriptType.Helper:
                     return ProjectManager.GenerateUniqueScriptName( "helper" );
                 default:
 			        throw new InvalidOperationException( "No script type specified" );

@@ -29,7 +29,7 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
         public override void Execute(object parameter)
         {
             // Custom field: Go directly to script
-            if (FieldType.Custom == _field.Type)
+            if (FieldType.CustomField == _field.Type)
             {
                 var mainWindow = DependencyManager.Instance.ResolveInstance<IMainWindow>();
                 if (null == mainWindow) return;
@@ -46,7 +46,7 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
             }
 
             // Text/values: Custom UI for editing data
-            if (FieldType.Values == _field.Type)
+            if (FieldType.Script == _field.Type)
             {
                 // Values fields get the script dialog and then a save. Every other field type does
                 // nothing, which matches CanExecute.
@@ -66,9 +66,9 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
             // and all other types are disabled.
             switch (_field.Type)
             {
-                case FieldType.Custom:
+                case FieldType.CustomField:
                     return !string.IsNullOrEmpty(_field.CustomFieldId);
-                case FieldType.Values:
+                case FieldType.Script:
                     return true;
             }
             return false;

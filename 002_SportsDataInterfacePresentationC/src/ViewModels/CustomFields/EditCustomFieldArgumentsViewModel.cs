@@ -72,7 +72,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.CustomFields
         Script GetScript()
         {
             // Only UserScript fields with a script id can resolve a script.
-            if (_field.Type != FieldType.UserScript || string.IsNullOrEmpty(_field.CustomFieldId))
+            if (_field.Type != FieldType.CustomField || string.IsNullOrEmpty(_field.CustomFieldId))
                 return null;
 
             var projectMgr = DependencyManager.Instance.ResolveInstance<IProjectManager>();
@@ -82,7 +82,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.CustomFields
 
             // Matches by id across all folders and takes the first; a script of another type with
             // the same id is skipped.
-            return allScripts.FirstOrDefault(x => x.Id == _field.CustomFieldId && x.Type == ScriptType.UserScript);
+            return allScripts.FirstOrDefault(x => x.Id == _field.CustomFieldId && x.Type == ScriptType.CustomField);
         }
 
 

@@ -31,7 +31,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.CustomFields
                 foreach (var script in scriptFolder.Scripts)
                 {
                     // Only user scripts can be assigned
-                    if (script.Type != ScriptType.UserScript)
+                    if (script.Type != ScriptType.CustomField)
                         continue;
 
                     scriptFolderVm.Scripts.Add(new ScriptViewModel(script));

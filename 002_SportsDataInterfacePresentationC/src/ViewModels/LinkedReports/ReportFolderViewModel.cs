@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SportsDataInterface.Domain.Collections;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Presentation.Common.Interfaces;
 

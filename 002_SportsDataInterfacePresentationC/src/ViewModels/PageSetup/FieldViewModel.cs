@@ -146,7 +146,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
         {
             switch (Model.Type)
             {
-                case FieldType.Value:
+                case FieldType.Tag:
                     Value.InsertTag(tag);
                     break;
 
@@ -160,7 +160,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
         {
             switch (Model.Type)
             {
-                case FieldType.Value:
+                case FieldType.Tag:
                 case FieldType.Expression:
                     return true;
 

@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Presentation.Common.ViewModels.Projects;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;

@@ -25,7 +25,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
             // All three add commands target this folder's page list and differ only in page type.
             AddRequestPageCommand = new AddPageCommand(model.Pages, PageType.Request);
             AddLinkedPageCommand = new AddPageCommand(model.Pages, PageType.Linked);
-            AddLiveInsertCommand = new AddPageCommand(model.Pages, PageType.Live);
+            AddLiveInsertCommand = new AddPageCommand(model.Pages, PageType.LiveInsert);
             RemovePageFolderCommand = new RemovePageFolderCommand(model);
 
             // The handler is attached before the first sync, so no change to the page list is

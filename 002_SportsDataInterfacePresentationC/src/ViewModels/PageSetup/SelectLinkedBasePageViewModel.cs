@@ -1,5 +1,6 @@
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.Projects.Enums;
 using SportsDataInterface.Presentation.Common.Interfaces;
 namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
 {
@@ -24,7 +25,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
                 foreach (Page page in folder.Pages)
                 {
                     // Only base pages may be linked, so other page types are skipped.
-                    if (page.Type != PageType.Base)
+                    if (page.Type != PageType.Request)
                         continue;
                     folderModel.Pages.Add(new PageViewModel(page));
                 }

@@ -1,6 +1,5 @@
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Presentation.Common.ViewModels.Projects;
 using System.Linq;
 using System.Windows.Input;
 

@@ -21,8 +21,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.ScriptEditor
             // The browse command reports the chosen tag path through BrowseTags, which inserts it
             // into the script document.
             BrowseTagsCommand = new BrowseTagsCommand(field, BrowseTags, () => true);
-            CreateUserScriptCommand = new CreateScriptCommand(this, ScriptType.UserScript);
-            CreateHelperFunctionCommand = new CreateScriptCommand(this, ScriptType.HelperFunction);
+            CreateUserScriptCommand = new CreateScriptCommand(this, ScriptType.CustomField);
+            CreateHelperFunctionCommand = new CreateScriptCommand(this, ScriptType.Helper);
         }
 
         public Field Field { get; }

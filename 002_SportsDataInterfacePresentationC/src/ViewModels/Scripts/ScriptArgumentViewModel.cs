@@ -1,4 +1,3 @@
-using SportsDataInterface.Domain.Controls;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Presentation.Common.Commands.Projects;
 using SportsDataInterface.Presentation.Common.Interaction;

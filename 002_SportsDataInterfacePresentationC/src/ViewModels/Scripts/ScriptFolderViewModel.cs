@@ -30,7 +30,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
 
       public ScriptFolderViewModel(ScriptFolder model) : base(model)
       {
-         AddCustomFieldCommand = new AddScriptCommand(model.Scripts, ScriptType.CustomFields);
+         AddCustomFieldCommand = new AddScriptCommand(model.Scripts, ScriptType.CustomField);
          AddHelperCommand = new AddScriptCommand(model.Scripts, ScriptType.Helper);
          RemoveScriptFolderCommand = new RemoveScriptFolderCommand(model);
 

@@ -10,6 +10,7 @@ using SportsDataInterface.Presentation.Common.ViewModels;
 using SportsDataInterface.Presentation.Common.Interfaces;
 using SportsDataInterface.Presentation.Common.Commands.Projects;
 using SportsDataInterface.Presentation.Common.Interaction;
+using SportsDataInterface.Presentation.Common.Extensions;
 
 namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
 {
@@ -74,7 +75,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
          switch (e.PropertyName)
          {
             // This matches on the name string "Name", which Script's Name property also raises.
-            case nameof(Project.Name):
+            case nameof(Script.Name):
                this.NotifyPropertyChanged(nameof(Name));
                break;
 

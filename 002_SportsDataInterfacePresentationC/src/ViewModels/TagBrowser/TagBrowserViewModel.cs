@@ -217,11 +217,11 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
             // skipped.
             switch (_page.Type)
             {
-                case PageType.GraphicsPage:
-                case PageType.ExtDataPage:
+                case PageType.Request:
+                case PageType.Linked:
                     _pageProcessor = DependencyManager.Instance.ResolveInstance<IRequestPageProcessor>();
                     break;
-                case PageType.LiveInsertPage:
+                case PageType.LiveInsert:
                     _pageProcessor = DependencyManager.Instance.ResolveInstance<ILiveInsertProcessor>();
                     break;
             }
@@ -246,14 +246,14 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
         private void LoadPageNumbers()
         {
             // Live insert pages have no page numbers; the fetch then receives a null page number.
-            if (_page.Type == PageType.LiveInsertPage)
+            if (_page.Type == PageType.LiveInsert)
             {
                 return;
             }
 
             Page page = _page;
             
-            if (page.Type == PageType.ExtDataPage)
+            if (page.Type == PageType.Linked)
             {
                 // An external data page takes its single page number from its own
                 // LinkedPageNumber, but it gets no entry at all when no linked base page is found.

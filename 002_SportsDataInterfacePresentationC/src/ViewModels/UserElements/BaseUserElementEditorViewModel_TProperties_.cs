@@ -6,6 +6,14 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.UserElements
     public abstract partial class BaseUserElementEditorViewModel<TProperties> : BaseUserElementEditorViewModel
         where TProperties : UserElementProperties
     {
+        /// <summary>
+        /// The editor works on a copy, which Save syncs back to the element.
+        /// </summary>
+        public BaseUserElementEditorViewModel(UserElement userElement) : base(userElement)
+        {
+            Properties = (TProperties)userElement.Properties.Duplicate();
+        }
+
         public TProperties Properties { get; }
 
         /// <summary>

@@ -6,6 +6,12 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.UserElements
         where TState : UserElementState
         where TProperties : UserElementProperties
     {
+        public BaseUserElementViewModel(UserElement userElement) : base(userElement)
+        {
+            State = (TState)userElement.State;
+            Properties = (TProperties)userElement.Properties;
+        }
+
         /// <summary>
         /// Typed views of the element's state and its properties.
         /// </summary>

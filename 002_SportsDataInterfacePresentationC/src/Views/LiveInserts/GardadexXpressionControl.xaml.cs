@@ -1,4 +1,3 @@
-using SportsDataInterface.Presentation.Common.ViewModels.ArtBoard;
 using SportsDataInterface.Presentation.Common.ViewModels.LiveInserts;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,19 +1,8 @@
-using SportsDataInterface.Constants;
 using SportsDataInterface.Domain.Extensions;
-using SportsDataInterface.Domain.Resources.Reports;
-using SportsDataInterface.Domain.SafeTimers;
-using SportsDataInterface.Presentation.Common.Dispatcher;
-using SportsDataInterface.Presentation.Common.Models;
 using SportsDataInterface.Presentation.Common.ViewModels.Reports;
 using System.Windows;
 using System.Windows.Controls;
-using SportsDataInterface.Presentation.Common.EventMessages.LiveInserts;
 using SportsDataInterface.Presentation.Common.ViewModels.LiveInserts;
-using SportsDataInterface.Presentation.Common.EventMessages.Events;
-using SportsDataInterface.Domain.Resources.Events;
-using SportsDataInterface.Domain.Resources.LiveInserts;
-using SportsDataInterface.Domain.Resources.Engines.LiveInserts;
-using SportsDataInterface.Presentation.Common.Common;
 
 namespace SportsDataInterface.Presentation.Common.Views.LiveInserts
 {

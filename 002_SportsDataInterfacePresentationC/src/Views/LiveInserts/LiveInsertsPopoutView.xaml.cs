@@ -1,8 +1,4 @@
-using SportsDataInterface.Domain.Services.AlertService;
-using SportsDataInterface.Presentation.Common.EventMessages.LiveInserts;
 using SportsDataInterface.Presentation.Common.ViewModels.LiveInserts;
-using SportsDataInterface.Presentation.Common.Views.Scoring;
-using SportsDataInterface.Presentation.Common.Windows;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -38,7 +38,7 @@ namespace SportsDataInterface.Presentation.Common.Views.LiveInserts
 
         private void SettingsManager_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(BaseSettingsManager.LiveInsertShowOutput))
+            if (e.PropertyName == nameof(GlobalSettingsManager.LiveInsertShowOutput))
             {
                 this.UpdateOutputVisibility();
             }

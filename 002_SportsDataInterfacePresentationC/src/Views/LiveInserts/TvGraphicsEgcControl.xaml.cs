@@ -1,14 +1,5 @@
-using SportsDataInterface.Constants;
-using SportsDataInterface.Domain.Resources.Engines;
-using SportsDataInterface.Domain.Resources.Events;
-using SportsDataInterface.Domain.Resources.Reports;
-using SportsDataInterface.Domain.Resources.Rounds;
 using SportsDataInterface.Domain.Services;
-using SportsDataInterface.Domain.Services.PageSetup;
-using SportsDataInterface.Presentation.Common.Common;
-using SportsDataInterface.Presentation.Common.EventMessages.Events;
 using SportsDataInterface.Presentation.Common.Extensions;
-using SportsDataInterface.Presentation.Common.Models;
 using SportsDataInterface.Presentation.Common.ViewModels.LiveInserts;
 using System.Windows;
 using System.Windows.Controls;

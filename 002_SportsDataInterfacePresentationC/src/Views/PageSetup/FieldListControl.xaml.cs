@@ -1,5 +1,4 @@
 using SportsDataInterface.Presentation.Common.Managers;
-using SportsDataInterface.Presentation.Common.Utilities;
 using SportsDataInterface.Presentation.Common.ViewModels.PageSetup;
 
 using System;

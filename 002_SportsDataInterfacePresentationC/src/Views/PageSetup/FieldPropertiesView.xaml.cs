@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.Reports;
 
 using System.Windows;
 using System.Windows.Controls;

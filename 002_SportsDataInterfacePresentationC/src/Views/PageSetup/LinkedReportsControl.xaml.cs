@@ -1,21 +1,10 @@
-using SportsDataInterface.Constants;
-using SportsDataInterface.Domain.Resources.Engines;
-using SportsDataInterface.Domain.Resources.Events;
-using SportsDataInterface.Domain.Resources.Rounds;
 using SportsDataInterface.Domain.Services;
-using SportsDataInterface.Domain.Services.PageSetup;
-using SportsDataInterface.Presentation.Common.Common;
-using SportsDataInterface.Presentation.Common.EventMessages.Events;
-using SportsDataInterface.Presentation.Common.EventMessages.Reports;
 using SportsDataInterface.Presentation.Common.Extensions;
-using SportsDataInterface.Presentation.Common.Models;
 using SportsDataInterface.Presentation.Common.ViewModels.PageSetup;
 using System.Dynamic;
 using System.Timers;
 using System.Windows;
 using System.Windows.Threading;
-using SportsDataInterface.Domain.Util.POService;
-using SportsDataInterface.Presentation.Common.Rossxpression.Dataset.MessageModel;
 
 namespace SportsDataInterface.Presentation.Common.Views.PageSetup
 {

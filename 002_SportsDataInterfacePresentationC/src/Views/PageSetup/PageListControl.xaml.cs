@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using SportsDataInterface.Domain.Resources.Reports;
-using SportsDataInterface.Presentation.Common.Windows;
 
 namespace SportsDataInterface.Presentation.Common.Views.PageSetup
 {

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using SportsDataInterface.Presentation.Common.ViewModels.PageSetup;
-using SportsDataInterface.Presentation.Common.Windows;
-using SportsDataInterface.Domain.Services.FormattingService;
-using SportsDataInterface.Domain.Resources.Reports;
 using SportsDataInterface.Domain.Services;
 
 namespace SportsDataInterface.Presentation.Common.Views.PageSetup
