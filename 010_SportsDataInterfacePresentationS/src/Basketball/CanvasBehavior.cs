@@ -51,8 +51,8 @@ namespace SportsDataInterface.Presentation.Sports.Basketball
                 // Grey is used when a shot has no team. Otherwise the team's hex colour comes from
                 // the resource manager.
                 string teamBackgroundColor = "#808080";
-                if (shotInformation.TeamAttribution != null)
-                    teamBackgroundColor = TeamResourceManager.Instance.GetTeamResourceElement(shotInformation.TeamAttribution.Id).UiColorHex;
+                if (shotInformation.AttributionTeam != null)
+                    teamBackgroundColor = TeamResourceManager.Instance.GetTeamResourceElement(shotInformation.AttributionTeam.Id).UiColorHex;
                 var teamBackgroundColorBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(teamBackgroundColor));
 
                 var ell = new Ellipse
@@ -61,7 +61,7 @@ namespace SportsDataInterface.Presentation.Sports.Basketball
                     Height = 10,
                     ToolTip = shotInformation.Type +
                               (shotInformation.Success ? " " : " MISS ") + "(" +
-                              shotInformation.PlayerAttribution?.FirstName + " " + shotInformation.PlayerAttribution?.LastName + ")"
+                              shotInformation.AttributionPlayer?.Metadata?.FirstName + " " + shotInformation.AttributionPlayer?.Metadata?.LastName + ")"
                 };
                 // Short delays make tooltips appear quickly when moving across closely packed
                 // dots.
