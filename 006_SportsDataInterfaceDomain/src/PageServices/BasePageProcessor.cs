@@ -377,7 +377,7 @@ namespace SportsDataInterface.Domain.PageServices
 
 			// Process normal pages if there is no valid matched context entity
 			// NOTE: this is necessary when the user is enabling a 'normal' page
-			if (page.Type == PageType.Normal && contextData == null)
+			if (page.Type == PageType.Request && contextData == null)
 			{
 				return;
 			}

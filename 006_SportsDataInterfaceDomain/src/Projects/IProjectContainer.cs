@@ -1,6 +1,5 @@
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Projects.Collections;
-using SportsDataInterface.Domain.Projects.CollectionViews;
 
 namespace SportsDataInterface.Domain.Projects
 {

@@ -109,9 +109,9 @@ namespace SportsDataInterface.Domain.Projects
 
       private static void GetCustomFieldDependencies(IProjectContainer projectContainer, List<ProjectDependency> dependencies, Script script)
       {
-         // Only scripts of type ScriptType.Genrated are checked. Fields using any other script
+         // Only scripts of type ScriptType.CustomField are checked. Fields using any other script
          // type are never listed.
-         if (script.Type != ScriptType.Genrated)
+         if (script.Type != ScriptType.CustomField)
             return;
 
          foreach (var pageFolder in projectContainer.PageFolders)

@@ -1,4 +1,3 @@
-using SportsDataInterface.Domain.Cache;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Projects;
 using TVGraphics.Tokens;

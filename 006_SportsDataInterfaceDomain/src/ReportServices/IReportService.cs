@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TVGraphics.Tokens;
 using SportsDataInterface.Domain.Projects;
 using System.Threading.Tasks;
-using Utils = SportsDataInterface.Domain.Utilities.Utils;
 
 namespace SportsDataInterface.Domain.ReportServices
 {

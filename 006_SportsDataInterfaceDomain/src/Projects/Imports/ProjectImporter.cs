@@ -18,7 +18,7 @@ using NewPage = SportsDataInterface.Domain.Projects.Imports.New.Page;
 using NewPageFolder = SportsDataInterface.Domain.Projects.Imports.New.PageFolder;
 
 using OldField = SportsDataInterface.Domain.Projects.Imports.Old.Field;
-using NewField = SportsDataInterface.Domain.Projects.Imports.New.Field;
+using NewField = SportsDataInterface.Domain.Projects.Field;
 
 using OldLinkedReport = SportsDataInterface.Domain.Projects.Imports.Old.LinkedReport;
 using NewLinkedReport = SportsDataInterface.Domain.Projects.Imports.New.LinkedReport;
@@ -30,8 +30,8 @@ using OldReportTeamFilter = SportsDataInterface.Domain.Projects.Imports.Old.Repo
 using NewFilterPresets = SportsDataInterface.Domain.Projects.Imports.New.FilterPresets;
 using NewFilterPreset = SportsDataInterface.Domain.Projects.Imports.New.FilterPreset;
 using NewFilterPresetValue = SportsDataInterface.Domain.Projects.Imports.New.FilterPresetValue;
-using NewReportColumnSorting = SportsDataInterface.Domain.Projects.Imports.New.ReportColumnSorting;
-using NewReportColumnSort = SportsDataInterface.Domain.Projects.Imports.New.ReportColumnSort;
+using NewReportColumnSorting = SportsDataInterface.Domain.ReportServices.ReportColumnSorting;
+using NewReportColumnSort = SportsDataInterface.Domain.ReportServices.ReportColumnSort;
 
 using OldScript = SportsDataInterface.Domain.Projects.Imports.Old.Script;
 using NewScript = SportsDataInterface.Domain.Projects.Imports.New.Script;
@@ -56,9 +56,9 @@ using NewMlbConferenceStandingsPageProperties = SportsDataInterface.Domain.Proje
 using NewMlbConferenceScoreboardPageProperties = SportsDataInterface.Domain.Projects.Imports.New.MlbConferenceScoreboardPageProperties;
 using NewMlbLeagueScoreboardPageProperties = SportsDataInterface.Domain.Projects.Imports.New.MlbLeagueScoreboardPageProperties;
 
-using NewFieldType = SportsDataInterface.Domain.Projects.Imports.New.FieldType;
-using NewCustomFieldArgument = SportsDataInterface.Domain.Projects.Imports.New.CustomFieldArgument;
-using NewCustomFieldKey = SportsDataInterface.Domain.Projects.Imports.New.CustomFieldKey;
+using NewFieldType = SportsDataInterface.Domain.Projects.Enums.FieldType;
+using NewCustomFieldArgument = SportsDataInterface.Domain.Projects.CustomFieldArgument;
+using NewCustomFieldKey = SportsDataInterface.Domain.Projects.CustomFieldKey;
 
 using NewScriptType = SportsDataInterface.Domain.Projects.Imports.New.ScriptType;
 using NewScriptArgument = SportsDataInterface.Domain.Projects.Imports.New.ScriptArgument;
@@ -589,13 +589,13 @@ namespace SportsDataInterface.Domain.Projects.Imports
         {
             switch (field.Type)
             {
-                case Imports.New.FieldType.Tag:
+                case NewFieldType.Tag:
                     // This is a substring test, so any tag text containing "report" anywhere is
                     // sent on. A '{' anywhere in the value switches to compound handling.
                     if (!field.Value.Contains("report")) return;
                     field.Value = TransformReportTag(field.Value, field.Value.Contains("{"));
                     break;
-                case Imports.New.FieldType.CustomField:
+                case NewFieldType.CustomField:
                     foreach (var argument in field.CustomFieldArguments)
                     {
                         // Custom field arguments are rewritten only when flagged as tags and when

@@ -21,37 +21,6 @@ namespace SportsDataInterface.Domain.Projects.Imports.New
 
 	#endregion Base
 
-	#region Custom Fields
-
-	public class CustomFieldArgument : BaseEntity
-	{
-		[XmlAttribute("is-tag")] public bool IsTag { get; set; } = true;
-		[XmlAttribute("value")]  public string Value { get; set; } = string.Empty;
-	}
-
-	public class CustomFieldKey : BaseEntity
-	{
-		[XmlAttribute("value")] public string Value { get; set; } = string.Empty;
-	}
-
-	#endregion Custom Fields
-
-	#region Fields
-
-	public class Field : BaseEntity
-	{
-		[XmlAttribute("tab")]             public string Tab { get; set; } = string.Empty;
-		[XmlAttribute("value")]           public string Value { get; set; } = string.Empty;
-		[XmlAttribute("type")]            public FieldType Type { get; set; } = FieldType.Tag;
-		[XmlAttribute("index")]           public int Index { get; set; } = 0;
-		[XmlAttribute("custom-field-id")] public string CustomFieldId { get; set; } = string.Empty;
-
-		public List<CustomFieldArgument> CustomFieldArguments { get; } = new List<CustomFieldArgument>();
-		public List<CustomFieldKey>      CustomFieldKeys      { get; } = new List<CustomFieldKey>();
-	}
-
-	#endregion Fields
-
 	#region Filters
 
 	public class FilterPresets : List<FilterPreset>
@@ -469,19 +438,6 @@ namespace SportsDataInterface.Domain.Projects.Imports.New
 		[XmlAttribute("service-name")]              public string ServiceName { get; set; } = "Radar 360 MLB";
 		public PropertyBag Properties { get; set; } = new PropertyBag();
 	}
-
-	/// <summary>
-	/// SortDirection defaults to 1; Id has no default and stays null when absent.
-	/// </summary>
-	public class ReportColumnSort
-	{
-		[JsonProperty("id")]            public string Id { get; set; }
-		[JsonProperty("name")]          public string Name { get; set; } = string.Empty;
-		[JsonProperty("sortDirection")] public int SortDirection { get; set; } = 1;
-	}
-
-	public class ReportColumnSorting : List<ReportColumnSort>
-	{}
 
 	public class ReportFolder : BaseNamedEntity
 	{
