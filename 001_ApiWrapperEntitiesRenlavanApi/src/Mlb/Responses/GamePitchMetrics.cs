@@ -2,7 +2,6 @@ namespace ApiWrapper.Entities.RenlavanApi.Mlb.Responses
 {
     using Newtonsoft.Json;
     using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
-    using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities.Statistics;
 
 
     /// <summary>

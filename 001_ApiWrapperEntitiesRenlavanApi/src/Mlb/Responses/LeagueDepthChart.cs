@@ -3,7 +3,6 @@ namespace ApiWrapper.Entities.RenlavanApi.Mlb.Responses
     using System.Collections.Generic;
     using Newtonsoft.Json;
     using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
-    using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities.Statistics;
 
 
     /// <summary>

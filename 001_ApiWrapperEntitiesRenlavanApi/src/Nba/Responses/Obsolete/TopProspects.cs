@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
+using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities.TeamInformation;
+using Newtonsoft.Json;
+
+namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses.Obsolete
+{
+    /// <summary>
+    /// Top-ranked draft prospects of one year. The feed no longer serves it.
+    /// </summary>
+    public class TopProspects
+    {
+        [JsonProperty("league")]
+        public Common.ApiEntities.League League { get; set; }
+
+        [JsonProperty("prospects")]
+        public List<Player> Players { get; set; }
+    }
+}
