@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities
 {
     /// <summary>
-    /// Relief pitching: in game and season pitching it holds the same figures as Starters; in splits it holds the same split lists as SplitsStarters.
+    /// Relief pitching: in game and season pitching it holds the same figures as Starters; in
+    /// splits it holds the same split lists as SplitsStarters.
     /// </summary>
     public class Bullpen : Starters
     {

@@ -2,7 +2,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities
 {
     /// <summary>
-    /// Ball-strike-out count at one pitch or play; HalfOver is set once the third out ends the half inning.
+    /// Ball-strike-out count at one pitch or play; HalfOver is set once the third out ends the half
+    /// inning.
     /// </summary>
     public class Count
     {

@@ -1,7 +1,8 @@
 namespace ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities
 {
     /// <summary>
-    /// Wraps a double result that may be missing or a placeholder such as "--" or "X". Value holds the parsed number, DefaultValue the placeholder text and RawValue the raw input.
+    /// Wraps a double result that may be missing or a placeholder such as "--" or "X". Value holds
+    /// the parsed number, DefaultValue the placeholder text and RawValue the raw input.
     /// </summary>
     public class DoubleWithDefault
     {

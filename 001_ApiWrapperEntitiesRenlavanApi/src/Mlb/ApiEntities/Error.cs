@@ -2,7 +2,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities
 {
     /// <summary>
-    /// Errors in two shapes: in an event list each entry names the fielder charged (Id); in fielding statistics the same key holds the counts by kind.
+    /// Errors in two shapes: in an event list each entry names the fielder charged (Id); in
+    /// fielding statistics the same key holds the counts by kind.
     /// </summary>
     public class Error : PlayerCommon
     {

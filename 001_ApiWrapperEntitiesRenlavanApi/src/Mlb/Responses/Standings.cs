@@ -5,7 +5,8 @@ namespace ApiWrapper.Entities.RenlavanApi.Mlb.Responses
 
 
     /// <summary>
-    /// Season standings: the league holds the season, whose leagues hold the divisions and their teams.
+    /// Season standings: the league holds the season, whose leagues hold the divisions and their
+    /// teams.
     /// </summary>
     public class Standings
     {

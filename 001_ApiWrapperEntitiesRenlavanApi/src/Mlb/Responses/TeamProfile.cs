@@ -6,7 +6,8 @@ namespace ApiWrapper.Entities.RenlavanApi.Mlb.Responses
 
 
     /// <summary>
-    /// Profile of one team: the team fields sit at the top level, with its league, division, venue, players and staff.
+    /// Profile of one team: the team fields sit at the top level, with its league, division, venue,
+    /// players and staff.
     /// </summary>
     public class TeamProfile : TeamDetailed
     {

@@ -5,7 +5,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities
 {
     /// <summary>
-    /// A conference with its divisions; a league without divisions lists the teams on the conference itself.
+    /// A conference with its divisions; a league without divisions lists the teams on the
+    /// conference itself.
     /// </summary>
     public class Conference
     {

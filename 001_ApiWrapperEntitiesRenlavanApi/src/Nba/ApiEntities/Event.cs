@@ -7,7 +7,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities
 {
     /// <summary>
-    /// One play-by-play event of a period. Statistics lists what the play counts for each player (a shot carries a made flag); Attribution names the team, and its basket side.
+    /// One play-by-play event of a period. Statistics lists what the play counts for each player (a
+    /// shot carries a made flag); Attribution names the team, and its basket side.
     /// </summary>
     public class Event
     {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
-using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities.TeamInformation;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities.TeamInformation;
 using Newtonsoft.Json;

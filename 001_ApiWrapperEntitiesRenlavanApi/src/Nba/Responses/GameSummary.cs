@@ -7,7 +7,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses
 {
     /// <summary>
-    /// Summary of one game: status, clock, venue, officials, and each team with its players and their statistics.
+    /// Summary of one game: status, clock, venue, officials, and each team with its players and
+    /// their statistics.
     /// </summary>
     public class GameSummary
     {

@@ -6,7 +6,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses
 {
     /// <summary>
-    /// Profile of one player: the player fields sit at the top level, with the team and the seasons played.
+    /// Profile of one player: the player fields sit at the top level, with the team and the seasons
+    /// played.
     /// </summary>
     public class PlayerProfile : Player
     {

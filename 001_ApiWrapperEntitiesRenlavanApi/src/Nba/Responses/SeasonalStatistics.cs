@@ -7,7 +7,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses
 {
     /// <summary>
-    /// Season statistics of one team: its own and its opponents' totals and averages, and each player's.
+    /// Season statistics of one team: its own and its opponents' totals and averages, and each
+    /// player's.
     /// </summary>
     public class SeasonalStatistics : Team
     {

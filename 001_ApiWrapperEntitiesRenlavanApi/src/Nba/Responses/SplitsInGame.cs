@@ -7,7 +7,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses
 {
     /// <summary>
-    /// Split statistics of one team for one season; each split is one row (a month, an opponent, a venue ...).
+    /// Split statistics of one team for one season; each split is one row (a month, an opponent, a
+    /// venue ...).
     /// </summary>
     public class SplitsInGame : Team
     {

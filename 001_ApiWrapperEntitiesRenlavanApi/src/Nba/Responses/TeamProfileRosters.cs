@@ -6,7 +6,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses
 {
     /// <summary>
-    /// Profile of one team: the team fields sit at the top level, with venue, colors, coaches and roster.
+    /// Profile of one team: the team fields sit at the top level, with venue, colors, coaches and
+    /// roster.
     /// </summary>
     public class TeamProfileRosters : Team
     {

@@ -3,7 +3,8 @@ using Newtonsoft.Json;
 namespace ApiWrapper.Entities.RenlavanApi.Nhl.ApiEntities
 {
     /// <summary>
-    /// Time on ice of a player, as clock strings (minutes:seconds) by strength, and the number of shifts.
+    /// Time on ice of a player, as clock strings (minutes:seconds) by strength, and the number of
+    /// shifts.
     /// </summary>
     public class TimeOnIce
     {

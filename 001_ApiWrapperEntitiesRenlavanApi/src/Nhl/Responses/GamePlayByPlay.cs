@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using ApiWrapper.Entities.RenlavanApi.Common.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Nhl.ApiEntities;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nhl.Responses
 {
     /// <summary>
-    /// Play-by-play of one game: its periods with their events, and the events the feed has withdrawn.
+    /// Play-by-play of one game: its periods with their events, and the events the feed has
+    /// withdrawn.
     /// </summary>
     public class GamePlayByPlay
     {

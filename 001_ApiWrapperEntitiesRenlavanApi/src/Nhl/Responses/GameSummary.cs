@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using ApiWrapper.Entities.RenlavanApi.Common.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Nhl.ApiEntities;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nhl.Responses
 {
     /// <summary>
-    /// Summary of one game: each team with its players' statistics, the three stars and the officials.
+    /// Summary of one game: each team with its players' statistics, the three stars and the
+    /// officials.
     /// </summary>
     public class GameSummary
     {

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using ApiWrapper.Entities.RenlavanApi.Common.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Nhl.ApiEntities;
 using Newtonsoft.Json;
 

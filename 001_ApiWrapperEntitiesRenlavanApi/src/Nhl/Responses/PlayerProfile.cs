@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using ApiWrapper.Entities.RenlavanApi.Common.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Nhl.ApiEntities;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nhl.Responses
 {
     /// <summary>
-    /// Profile of one player: the player fields sit at the top level, with the team and the statistics of each season.
+    /// Profile of one player: the player fields sit at the top level, with the team and the
+    /// statistics of each season.
     /// </summary>
     public class PlayerProfile : PlayerDetails
     {

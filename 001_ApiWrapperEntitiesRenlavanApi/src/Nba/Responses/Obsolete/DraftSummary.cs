@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
-using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities.TeamInformation;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses.Obsolete
 {
     /// <summary>
-    /// Players drafted in one year, each with his draft pick (Player.Draft). The feed no longer serves it.
+    /// Players drafted in one year, each with his draft pick (Player.Draft). The feed no longer
+    /// serves it.
     /// </summary>
     public class DraftSummary
     {

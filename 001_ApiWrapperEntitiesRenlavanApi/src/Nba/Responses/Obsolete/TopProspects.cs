@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
-using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities.TeamInformation;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.Entities.RenlavanApi.Nba.Responses.Obsolete
