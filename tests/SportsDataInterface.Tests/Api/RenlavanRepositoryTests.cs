@@ -84,5 +84,27 @@ namespace SportsDataInterface.Tests.Api
             await Assert.ThrowsAsync<HttpRequestException>(() => new LocalNbaRepository(server.Url).GetDailyScheduleAsync(new DateTime(2024, 10, 22)));
             Assert.Equal("/games/2024/10/22/schedule.json?api_key=key", server.Requests[0]);
         }
+
+        [Fact]
+        public async Task OfflineDemoDataKey_ServesEmbeddedResponses()
+        {
+            var mlb = new RenlavanMlbRepository("offlineDemoData");
+            var nba = new RenlavanNbaRepository("offlineDemoData");
+
+            var mlbGame = (await mlb.GetDailyScheduleAsync(DateTime.Today)).Games[0];
+            var nbaGame = (await nba.GetDailyScheduleAsync(DateTime.Today)).Games[0];
+
+            Assert.Equal(("Mets", "Yankees"), (mlbGame.Away.Name, mlbGame.Home.Name));
+            Assert.Equal(("Knicks", "Celtics"), (nbaGame.Away.Name, nbaGame.Home.Name));
+            // The other responses the plugins ask for read from their own files.
+            Assert.Equal(mlbGame.Id, (await mlb.GetGameExtendedSummaryAsync("any")).Game.Id);
+            Assert.NotNull((await mlb.GetPlayByPlayAsync("any")).Game.Innings);
+            Assert.Equal(2, (await mlb.GetStandingsAsync(2019, "REG")).League.Season.Leagues.Count);
+            Assert.Equal(mlbGame.Id, (await mlb.GetLeagueScheduleAsync(2019, "REG")).Games[0].Id);
+            Assert.Equal(mlbGame.Id, (await mlb.GetSeriesScheduleAsync(2019, "PST")).Series[0].Games[0].Id);
+            Assert.Equal(nbaGame.Id, (await nba.GetGameSummaryAsync("any")).Id);
+            Assert.NotNull((await nba.GetPlayByPlayAsync("any")).Periods);
+            Assert.Equal(2, (await nba.GetStandingsAsync(2024, "REG")).Conferences[0].Divisions[0].Teams.Count);
+        }
     }
 }
