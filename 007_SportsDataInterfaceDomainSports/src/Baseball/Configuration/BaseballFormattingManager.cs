@@ -272,7 +272,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
         private int GetInningNumber(GameData gameData, bool includeMiddleEnd)
         {
             //Without the "Middle" and "End" states, an ended inning in progress counts as the next inning.
-            if (!includeMiddleEnd && gameData.IsInProgress && gameData.CurrentInningHalf == "End")
+            if (!includeMiddleEnd && gameData.IsInProgress && gameData.CurrentInningState == "End")
             {
                 // E.g. at the end of the 3rd, this reports 4.
                 return gameData.CurrentInning + 1;

@@ -3,6 +3,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Entities {
 	/// No explicit values, so inserting a member renumbers every later one, InPlay included.
 	/// </summary>
 	public enum PitchResult {
+		Unknown,
 		Balk,
 		IntentionalWalk,
 		IntentionalBall,

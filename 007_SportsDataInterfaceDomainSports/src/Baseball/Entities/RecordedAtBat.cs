@@ -61,7 +61,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Entities
                     case AtBatType.Walk:
                     case AtBatType.HitByPitch:
                     case AtBatType.IntentionalWalk:
-                    case AtBatType.CatcherInterference:
+                    case AtBatType.ReachedOnInterference:
                     case AtBatType.SacBunt:
                     case AtBatType.SacFly:
                     case AtBatType.StolenBase:

@@ -1,8 +1,22 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace SportsDataInterface.Domain.Sports.Baseball.Entities
 {
     public class Score
     {
         public Score() { }
+
+        /// <summary>
+        /// Sums the given innings; innings with no value are skipped, as in Team.UpdateTotals.
+        /// </summary>
+        public Score(IEnumerable<Score> innings)
+        {
+            Runs = innings.Sum(x => x.Runs ?? 0);
+            Hits = innings.Sum(x => x.Hits ?? 0);
+            Errors = innings.Sum(x => x.Errors ?? 0);
+            LeftOnBase = innings.Sum(x => x.LeftOnBase);
+        }
 
         /// <summary>
         /// A null source leaves every value at its default.

@@ -171,7 +171,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Entities
                 case 8: return "CF";
                 case 9: return "RF";
                 // A position outside 1 to 9 shows the configured placeholder.
-                default: return Configuration.FormattingManager.Instance.NullValuePlaceholder;
+                default: return Domain.Configuration.FormattingManager.Instance.NullValuePlaceholder;
             }
         }
     }

@@ -48,7 +48,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
             // fewer than three players, or none.
             for (int i = 1; i <= 3; i++)
             {
-                var dueup = GetCurrentDueup(i);
+                var dueup = GetCurrentDueup(i - 1);
                 if (dueup != null)
                 {
                     list.Add(dueup);

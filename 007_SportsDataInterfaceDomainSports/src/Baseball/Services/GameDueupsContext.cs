@@ -54,7 +54,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
             }
 
             // return the specified dueup
-            return CreateEntityList(GetPlayerByDueupSlot(TeamIndex, Slot));
+            return CreateEntityList(GetPlayerByDueupSlot(TeamIndex, Slot - 1));
         }
 
         /// <summary>

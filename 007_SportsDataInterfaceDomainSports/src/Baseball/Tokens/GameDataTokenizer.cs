@@ -29,7 +29,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Tokens
 
             // Neither side is null-checked here, so a null game reaches this call with a null
             // team.
-            if (_preferredOpp.IsPreferredTeam())
+            if (SportUtils.IsPreferredTeam(_preferredOpp))
             {
                 _preferredOpp = gameData?.HomeTeam;
                 _preferredTeam = gameData?.AwayTeam;

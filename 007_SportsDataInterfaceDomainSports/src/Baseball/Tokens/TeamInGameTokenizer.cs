@@ -77,7 +77,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Tokens
 			if (!Int32.TryParse(s, out index))
 				return null;
 
-			Player player = this.Team.GetPlayerByLineupSlot(index, leadingZero);
+			Player player = this.Team.GetPlayerByLineupSlot(index, leadingZero, false);
 
 			return (player != null) ? new PlayerTokenizer(this.GameData, player, this.Team) : null;
 		}

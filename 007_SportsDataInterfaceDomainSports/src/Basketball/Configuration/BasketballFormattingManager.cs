@@ -60,7 +60,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
                 formattingPeriod = periodNumber - numRegulationPeriods;
                 formattingKey = (formattingPeriod > 1 ? "Multi" : "") + "Overtime";
             }
-            string sectionKey = nameof(BasketballPeriodFormatting);
+            string sectionKey = "BasketballPeriodFormatting";
             // The property name is built as key, then optional Clock, then style, then "Style".
             // Example: style "Short" in a quarter with the clock gives "QuarterClockShortStyle".
             string propertyKey = formattingKey;
@@ -93,7 +93,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
                 formattingPeriod = periodNumber - numRegulationPeriods;
                 formattingKey = "Final" + (formattingPeriod > 1 ? "Multi" : "") + "Overtime";
             }
-            string sectionKey = nameof(BasketballPeriodFormatting);
+            string sectionKey = "BasketballPeriodFormatting";
             string propertyKey = $"{formattingKey}{style}Style";
             var formattingStyle = GetProperty<string>(sectionKey, propertyKey);
             var cleanedPeriod = Formatting.FormatOrdinal(formattingStyle, formattingPeriod);
@@ -126,13 +126,13 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
             if (gamesBehind == null)
             { return FormattingManager.Instance.NullValuePlaceholder; }
             else if (gamesBehind == 0)
-            { return GetProperty<string>(nameof(BasketballStandings), nameof(BasketballStandings.StandingsLeaderGamesBehind)); }
+            { return GetProperty<string>("BasketballStandings", "StandingsLeaderGamesBehind"); }
             else
             {
                 try
                 {
-                    var gamesBehindFormat = GetProperty<string>(nameof(BasketballStandings), nameof(BasketballStandings.StandingsGamesBehind));
-                    string halfString = GetProperty<string>(nameof(BasketballStandings), nameof(BasketballStandings.StandingsHalfGame));
+                    var gamesBehindFormat = GetProperty<string>("BasketballStandings", "StandingsGamesBehind");
+                    string halfString = GetProperty<string>("BasketballStandings", "StandingsHalfGame");
 
                     // The configured number format decides whether a half game prints as ".5".
                     // That text is then swapped for the configured half-game string. Example: 2.5
@@ -153,7 +153,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
         public string FormatStat(string style, double value)
         {
             // A null style looks up an empty property name.
-            return Formatting.FormatNumber(GetProperty<string>(nameof(BasketballStatsFormatting), style ?? ""), value);
+            return Formatting.FormatNumber(GetProperty<string>("BasketballStatsFormatting", style ?? ""), value);
         }
 
         public string FormatStatAverage(string style, double? value)
@@ -163,7 +163,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
                 return FormattingManager.Instance.NullValuePlaceholder;
             }
             return Formatting.FormatNumber(
-                GetProperty<string>(nameof(BasketballStatsFormatting), style + "AverageFormat"),
+                GetProperty<string>("BasketballStatsFormatting", style + "AverageFormat"),
                 value.Value);
         }
 
@@ -177,14 +177,14 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
             { return "--"; }
             // The cast avoids integer division, which would give 0 for any value below one.
             var value = (double)numerator.Value / denominator.Value;
-            return Formatting.FormatNumber(GetProperty<string>(nameof(BasketballStatsFormatting), style + "PercentageFormat"), value);
+            return Formatting.FormatNumber(GetProperty<string>("BasketballStatsFormatting", style + "PercentageFormat"), value);
         }
 
         public string FormatStatPercentage(string style, double? value)
         {
             if (value == null)
             { return FormattingManager.Instance.NullValuePlaceholder; }
-            return Formatting.FormatNumber(GetProperty<string>(nameof(BasketballStatsFormatting), style + "PercentageFormat"), value.Value);
+            return Formatting.FormatNumber(GetProperty<string>("BasketballStatsFormatting", style + "PercentageFormat"), value.Value);
         }
 
         public string FormatMinutes(TimeSpan? minutes)
@@ -194,7 +194,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
                 // Null shows "-" here, not the shared null placeholder.
                 return "-";
             }
-            var propValue = GetProperty<string>(nameof(BasketballStatsFormatting), nameof(BasketballStatsFormatting.MinutesTotalFormat));
+            var propValue = GetProperty<string>("BasketballStatsFormatting", "MinutesTotalFormat");
             // "m:s" gives clock text, "mw" truncates, "mn" rounds up and "mr" rounds; any other
             // value falls back to "m:s". Example: 12.5 minutes gives 12, 13 and 12, because
             // Math.Round rounds halves to even.
@@ -223,7 +223,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
             }
             // The {made} and {att} tokens are replaced as plain text. Example: "{made}-{att}" with
             // 5 and 8 gives "5-8".
-            var format = GetProperty<string>(nameof(BasketballStatsFormatting), style + "MadeAttemptedTotalFormat");
+            var format = GetProperty<string>("BasketballStatsFormatting", style + "MadeAttemptedTotalFormat");
             format = format.Replace("{made}", made.ToString());
             format = format.Replace("{att}", attempted.ToString());
             return format;

@@ -25,7 +25,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Entities
         IEnumerable<IRosterPlayer> IRosterTeam.Players => Players;
     }
 
-    public class BasketballRosterPlayer: RosterPlayer
+    public class BasketballRosterPlayer: RosterPlayer, IRosterPlayer
     {
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SportsDataInterface.Domain.Sports.Basketball.Entities.Game;
-using SportsDataInterface.Domain.Sports.Basketball.Entities.Statistics;
 using SportsDataInterface.Domain.Sports.Common.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using System.Linq;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
-using SportsDataInterface.Domain.Sports.Basketball.Entities.Game;
 using SportsDataInterface.Domain.Sports.Basketball.Entities.Standings;
-using SportsDataInterface.Domain.Sports.Basketball.Entities.Statistics;
 
 namespace SportsDataInterface.Domain.Sports.Basketball.Extensions
 {

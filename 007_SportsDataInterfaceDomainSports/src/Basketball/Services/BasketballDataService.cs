@@ -1,7 +1,6 @@
 using SportsDataInterface.Domain.Extensions;
 using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
-using SportsDataInterface.Domain.Sports.Basketball.Entities.Historical;
 using SportsDataInterface.Domain.Sports.Basketball.Entities.Standings;
 using SportsDataInterface.Domain.Sports.Common.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;

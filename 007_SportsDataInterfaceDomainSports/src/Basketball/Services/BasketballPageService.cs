@@ -1,4 +1,3 @@
-using SportsDataInterface.Domain.Entities;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Services;

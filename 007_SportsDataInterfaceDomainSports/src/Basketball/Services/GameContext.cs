@@ -1,8 +1,6 @@
 using System;
-using SportsDataInterface.Domain.Entities;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities;
-using SportsDataInterface.Domain.Sports.Common.Formulas;
 
 namespace SportsDataInterface.Domain.Sports.Basketball.Services
 {

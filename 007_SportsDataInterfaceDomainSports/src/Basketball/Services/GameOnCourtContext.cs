@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities;
-using SportsDataInterface.Domain.Sports.Common.Formulas;
 
 namespace SportsDataInterface.Domain.Sports.Basketball.Services
 {

@@ -280,7 +280,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
 
             // Strips the leading digits off the ordinal to keep only its suffix, e.g. "3rd" minus
             // "3" leaves "rd"; this relies on Ordinalize starting with the plain number.
-            return Utilities.Formatting.Ordinalize(GameData.PeriodNumber).Remove(0, GameData.PeriodNumber.ToString().Length);
+            return Domain.Utilities.Formatting.Ordinalize(GameData.PeriodNumber).Remove(0, GameData.PeriodNumber.ToString().Length);
         }
     }
 }

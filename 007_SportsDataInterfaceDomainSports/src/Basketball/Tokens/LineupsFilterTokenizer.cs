@@ -4,7 +4,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens {
     using System.Text.RegularExpressions;
     using Common.Tokens;
     using Entities;
-    using Projects;
+    using SportsDataInterface.Domain.Projects;
     using Services;
     using TVGraphics.Tokens;
     using UserElements;

@@ -1,7 +1,6 @@
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Services;
-using SportsDataInterface.Domain.UserElements.UserObjects;
 using SportsDataInterface.Domain.Utilities;
 
 namespace SportsDataInterface.Domain.Sports.Common.Configuration
@@ -23,7 +22,7 @@ namespace SportsDataInterface.Domain.Sports.Common.Configuration
             // Add formats
             foreach (var group in configuration.FormattingConfiguration.Groups)
                 foreach (var item in group.Items)
-                    AddDefaultValue(group.Key, item.Key, nameof(LabelItem.Default), item.Default);
+                    AddDefaultValue(group.Key, item.Key, nameof(FormattingItem.Default), item.Default);
 
             // Check for sports configuration
             if (configuration is SportConfiguration sportConfiguration)

@@ -66,12 +66,12 @@ namespace SportsDataInterface.Domain.Sports.Common.Extensions
             // Try to get as an override first
             switch (propertyName)
             {
-                case nameof(team.Hometown):
-                    return rosterManager.GetTeamOverride(team, nameof(team.Hometown), team.Metadata.Market);
-                case nameof(team.Nickname):
-                    return rosterManager.GetTeamOverride(team, nameof(team.Nickname), team.Metadata.Name);
-                case nameof(team.CityCode):
-                    return rosterManager.GetTeamOverride(team, nameof(team.CityCode), team.Metadata.Alias);
+                case "Hometown":
+                    return rosterManager.GetTeamOverride(team, "Hometown", team.Metadata.Market);
+                case "Nickname":
+                    return rosterManager.GetTeamOverride(team, "Nickname", team.Metadata.Name);
+                case "CityCode":
+                    return rosterManager.GetTeamOverride(team, "CityCode", team.Metadata.Alias);
 
             }
 

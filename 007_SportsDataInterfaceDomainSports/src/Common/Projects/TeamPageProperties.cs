@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.Projects.Template;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
-using SportsDataInterface.Domain.Sports.Common.StatModels.Interfaces;
 using SportsDataInterface.Domain.Tokens;
 using TVGraphics.Tokens;
 

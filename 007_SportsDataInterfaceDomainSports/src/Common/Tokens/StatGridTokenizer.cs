@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.Sports.Common.Configuration;
-using SportsDataInterface.Domain.Sports.Common.Templates;
 using SportsDataInterface.Domain.Sports.Common.UserElements;
 using System.Collections.Generic;
 using System.Linq;

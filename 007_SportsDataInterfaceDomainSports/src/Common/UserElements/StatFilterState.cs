@@ -16,7 +16,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
     /// object kind, using the selected split and categories.
     /// </summary>
     public abstract class StatFilterState : UserElementState,
-        IStatFilterState
+        IStatFilterState, IUserElementDataSource
     {
         protected abstract string GetStatValue(
             object sourceObject,
@@ -53,7 +53,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 
         protected StatFilterState(
             IPageService pageService,
-            Projects.UserElement userElement)
+            Domain.Projects.UserElement userElement)
                 : base(pageService, userElement)
         {
             // Connected before the container handler is attached, so sources already on the page

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.Sports.Common.Entities.Implementation;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Sports.Common.Managers;
 
