@@ -62,6 +62,8 @@ namespace SportsDataInterface.Presentation.Common.Editors
 			Editing?.Invoke(this, EventArgs.Empty);
 		}
 
+		public Commands.RelayCommand BeginEditCommand => new Commands.RelayCommand(_ => BeginEdit());
+
 		public void CancelEdit()
 		{
 			IsEditing = false;

@@ -7,6 +7,7 @@ using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Projects.Collections;
+using SportsDataInterface.Presentation.Common.Commands;
 using SportsDataInterface.Presentation.Common.Commands.Projects;
 using SportsDataInterface.Presentation.Common.Extensions;
 using SportsDataInterface.Presentation.Common.ViewModels.TagBrowser;
@@ -132,6 +133,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
             // Null clears the selection in the shared project state.
             set { ProjectState.SelectedPage = value?.Model; }
         }
+
+        public RelayCommand SelectPageCommand => new RelayCommand(o => SelectedPage = o as PageViewModel);
 
         public bool HasSelectedPage => ProjectState.HasSelectedPage;
 

@@ -78,6 +78,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Reports
             set => ProjectState.SelectedReport = value?.Model;
         }
 
+        public RelayCommand SelectReportCommand => new RelayCommand(o => SelectedReport = o as ReportViewModel);
+
         public bool HasSelectedReport => ProjectState.HasSelectedReport;
 
         void LoadProject()

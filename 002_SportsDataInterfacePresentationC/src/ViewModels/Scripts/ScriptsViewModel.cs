@@ -91,6 +91,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
             ProjectState.SelectedScript = value?.Model;
          }
       }
+      public Commands.RelayCommand SelectScriptCommand => new Commands.RelayCommand(o => SelectedScript = o as ScriptViewModel);
       public bool HasSelectedScript
       {
          get
