@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using SportsDataInterface.Domain.Configuration;
+using SportsDataInterface.Domain.Dialogs;
+using SportsDataInterface.Domain.Managers;
+using SportsDataInterface.Domain.PageServices;
+using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Presentation.Common.Dialogs;
+using SportsDataInterface.Presentation.Common.Managers;
+using SportsDataInterface.Presentation.Common.ViewModels;
+using Xunit;
+
+namespace SportsDataInterface.Tests.Common
+{
+    [CollectionDefinition("Common", DisableParallelization = true)]
+    public class CommonCollection { }
+
+    /// <summary>
+    /// An in-memory project manager: the project stays in memory and saves are counted.
+    /// </summary>
+    public class MemoryProjectManager : IProjectManager
+    {
+        public IProjectContainer ProjectContainer { get; } = new ProjectContainer();
+        public event EventHandler ProjectLoading { add { } remove { } }
+        public event EventHandler ProjectLoaded { add { } remove { } }
+        public string ProjectLocation => string.Empty;
+        public int Saves { get; private set; }
+        public void Load() { }
+        public void Load(string path) { }
+        public void Save() => Saves++;
+        public void Save(bool deferred) => Saves++;
+        public void SaveAs() { }
+        public string GenerateProjectEntityId() => Guid.NewGuid().ToString();
+        public string GenerateUniqueScriptName(string baseName) => Unique(ProjectContainer.ScriptFolders.SelectMany(x => x.Scripts).Select(x => x.Name), baseName);
+        public string GenerateUniqueScriptArgumentName(IEnumerable<ScriptArgument> arguments, string baseName) => Unique(arguments.Select(x => x.Name), baseName);
+        public string GenerateUniqueScriptKeyName(IEnumerable<ScriptKey> keys, string baseName) => Unique(keys.Select(x => x.Name), baseName);
+
+        private static string Unique(IEnumerable<string> names, string baseName)
+        {
+            string name = baseName;
+            for (int i = 2; names.Contains(name); i++)
+                name = baseName + i;
+            return name;
+        }
+    }
+
+    /// <summary>
+    /// Answers every confirmation with Answer and keeps the messages it was shown.
+    /// </summary>
+    public class AnsweringDialogService : IApplicationDialogService
+    {
+        public bool Answer { get; set; } = true;
+        public List<string> Messages { get; } = new List<string>();
+        public bool ConfirmOkCancel(string message, string caption) { Messages.Add(message); return Answer; }
+        public bool ConfirmYesNo(string message, string caption) { Messages.Add(message); return Answer; }
+        public bool? ConfirmYesNoCancel(string message, string caption) { Messages.Add(message); return Answer; }
+        public void Alert(string message, string caption, bool isError = false) => Messages.Add(message);
+        public bool OpenFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => false;
+        public bool SaveFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => false;
+    }
+
+    /// <summary>
+    /// Registers what the commands resolve, as App does: project manager, project state, the
+    /// project dialog service and the application dialog service.
+    /// </summary>
+    public abstract class CommonTestBase
+    {
+        protected readonly MemoryProjectManager Manager = new MemoryProjectManager();
+        protected readonly AnsweringDialogService Dialogs = new AnsweringDialogService();
+        protected readonly IProjectStateViewModel State;
+
+        protected CommonTestBase()
+        {
+            UiThreadManager.Init(new SynchronizationContext());
+            DependencyManager.Instance.RegisterInstance<IApplicationDialogService>(Dialogs);
+            DependencyManager.Instance.RegisterInstance<IProjectManager>(Manager);
+            State = new ProjectStateViewModel();
+            DependencyManager.Instance.RegisterInstance<IProjectStateViewModel>(State);
+            DependencyManager.Instance.RegisterInstance<IProjectDialogService>(new ProjectDialogService());
+            var configuration = new ConfigurationContainer();
+            configuration.AddSettingsManager<GlobalSettingsManager>();
+            DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(configuration);
+            DependencyManager.Instance.RegisterInstance<IRequestPageProcessor>(new RequestPageProcessor());
+        }
+
+        protected PageFolder AddPageFolder(params string[] pageNames)
+        {
+            var folder = new PageFolder { Name = "Folder", Id = Manager.GenerateProjectEntityId() };
+            foreach (var name in pageNames)
+                folder.Pages.Add(new Page { Name = name, Id = Manager.GenerateProjectEntityId() });
+            Manager.ProjectContainer.PageFolders.Add(folder);
+            return folder;
+        }
+    }
+}
