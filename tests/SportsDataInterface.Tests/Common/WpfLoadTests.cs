@@ -1,16 +1,18 @@
 using System.Windows.Controls;
+using SportsDataInterface.Presentation.Common.Views.PageSetup;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Common
 {
     public class WpfLoadTests
     {
-        private class SampleControl : UserControl { }
-
+        /// <summary>
+        /// Code naming WPF types runs here: the view's type and its WPF base types resolve.
+        /// </summary>
         [Fact]
-        public void UserControlSubclassResolves()
+        public void ViewTypeResolvesOnThisMachine()
         {
-            Assert.Equal(typeof(System.Windows.DependencyObject), typeof(SampleControl).BaseType.BaseType.BaseType.BaseType.BaseType.BaseType.BaseType);
+            Assert.True(typeof(PageSetupView).IsSubclassOf(typeof(UserControl)));
         }
     }
 }
