@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Input;
 using SportsDataInterface.Domain;
@@ -62,6 +64,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Reports
                     // ReportResult builds a fresh wrapper on each read, so raising it makes
                     // bindings fetch the newest result.
                     NotifyPropertyChanged("ReportResult");
+                    NotifyPropertyChanged(nameof(ResultColumns));
                     // A run can change the stored column sorting, so the sort list is rebuilt
                     // after each completion.
                     UpdateIsSorted();
@@ -111,6 +114,12 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Reports
         {
             get => new ReportResultViewModel(ReportServiceManager.Instance.GetReportResult(Model));
         }
+
+        /// <summary>
+        /// The columns of the latest result, each able to toggle its sort on the report service.
+        /// </summary>
+        public IEnumerable<ReportResultColumnViewModel> ResultColumns =>
+            ReportServiceManager.Instance.GetReportResult(Model)?.Columns.Select(x => new ReportResultColumnViewModel(Model, x));
 
         protected override void PerformRelease()
         {
