@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace SportsDataInterface.Presentation.Sports.Basketball.UserControls.Views
 {
     /// <summary>
-    /// Page properties editor; its DataContext is the page's properties.
+    /// Page properties editor; it edits Model.Properties of the page view model in its DataContext.
     /// </summary>
     public partial class TeamByPositionPageEditorControl : UserControl
     {
