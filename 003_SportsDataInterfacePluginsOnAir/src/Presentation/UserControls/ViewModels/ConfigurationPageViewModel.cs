@@ -2,7 +2,6 @@ using SportsDataInterface.Domain.Dialogs;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Plugins.OnAir.Domain;
 using SportsDataInterface.Plugins.OnAir.Domain.Configuration;
-using SportsDataInterface.Plugins.OnAir.Presentation.Common;
 using SportsDataInterface.Plugins.OnAir.Services;
 using SportsDataInterface.Presentation.Common.ViewModels;
 using System.Security.Cryptography;

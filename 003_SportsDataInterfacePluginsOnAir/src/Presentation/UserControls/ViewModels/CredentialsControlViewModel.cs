@@ -2,6 +2,7 @@ using SportsDataInterface.Domain.Dialogs;
 using SportsDataInterface.Plugins.OnAir.Domain;
 using SportsDataInterface.Plugins.OnAir.Domain.Configuration;
 using SportsDataInterface.Plugins.OnAir.Services;
+using SportsDataInterface.Presentation.Common.Commands;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,6 +1,7 @@
 using SportsDataInterface.Domain.CgServices;
 using SportsDataInterface.Plugins.OnAir.Domain;
 using SportsDataInterface.Plugins.OnAir.Services;
+using SportsDataInterface.Presentation.Common.Commands;
 using System.ComponentModel;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
@@ -75,7 +76,7 @@ namespace SportsDataInterface.Plugins.OnAir.Presentation.UserControls.ViewModels
                 // lifetime.
                 return _runQueryCommand ?? (_runQueryCommand = new RelayCommand(
                     param => ExecuteGraphQLQuery(),
-                    () => CanExecuteQuery()));
+                    _ => CanExecuteQuery()));
             }
         }
 
