@@ -46,8 +46,7 @@ namespace SportsDataInterface.Plugins.RenlavanReports
 
             DependencyManager.Instance.RegisterInstance<IDialogService>(new DialogService());
 
-            // The runner singletons look up these services by Id when they are first created, so
-            // this must run before either runner's Instance is first read.
+            // The runner singletons look up these services by Id when they run a report.
             RegisterReportServices();
             RegisterTabs();
         }

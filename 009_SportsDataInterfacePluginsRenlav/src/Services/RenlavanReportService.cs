@@ -52,7 +52,7 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Services
         /// Every failure, including a network or authorization error, becomes an invalid result
         /// carrying the exception message. Nothing is thrown to the caller.
         /// </summary>
-        public override async Task<ReportValidationResult> ValidateReportAsync(Report report)
+        public override async Task<ReportValidationResult> ValidateReportAsync(SportsDataInterface.Domain.Projects.Report report)
         {
             string reportId = report.Properties.Get<string>("ReportId", string.Empty);
             LogManager.Instance.LogMessage("sr.360", "Report", $"Validating report: {reportId}");

@@ -23,13 +23,16 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Utilities
         /// </summary>
         private string _gameIdsFilterName = "gameIds";
 
+        private string _serviceId;
+
         public RenlavanReportRunner(string serviceId)
         {
-            // Service is null when the registered service is not a RenlavanReportService.
-            Service = ReportServiceManager.Instance.GetReportService(serviceId) as RenlavanReportService;
+            _serviceId = serviceId;
         }
 
-        public RenlavanReportService Service { get; }
+        // Service is null when the registered service is not a RenlavanReportService. It is
+        // looked up on each read, so a runner made before the plugin's Load still finds it.
+        public RenlavanReportService Service => ReportServiceManager.Instance.GetReportService(_serviceId) as RenlavanReportService;
 
         public void SetGameIdsFilterName(string name) => _gameIdsFilterName = name;
 

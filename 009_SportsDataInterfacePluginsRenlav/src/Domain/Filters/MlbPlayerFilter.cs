@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.ReportServices;
-using SportsDataInterface.Domain.Sports.Common.Entities.Baseball;
 using SportsDataInterface.Domain.Sports.Common.Managers;
 using System.Xml.Serialization;
 

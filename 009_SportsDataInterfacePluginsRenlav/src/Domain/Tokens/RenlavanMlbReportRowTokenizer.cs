@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using SportsDataInterface.Domain.ReportServices;
 using SportsDataInterface.Domain.Sports.Baseball.Configuration;
-using SportsDataInterface.Domain.Sports.Common.Configuration.Providers;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Tokens;
 using TVGraphics.Tokens;

@@ -6,7 +6,6 @@ using TVGraphics.Tokens;
 using SportsDataInterface.Domain.Sports.Common.Managers;
 using SportsDataInterface.Domain.Tokens;
 using SportsDataInterface.Plugins.RenlavanReports.Domain.Mapping;
-using SportsDataInterface.Domain.Projects.ContextEntities;
 
 namespace SportsDataInterface.Plugins.RenlavanReports.Domain.Tokens
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SportsDataInterface.Domain.ReportServices;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
-using SportsDataInterface.Domain.Sports.Common.Filters;
 using SportsDataInterface.Domain.Tokens;
 using TVGraphics.Tokens;
 

@@ -1,4 +1,3 @@
-using SportsDataInterface.Domain.Sports.Common.Configuration.Providers;
 using TVGraphics.Tokens;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Sports.Common.Tokens;

@@ -1,7 +1,6 @@
 using TVGraphics.Tokens;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Sports.Common.Tokens;
-using SportsDataInterface.Domain.Sports.Common.Configuration.Providers;
 
 namespace SportsDataInterface.Plugins.RenlavanReports.Domain.Tokens
 {

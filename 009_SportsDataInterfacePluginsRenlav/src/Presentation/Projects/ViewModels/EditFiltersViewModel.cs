@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SportsDataInterface.Domain.ReportServices;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
-using SportsDataInterface.Domain.Sports.Common.Filters;
-using SportsDataInterface.Domain.Sports.Common.Configuration.Providers;
 using SportsDataInterface.Domain.UserElements;
 using SportsDataInterface.Presentation.Common.Commands;
 using SportsDataInterface.Presentation.Common.ViewModels;

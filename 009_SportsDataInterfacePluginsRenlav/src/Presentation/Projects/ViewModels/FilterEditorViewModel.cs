@@ -129,7 +129,7 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Presentation.Projects.View
                     this.NotifyPropertyChanged(nameof(this.Type));
                     // Raised together because all the Is...Filter flags and Label are derived from
                     // Type.
-                    this.NotifyPropertyChanged(nameof(this.IsListFilter), nameof(this.IsRangeFilter), nameof(this.IsGameSequenceFilter));
+                    this.NotifyPropertyChanged(nameof(this.IsListFilter), nameof(this.IsRangeFilter), nameof(this.IsGameSequenceFilter), nameof(this.IsSelectedGameDateFilter));
                     this.NotifyPropertyChanged(nameof(this.Label));
                 }
             }

@@ -1,4 +1,3 @@
-using SportsDataInterface.Domain.Sports.Common.Filters;
 using SportsDataInterface.Plugins.RenlavanReports.Domain.Filters;
 using SportsDataInterface.Presentation.Common.Commands;
 using SportsDataInterface.Presentation.Common.ViewModels;

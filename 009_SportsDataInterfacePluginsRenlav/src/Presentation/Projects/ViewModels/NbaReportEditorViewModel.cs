@@ -1,7 +1,5 @@
 using SportsDataInterface.Domain.ReportServices;
-using SportsDataInterface.Domain.Sports.Common.Configuration.Providers;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
-using SportsDataInterface.Domain.Sports.Common.Filters;
 using SportsDataInterface.Presentation.Common.ViewModels.Reports;
 using SportsDataInterface.Plugins.RenlavanReports.Domain.Filters;
 using SportsDataInterface.Plugins.RenlavanReports.Services;
