@@ -115,7 +115,7 @@ internal static class Helpers
                 case "bABP":
                 case "bABC":
                 case "bABS":
-                    return DomainMlb.AtBatType.Wlak;
+                    return DomainMlb.AtBatType.Walk;
                 case "aKLAD1":
                 case "aKLAD2":
                 case "aKLAD3":
@@ -147,7 +147,7 @@ internal static class Helpers
                 case "oROET4":
                     return DomainMlb.AtBatType.ReachedOnError;
                 case "aCI":
-                    return DomainMlb.AtBatType.CatchersInterFerence;
+                    return DomainMlb.AtBatType.ReachedOnInterference;
                 case "aSBAD1":
                 case "aSBAD2":
                 case "aSBAD3":
@@ -156,7 +156,7 @@ internal static class Helpers
                 case "oSBT2":
                 case "oSBT3":
                 case "oSBT4":
-                    return DomainMlb.AtBatType.SacrificeBunt;
+                    return DomainMlb.AtBatType.SacBunt;
                 case "aSFAD1":
                 case "aSFAD2":
                 case "aSFAD3":
@@ -165,30 +165,30 @@ internal static class Helpers
                 case "oSFT2":
                 case "oSFT3":
                 case "oSFT4":
-                    return DomainMlb.AtBatType.SacrificeFly;
+                    return DomainMlb.AtBatType.SacFly;
                 case "kF":
                     // Assumes Flags is present for "kF"; a null Flags throws here. A bunt foul is
                     // classed as a strikeout, any other foul as FoulBall.
-                    return atBatEvent.Flags!.IsBunt == true ? DomainMlb.AtBatType.Strikeout : DomainMlb.AtBatType.FoulBall;
+                    return atBatEvent.Flags!.IsBunt == true ? DomainMlb.AtBatType.Strikeout : DomainMlb.AtBatType.Foulout;
                 case "oFO":
-                    return InPlayOutType(DomainMlb.AtBatType.FlyOut, DomainMlb.AtBatType.FlyOutDoublePlay, DomainMlb.AtBatType.FlyOutTriplePlay, atBatEvent, isFoul);
+                    return InPlayOutType(DomainMlb.AtBatType.Flyout, DomainMlb.AtBatType.FIDP, DomainMlb.AtBatType.FITP, atBatEvent, isFoul);
                 case "oLO":
-                    return InPlayOutType(DomainMlb.AtBatType.LineOut, DomainMlb.AtBatType.LineOutDoublePlay, DomainMlb.AtBatType.LineOutTriplePlay, atBatEvent, isFoul);
+                    return InPlayOutType(DomainMlb.AtBatType.Lineout, DomainMlb.AtBatType.LIDP, DomainMlb.AtBatType.LITP, atBatEvent, isFoul);
                 case "oPO":
-                    return InPlayOutType(DomainMlb.AtBatType.PopOut, DomainMlb.AtBatType.PopOutDoublePlay, DomainMlb.AtBatType.PopOutTriplePlay, atBatEvent, isFoul);
+                    return InPlayOutType(DomainMlb.AtBatType.Popout, DomainMlb.AtBatType.PIDP, DomainMlb.AtBatType.PITP, atBatEvent, isFoul);
                 case "oGO":
-                    return InPlayOutType(DomainMlb.AtBatType.GroundOut, DomainMlb.AtBatType.GroundOutDoublePlay, DomainMlb.AtBatType.GroundOutTriplePlay, atBatEvent, isFoul);
+                    return InPlayOutType(DomainMlb.AtBatType.Groundout, DomainMlb.AtBatType.GIDP, DomainMlb.AtBatType.GITP, atBatEvent, isFoul);
             }
         }
 
-        return DomainMlb.AtBatType.None;
+        return DomainMlb.AtBatType.Unknown;
 
 
         // The foul check comes first, then double play before triple play, so an event flagged as
         // both returns the double-play type. Flags must be non-null unless the ball is foul.
         static DomainMlb.AtBatType InPlayOutType(DomainMlb.AtBatType type, DomainMlb.AtBatType dp, DomainMlb.AtBatType tp, ApiW.Event atBatEvent, bool isFoul)
         {
-            if (isFoul) return DomainMlb.AtBatType.FoulBall;
+            if (isFoul) return DomainMlb.AtBatType.Foulout;
             if (atBatEvent.Flags!.IsDoublePlay == true) return dp;
             if (atBatEvent.Flags!.IsTriplePlay == true) return tp;
             return type;

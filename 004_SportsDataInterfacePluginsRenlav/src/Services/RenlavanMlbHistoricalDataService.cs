@@ -67,26 +67,26 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
             // Refresh teams
             ProcessReportRow processReportRowAddHittingPerf = AddHittingPerformanceFromRow;
             ProcessReportRow processReportRowAddPitchingPerf = AddPitchingPerformanceFromRow;
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "cd686a80-d5a0-11ee-b2e2-1f7f2cb8c72c", awayTeam, homeTeam, season, gameId, SplitType.SeasonOverall);
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "fc33eb50-59ad-11ef-98bb-7d4fbb53f42f", awayTeam, homeTeam, season, gameId, SplitType.Pregame);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "cd686a80-d5a0-11ee-b2e2-1f7f2cb8c72c", awayTeam, homeTeam, season, gameId, SplitType.ThisSeason);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "fc33eb50-59ad-11ef-98bb-7d4fbb53f42f", awayTeam, homeTeam, season, gameId, SplitType.Postseason);
             // Last season is run with no exclusion since the current game does not belong to it.
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "cd686a80-d5a0-11ee-b2e2-1f7f2cb8c72c", awayTeam, homeTeam, season - 1, string.Empty, SplitType.LastSeasonOverall);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "cd686a80-d5a0-11ee-b2e2-1f7f2cb8c72c", awayTeam, homeTeam, season - 1, string.Empty, SplitType.LastSeason);
             // Series calls use the overload that includes listed games instead of excluding one.
             RefreshPlayerSeasonData(processReportRowAddHittingPerf, "2115f9f0-84ff-11ef-9886-25712087be58", awayTeam, homeTeam, season, _seriesGameIds.ToArray(), SplitType.Series);
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "c2a63ad0-e86c-11ee-9382-fd7900744abd", awayTeam, homeTeam, season, gameId, SplitType.Vs);
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "a0f478b0-f6af-11ee-9f00-758b3fa015dc", awayTeam, homeTeam, season, gameId, SplitType.RightHanded);
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "0ab19130-f6a5-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.Home);
-            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "578d7870-f6a5-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.LeftHanded);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "c2a63ad0-e86c-11ee-9382-fd7900744abd", awayTeam, homeTeam, season, gameId, SplitType.VersusOpponent);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "a0f478b0-f6af-11ee-9f00-758b3fa015dc", awayTeam, homeTeam, season, gameId, SplitType.VersusLeftHandPitchers);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "0ab19130-f6a5-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.WithRisp);
+            RefreshPlayerSeasonData(processReportRowAddHittingPerf, "578d7870-f6a5-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.WithRispTwoOuts);
 
-            RefreshTeamSeasonData(processReportRowAddHittingPerf, "56dde210-f6a6-11ee-87e2-77280efcb2d3", awayTeam, homeTeam, season, gameId, SplitType.SeasonOverall);
-            RefreshTeamSeasonData(processReportRowAddHittingPerf, "2c209180-f6a6-11ee-a958-751e76c84427", awayTeam, homeTeam, season, gameId, SplitType.Home);
-            RefreshTeamSeasonData(processReportRowAddHittingPerf, "b63b07b0-f6a6-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.LeftHanded);
+            RefreshTeamSeasonData(processReportRowAddHittingPerf, "56dde210-f6a6-11ee-87e2-77280efcb2d3", awayTeam, homeTeam, season, gameId, SplitType.ThisSeason);
+            RefreshTeamSeasonData(processReportRowAddHittingPerf, "2c209180-f6a6-11ee-a958-751e76c84427", awayTeam, homeTeam, season, gameId, SplitType.WithRisp);
+            RefreshTeamSeasonData(processReportRowAddHittingPerf, "b63b07b0-f6a6-11ee-9536-056439b15016", awayTeam, homeTeam, season, gameId, SplitType.WithRispTwoOuts);
 
-            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "f58a9470-d5b9-11ee-9898-bb64d72ba9c3", awayTeam, homeTeam, season, gameId, SplitType.SeasonOverall);
-            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "d9f41b90-59ae-11ef-9157-2b3d94680bbe", awayTeam, homeTeam, season, gameId, SplitType.Pregame);
-            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "f58a9470-d5b9-11ee-9898-bb64d72ba9c3", awayTeam, homeTeam, season - 1, string.Empty, SplitType.LastSeasonOverall);
+            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "f58a9470-d5b9-11ee-9898-bb64d72ba9c3", awayTeam, homeTeam, season, gameId, SplitType.ThisSeason);
+            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "d9f41b90-59ae-11ef-9157-2b3d94680bbe", awayTeam, homeTeam, season, gameId, SplitType.Postseason);
+            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "f58a9470-d5b9-11ee-9898-bb64d72ba9c3", awayTeam, homeTeam, season - 1, string.Empty, SplitType.LastSeason);
             RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "7eee0630-84ff-11ef-b8d5-6d220c29e571", awayTeam, homeTeam, season, _seriesGameIds.ToArray(), SplitType.Series);
-            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "be4e5e70-1fa4-11f0-93fc-a727bf17ae82", awayTeam, homeTeam, season, gameId, SplitType.Vs);
+            RefreshPlayerSeasonData(processReportRowAddPitchingPerf, "be4e5e70-1fa4-11f0-93fc-a727bf17ae82", awayTeam, homeTeam, season, gameId, SplitType.VersusOpponent);
         }
         #endregion
         #region - Private Methods -----------------------------------------------------------------------  
@@ -103,7 +103,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
             if (ids.Contains("3bbb3b39-b5cb-4fc9-bd22-522521f0f329") && ids.Contains("dd59d49e-caee-4443-9220-f05d0d9bd1e1"))
             {
                 // We use the ids for the Padres and Dodgers, in Seoul 2024
-                GameType = GameType.Koreas;
+                GameType = GameType.ExhibitionNonMlb;
             }
             else if (_cacheService != null)
             {
@@ -114,7 +114,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
                     // RegularSeason.
                     if (_cacheService.PreseasonSchedule.Games.Any(x => x.Id == gameId))
                     {
-                        GameType = GameType.Preseason;
+                        GameType = GameType.SpringTraining;
                         return;
                     }
                 }
@@ -181,7 +181,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
 
 
             string teams = string.Empty;
-            if (splitType == SplitType.Vs)
+            if (splitType == SplitType.VersusOpponent)
             {
                 // Only the Vs report is limited to the two teams in this game, passed as
                 // "away,home" provider ids.
@@ -199,12 +199,12 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
                 IRosterPlayer player = RosterManager.Instance.FindPlayerInProviders<IRosterPlayer>("mlb", ids);
                 // Only players on the two teams in this game are stored, except for the Koreas
                 // game type where the team check is skipped and any matched player is kept.
-                if (player == null || (GameType != GameType.Koreas && player.Team != awayTeam && player.Team != homeTeam))
+                if (player == null || (GameType != GameType.ExhibitionNonMlb && player.Team != awayTeam && player.Team != homeTeam))
                 {
                     continue;
                 }
 
-                if (splitType == SplitType.Vs)
+                if (splitType == SplitType.VersusOpponent)
                 {
                     string rowOpponentId = result.GetValue(i, "opponentteamid");
                     string validOpponentId = string.Empty;
@@ -226,14 +226,14 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
                     }
                 }
 
-                if (splitType == SplitType.RightHanded)
+                if (splitType == SplitType.VersusLeftHandPitchers)
                 {
                     string pitcherSide = result.GetValue(i, "pitcherthrowinghandattimeofpa");
                     // Rows against right-handed pitchers are stored under RighthandedRight instead
                     // of RightHanded; every other row of this report keeps the RightHanded split.
                     if (pitcherSide == "RIGHT")
                     {
-                        method.Invoke(result, i, player.Id, SplitType.RighthandedRight);
+                        method.Invoke(result, i, player.Id, SplitType.VersusRightHandPitchers);
                         continue;
                     }
                 }

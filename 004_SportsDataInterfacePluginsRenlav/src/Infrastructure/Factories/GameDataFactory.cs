@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ApiWrapper.Entities.RenlavanApi.AbstractTypes;
 using ApiWrapper.Entities.RenlavanApi.Common.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Mlb.Responses;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities;
-using SportsDataInterface.Plugins.RenlavanMlb.Entities;
-using SportsDataInterface.Plugins.RenlavanMlb.Extensions;
 using Runners = SportsDataInterface.Domain.Sports.Baseball.Entities.Runners;
+using GameData = SportsDataInterface.Domain.Sports.Baseball.Entities.GameData;
+using Half = ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities.Half;
 using Venue = SportsDataInterface.Domain.Sports.Common.Entities.Venue;
 using Player = SportsDataInterface.Domain.Sports.Baseball.Entities.Player;
 using Team = SportsDataInterface.Domain.Sports.Baseball.Entities.Team;
@@ -47,8 +46,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                 },
                 HomeTeam = TeamFactory.Create(gameSummary, gameSummary.Game.Home),
                 AwayTeam = TeamFactory.Create(gameSummary, gameSummary.Game.Away),
-                AwayTeamId = gameSummary.Game.Home.Id,
-                HomeTeamId = gameSummary.Game.Away.Id,
+                AwayTeamId = gameSummary.Game.Away.Id,
+                HomeTeamId = gameSummary.Game.Home.Id,
                 Runners = new Runners(),
                 Duration = gameSummary.Game.Duration ?? string.Empty,
             };

@@ -4,6 +4,7 @@ using System.Linq;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
 using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
 using ApiWrapper.Entities.RenlavanApi.Mlb.Responses;
+using GameData = SportsDataInterface.Domain.Sports.Baseball.Entities.GameData;
 
 namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
 {

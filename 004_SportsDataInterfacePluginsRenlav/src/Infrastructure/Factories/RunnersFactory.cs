@@ -3,6 +3,7 @@ using System.Linq;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
 using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
 using GameData = SportsDataInterface.Domain.Sports.Baseball.Entities.GameData;
+using Team = SportsDataInterface.Domain.Sports.Baseball.Entities.Team;
 
 namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
 {

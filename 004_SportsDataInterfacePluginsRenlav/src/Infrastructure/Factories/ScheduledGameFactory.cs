@@ -1,6 +1,7 @@
 using System;
 using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
 using SportsDataInterface.Domain.Sports.Common.Entities;
+using Venue = SportsDataInterface.Domain.Sports.Common.Entities.Venue;
 
 
 namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories

@@ -69,7 +69,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
 
                             if (runner != null)
                             {
-                                var entry = CreateScorecardEntry(scorecards, ScorecardEntryType.Base, runner.Id, inningNumber);
+                                var entry = CreateScorecardEntry(scorecards, ScorecardEntryType.RunnerPlaced, runner.Id, inningNumber);
 
                                 entry.StartBase = runner.EndingBase ?? 0;
                                 entry.EndBase = runner.EndingBase ?? 0;
@@ -79,7 +79,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                         // Position 12 in a lineup event adds a Hit entry for that player.
                         if (position == 12)
                         {
-                            CreateScorecardEntry(scorecards, ScorecardEntryType.Hit, playerId, inningNumber);
+                            CreateScorecardEntry(scorecards, ScorecardEntryType.PinchRunner, playerId, inningNumber);
                         }
 
                         halfEvent.AtBat?.Events?.ForEach(abEvent =>
@@ -91,7 +91,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                                 var rbi = Helpers.GetAtBatRbi(abEvent);
                                 var atBatType = Helpers.GetAtBatType(abEvent);
 
-                                var entry = CreateScorecardEntry(scorecards, ScorecardEntryType.AtBat, abEvent.Hitter.Id, inningNumber);
+                                var entry = CreateScorecardEntry(scorecards, ScorecardEntryType.PlateAppearance, abEvent.Hitter.Id, inningNumber);
 
                                 entry.KSwinging = Helpers.IsStrikeSwinging(abEvent);
                                 entry.KLooking = Helpers.IsStrikeLooking(abEvent);

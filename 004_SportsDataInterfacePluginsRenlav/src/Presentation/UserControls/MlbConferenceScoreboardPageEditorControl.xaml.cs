@@ -12,8 +12,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.UserControls
         /// </summary>
         public MlbConferenceScoreboardPageEditorControl()
         {
-            // Loads the paired XAML, which holds only an empty Grid, so this editor renders
-            // nothing.
+            // Loads the paired XAML: the page range masks and the one-game-per-page switch of the
+            // page properties it is given as DataContext.
             this.InitializeComponent();
         }
     }

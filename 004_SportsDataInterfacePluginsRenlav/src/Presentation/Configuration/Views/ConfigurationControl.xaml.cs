@@ -8,7 +8,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.Configuration.Vie
         public ConfigurationControl(RenlavanMlbSettingsManager settingsManager)
         {
             this.InitializeComponent();
-            // The view model only holds the settings manager; the XAML has no bindings to it.
+            // The view model only holds the settings manager; the XAML binds the key and key type through it.
             this.DataContext = new ViewModels.ConfigurationViewModel(settingsManager);
         }
     }

@@ -12,7 +12,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.Tabs.Views
         /// </summary>
         public RostersTabUserControl()
         {
-            // Loads the XAML, an empty Grid with no bindings to RostersTabViewModel.
+            // Loads the XAML: one roster view each for RostersTabViewModel's MLB and game rosters.
             this.InitializeComponent();
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Infrastructure;
-using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.Requests;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.Responses;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure.Factories;
 

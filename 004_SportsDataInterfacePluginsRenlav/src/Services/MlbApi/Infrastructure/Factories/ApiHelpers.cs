@@ -137,59 +137,59 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             switch (eventName)
             {
                 case "Single":
-                    return AtBatType.SINGLE;
+                    return AtBatType.Single;
                 case "Double":
-                    return AtBatType.DOUBLE;
+                    return AtBatType.Double;
                 case "Triple":
-                    return AtBatType.TRIPLE;
+                    return AtBatType.Triple;
                 case "Home Run":
-                    return AtBatType.HOME_RUN;
+                    return AtBatType.HomeRun;
                 case "Field Error":
-                    return AtBatType.FIELDERS_ERROR;
+                    return AtBatType.ReachedOnError;
                 case "Fielders Choice":
                 case "Fielders Choice Out":
                 case "Forceout":
-                    return AtBatType.FIELDERS_CHOICE;
+                    return AtBatType.FieldersChoice;
 
                 case "Groundout":
-                    return AtBatType.GROUND_OUT;
+                    return AtBatType.Groundout;
                 case "Lineout":
-                    return AtBatType.LINE_OUT;
+                    return AtBatType.Lineout;
                 case "Flyout":
-                    return AtBatType.FLY_OUT;
+                    return AtBatType.Flyout;
                 case "Pop Out":
-                    return AtBatType.POP_OUT;
+                    return AtBatType.Popout;
                 case "Grounded Into DP":
-                    return AtBatType.GROUNDED_INTO_DP;
+                    return AtBatType.GIDP;
                 case "Grounded Into TP":
-                    return AtBatType.GROUNDED_INTO_TP;
+                    return AtBatType.GITP;
                 case "Strikeout":
                 case "Strike Out":
                 case "Strikeout Double Play":
                 case "Strikeout Triple Play":
-                    return AtBatType.STRIKE_OUT;
+                    return AtBatType.Strikeout;
                 case "Double Play":
-                    return AtBatType.DOUBLE_PLAY;
+                    return AtBatType.LIDP;
                 case "Triple Play":
-                    return AtBatType.TRIPLE_PLAY;
+                    return AtBatType.LITP;
 
                 case "Sac Fly":
                 case "Sac Fly Double Play":
-                    return AtBatType.SACRIFICE_FLY;
+                    return AtBatType.SacFly;
                 case "Catcher Interference":
-                    return AtBatType.CATCHER_INTERFERENCE;
+                    return AtBatType.ReachedOnInterference;
                 case "Sac Bunt":
                 case "Sac Bunt Double Play":
-                    return AtBatType.SACRIFICE_HIT;
+                    return AtBatType.SacBunt;
 
                 case "Walk":
-                    return AtBatType.WALK;
+                    return AtBatType.Walk;
                 case "Intent Walk":
-                    return AtBatType.INTENTIONAL_WALK;
+                    return AtBatType.IntentionalWalk;
                 case "Hit By Pitch":
-                    return AtBatType.HIT_BY_PITCH;
+                    return AtBatType.HitByPitch;
             }
-            return AtBatType.NONE;
+            return AtBatType.Unknown;
         }
 
         /// <summary>

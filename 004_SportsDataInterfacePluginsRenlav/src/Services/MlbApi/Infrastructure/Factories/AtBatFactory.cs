@@ -23,10 +23,10 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             // fielder's choices do not.
             switch (eventName)
             {
-                case AtBatType.SINGLE:
-                case AtBatType.DOUBLE:
-                case AtBatType.TRIPLE:
-                case AtBatType.HOME_RUN:
+                case AtBatType.Single:
+                case AtBatType.Double:
+                case AtBatType.Triple:
+                case AtBatType.HomeRun:
                     isHit = true;
                     break;
                 default:

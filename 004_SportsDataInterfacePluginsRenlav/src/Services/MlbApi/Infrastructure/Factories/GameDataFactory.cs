@@ -138,7 +138,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
                                 var atBat = AtBatFactory.CreateAtBat(gameFeed, plateAppearance);
                                 // At-bats of Unknown type are dropped and use no index, so the
                                 // indexes stay consecutive.
-                                if (atBat.Type != SportsDataInterface.Domain.Sports.Baseball.Enums.AtBatType.Unknown)
+                                if (atBat.Type != SportsDataInterface.Domain.Sports.Baseball.Entities.AtBatType.Unknown)
                                 {
                                     atBat.Index = hittingPerformance.RecordedAtBats.Count;
                                     hittingPerformance.RecordedAtBats.Add(atBat);
@@ -197,14 +197,14 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
         {
             switch (gameFeed.GameData?.Game?.Type)
             {
-                case "S": return GameType.SpringTrainingGame;
-                case "E": return GameType.ExhibitionGame;
-                case "A": return GameType.AllStarGame;
-                case "R": return GameType.RegularSeasonGame;
+                case "S": return GameType.SpringTraining;
+                case "E": return GameType.ExhibitionNonMlb;
+                case "A": return GameType.AllStar;
+                case "R": return GameType.RegularSeason;
             }
 
             // Unmatched or missing type codes are treated as regular season.
-            return GameType.RegularSeasonGame;
+            return GameType.RegularSeason;
         }
 
         private static Player FindPlayer(IEnumerable<Player> players, string playerId)
@@ -242,9 +242,9 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             }
         }
 
-        private static Domain.Sports.Common.Entities.Venue GetVenue(GameFeed gameFeed)
+        private static global::SportsDataInterface.Domain.Sports.Common.Entities.Venue GetVenue(GameFeed gameFeed)
         {
-            var venue = new Domain.Sports.Common.Entities.Venue
+            var venue = new global::SportsDataInterface.Domain.Sports.Common.Entities.Venue
             {
                 Name = "TBD",
                 City = "TBD",

@@ -4,6 +4,7 @@ using System.Linq;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.ApiEntities;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.Responses;
+using Team = SportsDataInterface.Domain.Sports.Baseball.Entities.Team;
 
 namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure.Factories
 {

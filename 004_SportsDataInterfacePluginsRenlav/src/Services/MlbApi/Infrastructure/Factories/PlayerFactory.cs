@@ -4,6 +4,7 @@ using SportsDataInterface.Domain.Sports.Baseball.Entities.Metadata;
 using SportsDataInterface.Domain.Sports.Common.Managers;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.ApiEntities;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.Responses;
+using Team = SportsDataInterface.Domain.Sports.Baseball.Entities.Team;
 using System;
 using System.Collections.Generic;
 
