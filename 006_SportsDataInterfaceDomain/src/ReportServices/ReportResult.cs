@@ -49,7 +49,7 @@ namespace SportsDataInterface.Domain.ReportServices
 
     /// <summary>
     /// Name is the token name of the column. SortDirection is 0 when unsorted, 1 ascending and
-    /// any other value descending.
+    /// 2 descending (the service reads any value but 1 as descending).
     /// </summary>
     public class ReportColumn
     {

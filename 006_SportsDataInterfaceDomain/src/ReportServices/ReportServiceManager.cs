@@ -74,8 +74,8 @@ namespace SportsDataInterface.Domain.ReportServices
         }
 
         /// <summary>
-        /// An unsorted column is added last with ascending order, an ascending one turns
-        /// descending, and a descending one is removed. The report then runs again.
+        /// An unsorted column is added last with ascending order, an ascending one (1) turns
+        /// descending (2), and a descending one is removed. The report then runs again.
         /// </summary>
         public async Task ToggleReportColumnSort(Report report, ReportColumn column)
         {
@@ -85,7 +85,7 @@ namespace SportsDataInterface.Domain.ReportServices
             if (sort == null)
                 sorting.Add(new ReportColumnSort { Id = column.Id, Name = column.Name, SortDirection = 1 });
             else if (sort.SortDirection == 1)
-                sort.SortDirection = -1;
+                sort.SortDirection = 2;
             else
                 sorting.Remove(sort);
 

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using SportsDataInterface.Domain.Configuration;
+using SportsDataInterface.Domain.Dialogs;
+using SportsDataInterface.Domain.Managers;
+using SportsDataInterface.Domain.PageServices;
+using SportsDataInterface.Domain.Plugins;
+using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.Services;
+using SportsDataInterface.Domain.Tokens;
+using SportsDataInterface.Domain.UserElements;
+using Xunit;
+
+namespace SportsDataInterface.Tests.Domain
+{
+    /// <summary>
+    /// The Domain part of App.OnStartup (005), without its WPF pieces: the user element types,
+    /// the configuration container, the project manager, the formatting manager, the page
+    /// processors and the default page service. The process-wide managers it fills are shared, so
+    /// tests that use them run in this one collection.
+    /// </summary>
+    public class DomainWiring
+    {
+        public TestDialogService Dialogs { get; } = new TestDialogService();
+
+        public DomainWiring()
+        {
+            PluginManager.Instance.RegisterType(typeof(EditableNoteProperties));
+            PluginManager.Instance.RegisterType(typeof(OptionProperties));
+            PluginManager.Instance.RegisterType(typeof(OptionGroupProperties));
+
+            var configurationContainer = new ConfigurationContainer();
+            configurationContainer.AddSettingsManager<GlobalSettingsManager>();
+
+            DependencyManager.Instance.RegisterInstance<IApplicationDialogService>(Dialogs);
+            DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(configurationContainer);
+            DependencyManager.Instance.RegisterInstance<IProjectManager>(new DefaultProjectManager());
+            DependencyManager.Instance.RegisterInstance<IFormattingManager>(new ProjectFormattingManager());
+            DependencyManager.Instance.RegisterInstance<IRequestPageProcessor>(new RequestPageProcessor());
+            DependencyManager.Instance.RegisterInstance<ILiveInsertProcessor>(new LiveInsertProcessor());
+
+            PageServiceManager.Instance.RegisterPageService(new DefaultPageService());
+        }
+
+        public static IProjectManager ProjectManager => DependencyManager.Instance.ResolveInstance<IProjectManager>();
+    }
+
+    [CollectionDefinition("Domain")]
+    public class DomainCollection : ICollectionFixture<DomainWiring> { }
+
+    /// <summary>
+    /// Stands in for 005's DefaultPageService (a WPF project): the same id, "None" context and
+    /// user elements, without the views.
+    /// </summary>
+    public class DefaultPageService : PageService
+    {
+        public const string ServiceId = "24bb3c47-cea2-4090-a299-b19e5e10563b";
+
+        public DefaultPageService()
+        {
+            RegisterPageContext("None", "", "None", typeof(PageProperties), null, (page, match) => new DefaultPageContextData(this));
+            RegisterUserElement("Note", "note", "Note", typeof(EditableNoteProperties), typeof(EditableNoteState), null, null, typeof(EditableNoteTokenizer));
+            RegisterUserElement("Option", "option", "Option", typeof(OptionProperties), typeof(OptionState), null, null, typeof(OptionTokenizer));
+            RegisterUserElement("OptionGroup", "options", "Option Group", typeof(OptionGroupProperties), typeof(OptionGroupState), null, null, typeof(OptionGroupTokenizer));
+        }
+
+        public override string Id => ServiceId;
+        public override string Name => "Default";
+        public override IDataService DataService => null;
+
+        private class DefaultPageContextData : PageContextData
+        {
+            public DefaultPageContextData(IPageService pageService) : base(pageService) { }
+            public override string GetTokenPrefix(int fieldIndex) => string.Empty;
+        }
+    }
+
+    /// <summary>Answers every dialog: OK, and the file names set here.</summary>
+    public class TestDialogService : IApplicationDialogService
+    {
+        public string OpenFileName { get; set; }
+        public string SaveFileName { get; set; }
+        public List<string> Alerts { get; } = new List<string>();
+
+        public bool ConfirmOkCancel(string message, string caption) => true;
+        public bool ConfirmYesNo(string message, string caption) => true;
+        public bool? ConfirmYesNoCancel(string message, string caption) => true;
+        public void Alert(string message, string caption, bool isError = false) => Alerts.Add(message);
+
+        public bool OpenFile(ref string fileName, string initialDirectory, string title, string extension, string filter)
+        {
+            fileName = OpenFileName;
+            return fileName != null;
+        }
+
+        public bool SaveFile(ref string fileName, string initialDirectory, string title, string extension, string filter)
+        {
+            fileName = SaveFileName;
+            return fileName != null;
+        }
+    }
+}
