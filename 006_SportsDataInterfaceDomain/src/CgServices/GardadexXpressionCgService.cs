@@ -181,7 +181,7 @@ namespace SportsDataInterface.Domain.CgServices
                 string templateName = partsList[3];
                 string pageNumber = partsList[2];
                 string[] tabValues = new string[] { }; // < not used for GARDADEX anymore
-                OnHandleRequest(new CgRequest(templateName, pageNumber, tabValues, line));
+                OnHandleRequest(new CgRequest(pageNumber, templateName, tabValues, line));
             }
         }
 

@@ -28,6 +28,14 @@ namespace SportsDataInterface.Domain.CgServices
 
         #region Constructors
 
+        /// <summary>
+        /// The Windows code pages are not built into .NET; this makes GetEncoding find them.
+        /// </summary>
+        static TcpCgService()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         public TcpCgService()
         {
             var configurationContainer = DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();

@@ -12,10 +12,10 @@ namespace SportsDataInterface.Domain.Configuration
         [Description("ISO-8859-1")]
         Iso88591,
 
-        [Description("Windows: Western Europe")]
+        [Description("Windows: Central Europe")]
         Windows1250,
 
-        [Description("Windows: Central Europe")]
+        [Description("Windows: Western Europe")]
         Windows1252,
 
         [Description("Unicode")]
