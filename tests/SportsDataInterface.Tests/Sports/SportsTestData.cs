@@ -164,7 +164,7 @@ namespace SportsDataInterface.Tests.Sports
             public BasketballPages(BasketballData data) : base(data)
             {
                 RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
-                RegisterPageContext("DivisionStandings", "Standings", "Division", typeof(Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsDivisionContext);
+                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
             }
             public override string Id => "test-basketball";
             public override string Name => "Test basketball";
