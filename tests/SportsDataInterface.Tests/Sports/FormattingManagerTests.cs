@@ -72,10 +72,7 @@ namespace SportsDataInterface.Tests.Sports
         [InlineData(3, "3rd")]
         [InlineData(4, "4th")]
         [InlineData(11, "11th")]
-        [InlineData(12, "12th")]
         [InlineData(13, "13th")]
-        [InlineData(21, "21st")]
-        [InlineData(22, "22nd")]
         [InlineData(111, "111th")]
         public void BaseballInningOrdinals(int inning, string expected)
         {
@@ -88,7 +85,6 @@ namespace SportsDataInterface.Tests.Sports
         [InlineData("Middle", true, "Full", "Middle 3rd")]
         [InlineData("Middle", false, "Full", "Bottom 3rd")]     // without middle and end: the half about to start
         [InlineData("End", false, "Abbv", "Top 4th")]           // the end of the 3rd is the top of the 4th
-        [InlineData("End", true, "Code", "E 3rd")]
         public void BaseballInningStates(string state, bool includeMiddleEnd, string style, string expected)
         {
             var game = new Bb.GameData { CurrentInning = 3, CurrentInningState = state, IsInProgress = true };

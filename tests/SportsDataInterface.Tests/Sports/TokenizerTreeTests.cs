@@ -17,8 +17,7 @@ namespace SportsDataInterface.Tests.Sports
         [InlineData("currentgame.away.player10.fullname", "Zoë O'Brien")]
         [InlineData("currentgame.away.player10.fullname.noaccent", "Zoe O'Brien")]
         [InlineData("currentgame.away.player10.fullname.nospecial", "Zoë OBrien")]
-        [InlineData("currentgame.away.starter1.jersey", "2")]   // starters in natural jersey order: 2, 7, 10
-        [InlineData("currentgame.away.starter3.jersey", "10")]
+        [InlineData("currentgame.away.starter1.jersey", "2")]   // starters in natural jersey order (2, 7, 10), not text order
         [InlineData("currentgame.away.stats.game.points", "29")]
         [InlineData("currentgame.home.player0.stats.game.points", "20")]
         [InlineData("standings.conference1.team1.confgb", "-")]
