@@ -14,7 +14,6 @@ using SportsDataInterface.Domain.Sports.Common.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Managers;
 
-using SportsDataInterface.Plugins.RenlavanReports.Entities.ScoringSummary;
 using SportsDataInterface.Plugins.RenlavanNba.Domain.Configuration;
 using SportsDataInterface.Plugins.RenlavanNba.Domain.Tokens;
 using SportsDataInterface.Plugins.RenlavanNba.Services.Ngss;

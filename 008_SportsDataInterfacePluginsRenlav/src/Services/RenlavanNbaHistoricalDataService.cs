@@ -153,7 +153,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
                 case "004":
                 case "005":
                 case "006":
-                    GameType = GameType.Playoffs;
+                    GameType = GameType.Postseason;
                     break;
             }
         }

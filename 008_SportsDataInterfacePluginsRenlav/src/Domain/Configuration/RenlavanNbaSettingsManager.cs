@@ -1,6 +1,8 @@
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Plugins.RenlavanNba.Properties;
+using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace SportsDataInterface.Plugins.RenlavanNba.Domain.Configuration
 {
@@ -38,6 +40,8 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Domain.Configuration
             AddNgssEndPoint("dfcf6162-dce5-4ef4-868b-02fac073b706", "Central", "wss://api.ngss.nba.com:10001/ws");
             AddNgssEndPoint("f77f6ef0-c361-41c3-ab1a-ad6bebe23bbf", "Central (UAT)", "wss://api-uat.ngss.nba.com:10001/ws");
             AddArenaEndpoints();
+            // Replays a recorded feed file (one JSON message a line, each with its "delay").
+            AddNgssEndPoint("5f0c7a3e-2d41-4b8e-9c6a-1e7d3b9a4f20", "Simulation", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ngss-simulation.jsonl"));
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.Types.Sports.Common;
 
 namespace SportsDataInterface.Plugins.RenlavanNba.Domain.Projects
 {

@@ -120,7 +120,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure.Factories
         /// Builds a game that has not started from schedule data: zero scores, a zeroed clock,
         /// period 1, empty event lists, and lineups marked provisional.
         /// </summary>
-        public static GameData Create(string rosterName, Domain.Sports.Common.Entities.ScheduledGame scheduledGame)
+        public static GameData Create(string rosterName, global::SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame scheduledGame)
         {
             var gameData = new GameData()
             {

@@ -26,7 +26,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure.Factories
             // The roster lookup is tried with both the feed's Id and its Reference; a null result
             // means the player has no roster entry and every field falls back to the feed's own
             // values.
-            var playerMapping = RosterManager.Instance.FindPlayerInProviders<BasketballRosterPlayer>(rosterName, apiPlayer.Id, apiPlayer.Reference);
+            var playerMapping = RosterManager.Instance.FindPlayerInProviders<BasketballRosterPlayer>(rosterName, new[] { apiPlayer.Id, apiPlayer.Reference });
 
             // Id precedence is roster Id, then feed Id, then feed Reference, so the same player
             // keeps one Id whenever the roster knows them.

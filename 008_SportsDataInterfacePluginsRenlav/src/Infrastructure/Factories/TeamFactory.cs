@@ -121,7 +121,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure.Factories
             var provider = "Ngss";
             var rosterTeam = RosterManager.Instance.FindTeamInProviders<BasketballRosterTeam>(
                 rosterName,
-                teamId);
+                new[] { teamId });
 
             if (rosterTeam != null)
             {

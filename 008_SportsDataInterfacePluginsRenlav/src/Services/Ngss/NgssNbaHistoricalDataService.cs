@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SportsDataInterface.Domain.Entities;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
 using SportsDataInterface.Domain.Sports.Basketball.Services;

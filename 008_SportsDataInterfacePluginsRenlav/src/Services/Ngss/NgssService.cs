@@ -744,7 +744,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
         {
             if (_settingsManager.EnableVerboseNgssLogging)
             {
-                LogManager.Instance.LogMessage("ngss", nameof(NgssService), LogMessageFormat.Plain, message);
+                LogManager.Instance.LogMessage("ngss", nameof(NgssService), LogMessageFormat.Text, message);
             }
 
             var json = JObject.Parse(message);
