@@ -1,4 +1,5 @@
 using SportsDataInterface.Domain;
+using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
 using System;
 
@@ -61,6 +62,8 @@ namespace SportsDataInterface.Presentation.Common.Editors
 			Editing?.Invoke(this, EventArgs.Empty);
 		}
 
+		public Commands.RelayCommand BeginEditCommand => new Commands.RelayCommand(_ => BeginEdit());
+
 		public void CancelEdit()
 		{
 			IsEditing = false;
@@ -74,6 +77,7 @@ namespace SportsDataInterface.Presentation.Common.Editors
 				// The name is stored trimmed, so "  Foo " is saved as "Foo".
 				_entity.Name = Name.Trim();
 				IsEditing = false;
+				DependencyManager.Instance.ResolveInstance<IProjectManager>()?.Save();
 
 				Updated?.Invoke(this, EventArgs.Empty);
 			}
