@@ -13,8 +13,6 @@ using SportsDataInterface.Plugins.OnAir;
 using SportsDataInterface.Plugins.RenlavanMlb;
 using SportsDataInterface.Plugins.RenlavanNba;
 using SportsDataInterface.Plugins.RenlavanReports;
-using SportsDataInterface.Presentation.Common.Adapters;
-using SportsDataInterface.Presentation.Common.Configuration;
 using SportsDataInterface.Presentation.Common.Dialogs;
 using SportsDataInterface.Presentation.Common.Managers;
 using SportsDataInterface.Presentation.Common.UserControls;

@@ -30,24 +30,24 @@ namespace SportsDataInterface.Presentation.Launcher
 			p1.Context.ServiceId = "63cbf323-bd83-4e79-bb39-bd9c6f95473b";
 			p1.Context.Name = "SelectedGame";
 			p1.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "100" });
-			p1.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.String, Value = "Today's Matchup" });
-			p1.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Key, Value = "away.fullname" });
-			p1.Fields.Add(new Field { Id = Id(), Tab = "3", Type = FieldType.Key, Value = "home.fullname" });
+			p1.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.Text, Value = "Today's Matchup" });
+			p1.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Tag, Value = "away.fullname" });
+			p1.Fields.Add(new Field { Id = Id(), Tab = "3", Type = FieldType.Tag, Value = "home.fullname" });
 			pageFolder1.Pages.Add(p1);
 
 			var p2 = new Page { Id = Id(), Name = "Title Card (Tab Continuation)" };
 			p2.Context.ServiceId = "63cbf323-bd83-4e79-bb39-bd9c6f95473b";
 			p2.Context.Name = "SelectedGame";
 			p2.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "200" });
-			p2.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.String, Value = "Today's Matchup" });
-			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Key, Value = "away.fullname" });
+			p2.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.Text, Value = "Today's Matchup" });
+			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Tag, Value = "away.fullname" });
 			// Three fields share Tab "2", so one tab receives the away name, " vs " and the home
 			// name in this order.
-			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.String, Value = " vs " });
-			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Key, Value = "home.fullname" });
+			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Text, Value = " vs " });
+			p2.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Tag, Value = "home.fullname" });
 			// A single Key field whose value holds several {placeholders}, unlike the plain key
 			// paths above.
-			p2.Fields.Add(new Field { Id = Id(), Tab = "3", Type = FieldType.Key, Value = "{venue} - {city}, {state}" });
+			p2.Fields.Add(new Field { Id = Id(), Tab = "3", Type = FieldType.Tag, Value = "{venue} - {city}, {state}" });
 			pageFolder1.Pages.Add(p2);
 
 			var p3 = new Page { Id = Id(), Name = "Conference Standings" };
@@ -56,10 +56,10 @@ namespace SportsDataInterface.Presentation.Launcher
 			// One page can carry several masks. This page has two, "10" and "20".
 			p3.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "10" });
 			p3.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "20" });
-			p3.Fields.Add(new Field { Id = Id(), Tab = "0", Type = FieldType.Key, Value = "{alias} Conference" });
+			p3.Fields.Add(new Field { Id = Id(), Tab = "0", Type = FieldType.Tag, Value = "{alias} Conference" });
 			// Fifteen rows, each with its own Tab "1" to "15" and an Index matching the tab
 			// number, so row 3 gets Tab "3" and Index 3.
-			for (var j = 1; j <= 15; j++) p3.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Key, Value = "{rank}. {fullname}", Index = j });
+			for (var j = 1; j <= 15; j++) p3.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Tag, Value = "{rank}. {fullname}", Index = j });
 			pageFolder1.Pages.Add(p3);
 
 			var p4 = new Page { Id = Id(), Name = "Division Standings" };
@@ -68,10 +68,10 @@ namespace SportsDataInterface.Presentation.Launcher
 			p4.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "30" });
 			p4.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "40" });
 			// Tabs "0a" and "0b" are text, not numbers, so tab names are not limited to digits.
-			p4.Fields.Add(new Field { Id = Id(), Tab = "0a", Type = FieldType.Key, Value = "{conference.alias} Conference" });
-			p4.Fields.Add(new Field { Id = Id(), Tab = "0b", Type = FieldType.Key, Value = "{alias} Division" });
+			p4.Fields.Add(new Field { Id = Id(), Tab = "0a", Type = FieldType.Tag, Value = "{conference.alias} Conference" });
+			p4.Fields.Add(new Field { Id = Id(), Tab = "0b", Type = FieldType.Tag, Value = "{alias} Division" });
 			// Five rows per division, against fifteen for the conference page.
-			for (var j = 1; j <= 5; j++) p4.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Key, Value = "{rank}. {fullname}", Index = j });
+			for (var j = 1; j <= 5; j++) p4.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Tag, Value = "{rank}. {fullname}", Index = j });
 			pageFolder1.Pages.Add(p4);
 
 			var p5 = new Page { Id = Id(), Name = "League Scoreboard" };
@@ -82,7 +82,7 @@ namespace SportsDataInterface.Presentation.Launcher
 			// if the type is not a PageProperties, and the next line then throws.
 			p5.Properties = Activator.CreateInstance(Type.GetType("SportsDataInterface.Plugins.RenlavanNba.Domain.Projects.NbaLeagueScoreboardPageProperties, SportsDataInterface.Plugins.RenlavanNba, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null")) as PageProperties;
 			p5.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "300" });
-			for (var j = 1; j <= 15; j++) p5.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Key, Value = "{away.fullname} vs {home.fullname} {starttime}", Index = j });
+			for (var j = 1; j <= 15; j++) p5.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Tag, Value = "{away.fullname} vs {home.fullname} {starttime}", Index = j });
 			pageFolder1.Pages.Add(p5);
 
 			var p6 = new Page { Id = Id(), Name = "Conference Scoreboard" };
@@ -93,7 +93,7 @@ namespace SportsDataInterface.Presentation.Launcher
 			p6.Properties = Activator.CreateInstance(Type.GetType("SportsDataInterface.Plugins.RenlavanNba.Domain.Projects.NbaConferenceScoreboardPageProperties, SportsDataInterface.Plugins.RenlavanNba, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null")) as PageProperties;
 			p6.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "400" });
 			p6.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "500" });
-			for (var j = 1; j <= 15; j++) p6.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Key, Value = "{away.fullname} vs {home.fullname} {starttime}", Index = j });
+			for (var j = 1; j <= 15; j++) p6.Fields.Add(new Field { Id = Id(), Tab = $"{j}", Type = FieldType.Tag, Value = "{away.fullname} vs {home.fullname} {starttime}", Index = j });
 			pageFolder1.Pages.Add(p6);
 
 			ProjectContainer.PageFolders.Add(pageFolder1);
@@ -111,7 +111,7 @@ namespace SportsDataInterface.Presentation.Launcher
 			// used by the stats pages below.
 			p10.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "100*00" });
 			p10.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "200*00" });
-			p10.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.Key, Value = "fullname" });
+			p10.Fields.Add(new Field { Id = Id(), Tab = "1", Type = FieldType.Tag, Value = "fullname" });
 			pageFolder2.Pages.Add(p10);
 
 			var p11 = new Page { Id = Id(), Name = "Stats - 3P Att/Made" };
@@ -120,7 +120,7 @@ namespace SportsDataInterface.Presentation.Launcher
 			p11.Properties = new PlayerPageProperties();
 			p11.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "100100" });
 			p11.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "200100" });
-			p11.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Key, Value = "stats.game.3pma" });
+			p11.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Tag, Value = "stats.game.3pma" });
 			pageFolder2.Pages.Add(p11);
 
 			var p12 = new Page { Id = Id(), Name = "Stats - Rebounds" };
@@ -129,7 +129,7 @@ namespace SportsDataInterface.Presentation.Launcher
 			p12.Properties = new PlayerPageProperties();
 			p12.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "100200" });
 			p12.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "200200" });
-			p12.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Key, Value = "stats.game.rebounds" });
+			p12.Fields.Add(new Field { Id = Id(), Tab = "2", Type = FieldType.Tag, Value = "stats.game.rebounds" });
 			pageFolder2.Pages.Add(p12);
 
 			ProjectContainer.PageFolders.Add(pageFolder2);

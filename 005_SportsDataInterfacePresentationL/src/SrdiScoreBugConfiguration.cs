@@ -36,11 +36,11 @@ namespace SportsDataInterface.Presentation.Launcher
 			CgServiceManager.Instance.SelectedService = CgServiceManager.Instance.Services.FirstOrDefault(x => x.Name == "Intelligent Interface");
 			projectSettings.CgTcpConnectionHost = "localhost";
 			projectSettings.CgTcpConnectionPort = 5000;
-			projectSettings.CgTcpConnectionType = TcpConnectionType.Intelligent;
+			projectSettings.CgTcpConnectionType = TcpConnectionType.Client;
 			projectSettings.CgEnableLyricAutomationCompat = true;
 			projectSettings.CgReadPrimePageNumber = false;
 			projectSettings.CgPrioritizeTabIndex = true;
-			projectSettings.CgEncoding = CgEncoding.UTF8;
+			projectSettings.CgEncoding = CgEncoding.Utf8;
 
 			var projectManager = DependencyManager.Instance.ResolveInstance<IProjectManager>();
 			// Opened last, after the connection settings are in place.
