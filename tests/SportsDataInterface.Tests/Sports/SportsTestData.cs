@@ -141,7 +141,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BasketballRoot(this);
             public override Bk.Entities.GameData CurrentGameData => Game;
             public override Bk.Entities.Standings.SeasonStandings SeasonStandings { get; } = BasketballStandings();
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
+            public override IEnumerable<global::SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
             public override IEnumerable<Bk.Entities.GameData> ScoreboardData => new[] { Game };
             public override int[] SeasonYears => new[] { 2025, 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
@@ -163,8 +163,8 @@ namespace SportsDataInterface.Tests.Sports
         {
             public BasketballPages(BasketballData data) : base(data)
             {
-                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
-                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
+                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(global::SportsDataInterface.Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
+                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(global::SportsDataInterface.Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
             }
             public override string Id => "test-basketball";
             public override string Name => "Test basketball";
@@ -232,7 +232,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BaseballRoot(this);
             public override Bb.Entities.GameData CurrentGameData { get; set; } = BaseballGame();
             public override Bb.Entities.Standings.SeasonStandings SeasonStandings { get; set; }
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
+            public override IEnumerable<global::SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
             public override IEnumerable<Bb.Entities.GameData> ScoreboardData => new[] { CurrentGameData };
             public override int[] SeasonYears => new[] { 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
