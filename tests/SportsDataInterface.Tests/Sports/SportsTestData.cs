@@ -21,19 +21,14 @@ namespace SportsDataInterface.Tests.Sports
     /// </summary>
     public static class SportsTestData
     {
-        static SportsTestData()
+        public static void Init()
         {
-            if (DependencyManager.Instance.ResolveInstance<IConfigurationContainer>() == null)
-                DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(new ConfigurationContainer());
-            var configuration = (ConfigurationContainer)DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();
+            var configuration = new ConfigurationContainer();
             configuration.AddSettingsManager<GlobalSettingsManager>();
             configuration.AddSettingsManager<Bb.Configuration.BaseballSettingsManager>();
-
-            if (DependencyManager.Instance.ResolveInstance<IProjectManager>() == null)
-                DependencyManager.Instance.RegisterInstance<IProjectManager>(new MemoryProjectManager());
+            DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(configuration);
+            DependencyManager.Instance.RegisterInstance<IProjectManager>(new MemoryProjectManager());
         }
-
-        public static void Init() { }
 
         private class MemoryProjectManager : IProjectManager
         {
@@ -141,7 +136,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BasketballRoot(this);
             public override Bk.Entities.GameData CurrentGameData => Game;
             public override Bk.Entities.Standings.SeasonStandings SeasonStandings { get; } = BasketballStandings();
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
+            public override IEnumerable<SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
             public override IEnumerable<Bk.Entities.GameData> ScoreboardData => new[] { Game };
             public override int[] SeasonYears => new[] { 2025, 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
@@ -163,8 +158,8 @@ namespace SportsDataInterface.Tests.Sports
         {
             public BasketballPages(BasketballData data) : base(data)
             {
-                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
-                RegisterPageContext("DivisionStandings", "Standings", "Division", typeof(Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsDivisionContext);
+                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(SportsDataInterface.Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
+                RegisterPageContext("DivisionStandings", "Standings", "Division", typeof(SportsDataInterface.Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsDivisionContext);
             }
             public override string Id => "test-basketball";
             public override string Name => "Test basketball";
@@ -232,7 +227,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BaseballRoot(this);
             public override Bb.Entities.GameData CurrentGameData { get; set; } = BaseballGame();
             public override Bb.Entities.Standings.SeasonStandings SeasonStandings { get; set; }
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
+            public override IEnumerable<SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
             public override IEnumerable<Bb.Entities.GameData> ScoreboardData => new[] { CurrentGameData };
             public override int[] SeasonYears => new[] { 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
