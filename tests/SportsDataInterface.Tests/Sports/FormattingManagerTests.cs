@@ -8,6 +8,7 @@ using Bk = SportsDataInterface.Domain.Sports.Basketball.Entities;
 namespace SportsDataInterface.Tests.Sports
 {
     /// <summary>The sports formatting managers' rules with the default configuration of each sport.</summary>
+    [Collection("Sports")]
     public class FormattingManagerTests
     {
         public FormattingManagerTests() => SportsTestData.Init();

@@ -12,6 +12,7 @@ namespace SportsDataInterface.Tests.Sports
     /// A requested page number, matched against a page's masks, gives a sport context whose token prefixes
     /// and Page.* variables name the same entities.
     /// </summary>
+    [Collection("Sports")]
     public class PageContextTests
     {
         public PageContextTests() => SportsTestData.Init();

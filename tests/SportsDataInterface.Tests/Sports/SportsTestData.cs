@@ -9,11 +9,20 @@ using SportsDataInterface.Domain.Projects.Enums;
 using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Tokens;
 using TVGraphics.Tokens;
+using Xunit;
 using Bb = SportsDataInterface.Domain.Sports.Baseball;
+using Cm = SportsDataInterface.Domain.Sports.Common;
 using Bk = SportsDataInterface.Domain.Sports.Basketball;
 
 namespace SportsDataInterface.Tests.Sports
 {
+    /// <summary>
+    /// The sports tests read process-wide managers that other test groups replace, so they run in one
+    /// collection, apart from the others.
+    /// </summary>
+    [CollectionDefinition("Sports", DisableParallelization = true)]
+    public class SportsCollection { }
+
     /// <summary>
     /// What the program (App) has in place before 007 runs: the settings managers in a configuration
     /// container and a project manager (here with an empty project in memory) in DependencyManager;
@@ -21,19 +30,16 @@ namespace SportsDataInterface.Tests.Sports
     /// </summary>
     public static class SportsTestData
     {
-        static SportsTestData()
+        public static void Init()
         {
-            if (DependencyManager.Instance.ResolveInstance<IConfigurationContainer>() == null)
-                DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(new ConfigurationContainer());
-            var configuration = (ConfigurationContainer)DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();
+            if (!(DependencyManager.Instance.ResolveInstance<IConfigurationContainer>() is ConfigurationContainer configuration))
+                DependencyManager.Instance.RegisterInstance<IConfigurationContainer>(configuration = new ConfigurationContainer());
             configuration.AddSettingsManager<GlobalSettingsManager>();
             configuration.AddSettingsManager<Bb.Configuration.BaseballSettingsManager>();
 
             if (DependencyManager.Instance.ResolveInstance<IProjectManager>() == null)
                 DependencyManager.Instance.RegisterInstance<IProjectManager>(new MemoryProjectManager());
         }
-
-        public static void Init() { }
 
         private class MemoryProjectManager : IProjectManager
         {
@@ -141,7 +147,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BasketballRoot(this);
             public override Bk.Entities.GameData CurrentGameData => Game;
             public override Bk.Entities.Standings.SeasonStandings SeasonStandings { get; } = BasketballStandings();
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
+            public override IEnumerable<Cm.Entities.ScheduledGame> ScheduledGames => new[] { Game };
             public override IEnumerable<Bk.Entities.GameData> ScoreboardData => new[] { Game };
             public override int[] SeasonYears => new[] { 2025, 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
@@ -163,8 +169,8 @@ namespace SportsDataInterface.Tests.Sports
         {
             public BasketballPages(BasketballData data) : base(data)
             {
-                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
-                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
+                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Cm.Projects.PlayerPageProperties), null, GetGamePlayerContext);
+                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(Cm.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
             }
             public override string Id => "test-basketball";
             public override string Name => "Test basketball";
@@ -232,7 +238,7 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BaseballRoot(this);
             public override Bb.Entities.GameData CurrentGameData { get; set; } = BaseballGame();
             public override Bb.Entities.Standings.SeasonStandings SeasonStandings { get; set; }
-            public override IEnumerable<Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
+            public override IEnumerable<Cm.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
             public override IEnumerable<Bb.Entities.GameData> ScoreboardData => new[] { CurrentGameData };
             public override int[] SeasonYears => new[] { 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;

@@ -3,6 +3,7 @@ using Xunit;
 namespace SportsDataInterface.Tests.Sports
 {
     /// <summary>Tag paths answered by each sport's tokenizer tree over a data service's small game.</summary>
+    [Collection("Sports")]
     public class TokenizerTreeTests
     {
         public TokenizerTreeTests() => SportsTestData.Init();
