@@ -13,7 +13,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.UserControls
         public MlbConferenceScoreboardPageEditorControl()
         {
             // Loads the paired XAML: the page range masks and the one-game-per-page switch of the
-            // page properties it is given as DataContext.
+            // properties of the page it is hosted in.
             this.InitializeComponent();
         }
     }

@@ -12,7 +12,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.UserControls
         /// </summary>
         public MlbLeagueScoreboardPageEditorControl()
         {
-            // Loads the paired XAML: the one-game-per-page switch of the page properties.
+            // Loads the paired XAML: the one-game-per-page switch of the hosting page's properties.
             this.InitializeComponent();
         }
     }
