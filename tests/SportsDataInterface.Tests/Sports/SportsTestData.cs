@@ -147,7 +147,6 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BasketballRoot(this);
             public override Bk.Entities.GameData CurrentGameData => Game;
             public override Bk.Entities.Standings.SeasonStandings SeasonStandings { get; } = BasketballStandings();
-            public override IEnumerable<global::SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { Game };
             public override IEnumerable<Cm.Entities.ScheduledGame> ScheduledGames => new[] { Game };
             public override IEnumerable<Bk.Entities.GameData> ScoreboardData => new[] { Game };
             public override int[] SeasonYears => new[] { 2025, 2026 };
@@ -170,8 +169,6 @@ namespace SportsDataInterface.Tests.Sports
         {
             public BasketballPages(BasketballData data) : base(data)
             {
-                RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(global::SportsDataInterface.Domain.Sports.Common.Projects.PlayerPageProperties), null, GetGamePlayerContext);
-                RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(global::SportsDataInterface.Domain.Sports.Common.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
                 RegisterPageContext("SelectedGamePlayer", "Selected Game", "Player", typeof(Cm.Projects.PlayerPageProperties), null, GetGamePlayerContext);
                 RegisterPageContext("ConferenceStandings", "Standings", "Conference", typeof(Cm.Projects.TeamPageProperties), null, GetStandingsConferenceContext);
             }
@@ -241,7 +238,6 @@ namespace SportsDataInterface.Tests.Sports
             public override Tokenizer DataTokenizer => new BaseballRoot(this);
             public override Bb.Entities.GameData CurrentGameData { get; set; } = BaseballGame();
             public override Bb.Entities.Standings.SeasonStandings SeasonStandings { get; set; }
-            public override IEnumerable<global::SportsDataInterface.Domain.Sports.Common.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
             public override IEnumerable<Cm.Entities.ScheduledGame> ScheduledGames => new[] { CurrentGameData };
             public override IEnumerable<Bb.Entities.GameData> ScoreboardData => new[] { CurrentGameData };
             public override int[] SeasonYears => new[] { 2026 };
