@@ -139,6 +139,11 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
             {
                 Console.WriteLine("WebSocketException: " + e.Message);
             }
+            catch (OperationCanceledException e)
+            {
+                // On .NET (Core) a receive pending when Stop aborts the socket ends this way.
+                Console.WriteLine("OperationCanceledException: " + e.Message);
+            }
         }
     }
 }
