@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using SportsDataInterface.Domain.Managers;
+using SportsDataInterface.Domain.PageServices;
+using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.Projects.Enums;
+using SportsDataInterface.Domain.Sports.Baseball.Entities;
+using Xunit;
+
+namespace SportsDataInterface.Tests.Mlb
+{
+    [Collection("Mlb")]
+    public class MlbPluginTests
+    {
+        private readonly MlbWiring _mlb;
+
+        public MlbPluginTests(MlbWiring mlb) => _mlb = mlb;
+
+        private GameData Game => _mlb.DataService.CurrentGameData;
+
+        private Player Player(Team team, string lastName) => team.Players.Single(x => x.Metadata.LastName == lastName);
+
+        /// <summary>A request page of the MLB page service in the project, answered for a page number as a CG request is.</summary>
+        private async Task<RequestPageProcessorResult> RequestAsync(string context, string mask, params (int Index, string Tags)[] fields)
+        {
+            var page = new Page { Type = PageType.Request, Context = new PageContext { ServiceId = _mlb.PageService.Id, Name = context } };
+            page.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = mask });
+            foreach (var (index, tags) in fields)
+                page.Fields.Add(new Field { Tab = index.ToString(), Index = index, Type = FieldType.Tag, Value = tags });
+            var folder = new PageFolder { Name = context };
+            folder.Pages.Add(page);
+            _mlb.Project.ProjectContainer.PageFolders.Add(folder);
+            try
+            {
+                return await DependencyManager.Instance.ResolveInstance<IRequestPageProcessor>().ProcessAsync(mask);
+            }
+            finally
+            {
+                _mlb.Project.ProjectContainer.PageFolders.Remove(folder);
+            }
+        }
+
+        [Fact]
+        public void Schedule_ListsTheDaysGamesByStartTime()
+        {
+            Assert.Equal(new[] { "g2", "g1" }, _mlb.Schedule.Select(x => x.Id));
+            var game = _mlb.Schedule[1];
+            Assert.Equal(("t-nym", "New York Mets"), (game.AwayTeamId, game.AwayTeamName));
+            Assert.Equal(("t-nyy", "New York Yankees"), (game.HomeTeamId, game.HomeTeamName));
+            Assert.Equal("Yankee Stadium", game.Venue.Name);
+        }
+
+        [Fact]
+        public void Game_LoadsTeamsAtBatsAndScore()
+        {
+            Assert.Equal(("t-nym", "t-nyy"), (Game.AwayTeamId, Game.HomeTeamId));
+            Assert.Equal(("NYM", "Mets"), (Game.AwayTeam.Metadata.Id, Game.AwayTeam.Metadata.Name));
+            Assert.Equal(("NYY", "Yankees"), (Game.HomeTeam.Metadata.Id, Game.HomeTeam.Metadata.Name));
+            Assert.Equal((1, 0), (Game.AwayScore, Game.HomeScore));
+            Assert.Equal("Bottom 1", Game.Status);
+
+            var atBat = Player(Game.AwayTeam, "Lindor").GamePerformance.Hitting.RecordedAtBats.Single();
+            Assert.Equal((AtBatType.Single, 1, true), (atBat.Type, atBat.Inning, atBat.IsOfficial));
+            Assert.Equal((0, 1), (atBat.CountBalls, atBat.CountStrikes));   // the count before its last pitch
+            Assert.Equal(2, Player(Game.HomeTeam, "Cole").GamePerformance.Pitching.RecordedPitches.Count);
+            Assert.Equal(("Judge", "Senga"), (Game.CurrentHitter.Metadata.LastName, Game.CurrentPitcher.Metadata.LastName));
+        }
+
+        [Fact]
+        public async Task GamePage_AnswersTheGamesTags()
+        {
+            var result = await RequestAsync("SelectedGame", "100", (1, "away.nickname home.nickname"), (2, "{away.linescore.runs}-{home.linescore.runs}"), (3, "status count.outs"));
+
+            Assert.Equal("Mets Yankees", result["1"]);
+            Assert.Equal("1-0", result["2"]);
+            Assert.Equal("Bottom 1 1", result["3"]);
+        }
+
+        [Fact]
+        public async Task BatterVsPitcherPage_AnswersTheCurrentBatterAndPitcher()
+        {
+            var result = await RequestAsync("SelectedGameBatterVsPitcher", "200", (1, "fullname jersey"), (2, "fullname jersey"));
+
+            Assert.Equal("Aaron Judge 99", result["1"]);
+            Assert.Equal("Kodai Senga 34", result["2"]);
+        }
+
+        [Fact]
+        public void Standings_AddTheLeaguesWildcard()
+        {
+            var al = _mlb.DataService.SeasonStandings.Conferences.Single(x => x.ConferenceMetadata.Id == "AL");
+            var (east, wildcards) = (al.Divisions.First(), al.Divisions.Last());
+
+            Assert.Equal(new[] { "East", "American League Wildcard" }, al.Divisions.Select(x => x.DivisionMetadata.Name));
+            Assert.Equal(new[] { "Yankees", "Orioles", "Red Sox", "Rays" }, east.Teams.Select(x => x.Metadata.Name));
+            Assert.Equal(("NYY", 50, 35), (east.Teams.First().Metadata.Id, east.Teams.First().Wins, east.Teams.First().Losses));
+            Assert.Equal(new[] { "Orioles", "Red Sox", "Rays" }, wildcards.Teams.Select(x => x.Metadata.Name));
+            var first = wildcards.Teams.First();
+            Assert.Equal((1, 2, -6.0), (first.WildcardRank, first.PostseasonRank, first.WildcardGamesBehind));   // games behind the third wildcard
+        }
+
+        [Fact]
+        public void HistoricalSplits_ComeFromTheSeasonReport()
+        {
+            var tokens = _mlb.DataService.DataTokenizer;
+
+            Assert.Equal("30", tokens.GetValue("currentgame.currentbatter.hitting.season.hr"));
+            Assert.Equal("37", tokens.GetValue("currentgame.currentbatter.hitting.lastseason.hr"));
+        }
+
+        [Fact]
+        public async Task Schedule_WhenTheApiAnswers404_IsEmptyAndTheErrorLogged()
+        {
+            await _mlb.DataService.PopulateSchedule(new DateTime(2024, 7, 5));
+
+            Assert.Empty(_mlb.DataService.ScheduledGames);
+            Assert.Contains(LogManager.Instance.GetLogEntries(), x => x.IsError && x.Message.StartsWith("Unable to update game schedule") && x.Message.Contains("404"));
+        }
+    }
+}
