@@ -9,6 +9,7 @@ using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.ReportServices;
+using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Sports.Baseball.Configuration;
 using SportsDataInterface.Domain.Sports.Basketball.Entities;
 using SportsDataInterface.Domain.Sports.Common.Managers;
@@ -26,7 +27,7 @@ namespace SportsDataInterface.Tests.Nba
     /// <summary>
     /// App.OnStartup's non-WPF part, the reports plugin's report service, then RenlavanNbaPlugin.Load
     /// without its tab and configuration page (WPF controls); the API hosts answered by the web stand-in
-    /// from Data/web, the roster read from rosters/srdi-roster-nba.xml beside the tests.
+    /// from Data/web, the roster "downloaded" from Data.
     /// </summary>
     public class NbaWiring : IDisposable
     {
@@ -66,6 +67,7 @@ namespace SportsDataInterface.Tests.Nba
             };
             DataService = new RenlavanNbaDataService(Settings);
             PageService = new RenlavanNbaPageService(DataService);
+            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles());
             foreach (var roster in new[] { "nba", "wnba", "nbdl" })
                 RosterManager.Instance.UseRoster<BasketballRoster>(roster).GetAwaiter().GetResult();
             PluginManager.Instance.RegisterFeature(new RenlavanNbaDataServiceFeature(DataService));
@@ -98,6 +100,16 @@ namespace SportsDataInterface.Tests.Nba
             for (int i = 0; i < 100 && Value(path) != expected; i++)
                 await Task.Delay(100);
             return Value(path);
+        }
+
+        /// <summary>Stands for the roster download: copies the roster from Data (only nba's is there).</summary>
+        private class RosterFiles : IUpdateService
+        {
+            public Task UpdateLocalFileAsync(string remotePath, string localPath)
+            {
+                File.Copy(Path.Combine(DataDirectory, Path.GetFileName(remotePath)), localPath, true);
+                return Task.CompletedTask;
+            }
         }
 
         public void Dispose()
