@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Xml.Serialization;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
@@ -69,13 +71,22 @@ namespace SportsDataInterface.Tests.Reports
         {
             HttpClient.DefaultProxy = _proxy;
             Web.Dispose();
+            // Later groups load the roster they need: this one is dropped again (the roster manager
+            // offers no unload), or the team added to theirs is taken out.
+            var roster = RosterManager.Instance.GetRoster<BaseballRoster>("mlb");
+            _addedTeams.ForEach(x => roster.Teams.Remove(x));
             if (_rosterCopied)
+            {
                 File.Delete(RosterFile);
+                var rosters = typeof(RosterManager).GetField("_rosters", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((IDictionary)rosters.GetValue(RosterManager.Instance)).Remove("mlb");
+            }
         }
 
         private static readonly string Data = Path.Combine(AppContext.BaseDirectory, "Reports");
         private static readonly string RosterFile = Path.Combine(AppContext.BaseDirectory, "rosters", "srdi-roster-mlb.xml");
         private bool _rosterCopied;
+        private readonly List<BaseballRosterTeam> _addedTeams = new List<BaseballRosterTeam>();
 
         /// <summary>
         /// The roster as the program reads it from rosters/ (the copy is removed again); a roster
@@ -93,7 +104,7 @@ namespace SportsDataInterface.Tests.Reports
             }
 
             var roster = RosterManager.Instance.GetRoster<BaseballRoster>("mlb");
-            if (roster.Teams.Any(x => x.Id == "rt-sea"))
+            if (_rosterCopied || roster.Teams.Any(x => x.Id == "rt-sea"))
                 return;
             using var stream = File.OpenRead(source);
             foreach (var team in ((BaseballRoster)new XmlSerializer(typeof(BaseballRoster)).Deserialize(stream)).Teams)
@@ -101,6 +112,7 @@ namespace SportsDataInterface.Tests.Reports
                 team.Roster = roster;
                 team.Players.ForEach(x => { x.Roster = roster; x.Team = team; });
                 roster.Teams.Add(team);
+                _addedTeams.Add(team);
             }
         }
     }
