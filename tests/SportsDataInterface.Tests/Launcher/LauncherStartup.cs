@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using SportsDataInterface.Domain.CgServices;
@@ -12,8 +15,10 @@ using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.ReportServices;
 using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Sports.Baseball.Configuration;
+using SportsDataInterface.Domain.Sports.Common.Managers;
 using SportsDataInterface.Domain.UserElements;
 using SportsDataInterface.Plugins.OnAir;
 using SportsDataInterface.Plugins.RenlavanMlb;
@@ -48,8 +53,13 @@ namespace SportsDataInterface.Tests.Launcher
 
         public static string RosterDirectory => Path.Combine(AppContext.BaseDirectory, "rosters");
 
+        private List<IPluginFeature> _features;
+        private List<IReportService> _reportServices;
+
         public async Task InitializeAsync()
         {
+            _features = PluginManager.Instance.Features.ToList();
+            _reportServices = ReportServiceManager.Instance.ReportServices.ToList();
             HttpClient.DefaultProxy = Web.Proxy;
             if (Directory.Exists(RosterDirectory))
                 Directory.Delete(RosterDirectory, true);
@@ -87,6 +97,9 @@ namespace SportsDataInterface.Tests.Launcher
 
             PageServiceManager.Instance.RegisterPageService(new DefaultPageService());
 
+            // The nba roster is downloaded as the NBA plugin's Load asks for it, not kept from an earlier group.
+            Rosters.Remove("nba");
+
             // PluginManager.LoadPlugins: each plugin's Load in turn. The Renlavan plugins' Loads stop at their
             // configuration page, a WPF control that can't be made here (TypeInitializationException); the
             // services the NBA and MLB Loads register after it are registered here as they do, over their settings.
@@ -111,12 +124,23 @@ namespace SportsDataInterface.Tests.Launcher
             DataStreamManager.Instance.StartServices();
         }
 
+        /// <summary>
+        /// Later groups wire the same process-wide managers: the features, report services and rosters
+        /// added here are taken out again (the managers offer no removal of the last two).
+        /// </summary>
         public Task DisposeAsync()
         {
             HttpClient.DefaultProxy = _proxy;
             Web.Dispose();
+            PluginManager.Instance.Features.Except(_features).ToList().ForEach(PluginManager.Instance.UnregisterFeature);
+            ((List<IReportService>)typeof(ReportServiceManager).GetField("_reportServices", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(ReportServiceManager.Instance)).RemoveAll(x => !_reportServices.Contains(x));
+            Rosters.Remove("nba");
+            Directory.Delete(RosterDirectory, true);
             return Task.CompletedTask;
         }
+
+        private static IDictionary Rosters => (IDictionary)typeof(RosterManager).GetField("_rosters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RosterManager.Instance);
 
         public static T Plugin<T>() => PluginManager.Instance.Plugins.OfType<T>().First();
     }

@@ -140,7 +140,7 @@ namespace SportsDataInterface.Tests.Launcher
             var updated = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             dataService.GameDataUpdated += (sender, e) => updated.TrySetResult(true);
             await dataService.PopulateSchedule(DateTime.Today);
-            dataService.SelectedGame = dataService.ScheduledGames.Single();
+            dataService.SelectedGame = dataService.ScheduledGames.Single(x => x.Id == "demo-nba-game");
             dataService.Start();
             try
             {
