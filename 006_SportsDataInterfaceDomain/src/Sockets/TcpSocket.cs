@@ -271,6 +271,10 @@ namespace SportsDataInterface.Domain.Sockets
             catch (ObjectDisposedException)
             {
             }
+            // Since .NET 7 the End methods report a closed socket this way instead.
+            catch (SocketException ex) when (ex.SocketErrorCode == System.Net.Sockets.SocketError.OperationAborted)
+            {
+            }
         }
 
         private void ConnectCallback(IAsyncResult ar)
