@@ -3,19 +3,23 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using SportsDataInterface.Domain.CgServices;
+using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
+using StandIns;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Cg
 {
     /// <summary>
-    /// Each engine asks for page 101 of the test project (or gets the operator's live insert), with
-    /// the test as the engine on 127.0.0.1.
+    /// Each engine asks for page 101 of the test project (after 999, which no page matches, so it
+    /// gets no answer) or gets the operator's live insert, with the `cg` stand-in peer as the engine.
     /// </summary>
     [Collection("Cg")]
     public class CgEngineTests
     {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
+
         /// <summary>Page "Score" for 101: text, user script, tags, expression, script, array.</summary>
         private static readonly (string Tab, string Value)[] Score =
         {
@@ -25,6 +29,8 @@ namespace SportsDataInterface.Tests.Cg
         private readonly CgWiring _cg;
 
         public CgEngineTests(CgWiring cg) => _cg = cg;
+
+        private static string[] Read(CgPeer peer, int count) => Enumerable.Range(0, count).Select(_ => peer.ReadLine(Timeout)).ToArray();
 
         /// <summary>What the live insert views send: the insert processed again, as a message.</summary>
         private async Task<CgMessage> LiveInsert(Page page)
@@ -44,72 +50,77 @@ namespace SportsDataInterface.Tests.Cg
         [Fact]
         public async Task VizTrio_PageReadAndLiveInsertRead()
         {
-            using var trio = new EnginePeer();
+            using var trio = CgPeer.Listen(0);
+            _cg.Settings.CgTcpConnectionType = TcpConnectionType.Client;
             _cg.Settings.CgTcpConnectionPort = trio.Port;
+            _cg.Settings.CgEncoding = CgEncoding.Windows1252;
             var viz = _cg.Select<VizTrioSocketCgService>();
-            await trio.AcceptAsync();
+            Assert.True(trio.WaitForConnection(Timeout));
 
-            trio.Send("tvg_viz_read 1 999 1\ntvg_viz_read 1 101 1 2\n");
-            Assert.Equal(Score.Select(x => $"tvg_set_tab {x.Tab} {x.Value}"), await trio.ReadLinesAsync(Score.Length));
+            trio.Send("tvg_viz_read 1 999 1");
+            trio.Send("tvg_viz_read 1 101 1 2");
+            Assert.Equal(Score.Select(x => $"tvg_set_tab {x.Tab} {x.Value}"), Read(trio, Score.Length));
 
             var lower = _cg.Page("Lower");
             viz.Read(lower, await LiveInsert(lower));
-            Assert.Equal("tvg_live_insert_read p2 500", (await trio.ReadLinesAsync(1))[0]);
-            trio.Send("tvg_live_insert_read p2 500\r\n");
-            Assert.Equal(new[] { "tvg_set_tab 1 Hello", "tvg_set_tab 2 Yes" }, await trio.ReadLinesAsync(2));
+            Assert.Equal("tvg_live_insert_read p2 500", trio.ReadLine(Timeout));
+            trio.Send("tvg_live_insert_read p2 500");
+            Assert.Equal(new[] { "tvg_set_tab 1 Hello", "tvg_set_tab 2 Yes" }, Read(trio, 2));
         }
 
         [Fact]
         public async Task IntelligentInterface_PageReadAndLiveInsertTransfer()
         {
-            using var engine = new EnginePeer();
-            _cg.Settings.CgTcpConnectionPort = engine.Port;
+            using (CgPeer free = CgPeer.Listen(0))
+                _cg.Settings.CgTcpConnectionPort = free.Port;
+            _cg.Settings.CgTcpConnectionType = TcpConnectionType.Server;
+            _cg.Settings.CgEncoding = CgEncoding.Iso88591;
             var ii = _cg.Select<IntelligentInterfaceCgService>();
-            await engine.AcceptAsync();
+            using var engine = CgPeer.Connect("127.0.0.1", _cg.Settings.CgTcpConnectionPort);
 
-            engine.Send(@"X\1\*\999\1\\" + "\r\n" + @"X\1\*\101\1\P2\3A\\" + "\r\n");
-            Assert.Equal(@"R\1\Home\P2=2\Score 101\\", (await engine.ReadLinesAsync(1))[0]);
+            engine.Send(@"X\1\*\999\1\\");
+            engine.Send(@"X\1\*\101\1\P2\3A\\");
+            Assert.Equal(@"R\1\Home\P2=2\Score 101\\", engine.ReadLine(Timeout));
 
-            var lower = _cg.Page("Lower");
-            ii.Read(await LiveInsert(lower));
+            ii.Read(await LiveInsert(_cg.Page("Lower")));
             ii.Transfer();
-            Assert.Equal(new[] { @"W\500\Lower\Hello\Yes\\", @"V\5\3\1\1\500\0\\", @"Y\Õù\\" }, await engine.ReadLinesAsync(3));
+            Assert.Equal(new[] { @"W\500\Lower\Hello\Yes\\", @"V\5\3\1\1\500\0\\", @"Y\Õù\\" }, Read(engine, 3));
         }
 
         [Fact]
         public async Task GardadexXpression_SrdiReadAndLiveInsert()
         {
-            using var talk = new EnginePeer();
-            using var srdi = new EnginePeer();
+            using var talk = CgPeer.Listen(0);
+            using (CgPeer free = CgPeer.Listen(0))
+                _cg.Settings.GardadexTalkLocalPort = free.Port;
             _cg.Settings.GardadexTalkRemotePort = talk.Port;
-            _cg.Settings.GardadexTalkLocalPort = EnginePeer.FreePort();
             var xpression = _cg.Select<GardadexXpressionCgService>();
-            await talk.AcceptAsync();
-            await srdi.ConnectAsync(_cg.Settings.GardadexTalkLocalPort);
+            using var srdi = CgPeer.Connect("127.0.0.1", _cg.Settings.GardadexTalkLocalPort);
             await WaitUntil(() => xpression.IsActive);
 
-            srdi.Send("noop\r\nSRDI READ 999 Score\r\nSRDI READ 101 Score\r\n");
-            Assert.Equal(Score.Select(x => $"TEMPLATEDATA Score:{x.Tab}:{x.Value}"), await talk.ReadLinesAsync(Score.Length));
+            srdi.Send("noop");
+            srdi.Send("SRDI READ 999 Score");
+            srdi.Send("SRDI READ 101 Score");
+            Assert.Equal(Score.Select(x => $"TEMPLATEDATA Score:{x.Tab}:{x.Value}"), Read(talk, Score.Length));
 
             xpression.Read(await LiveInsert(_cg.Page("Lower")));
-            Assert.Equal(new[] { "FOCUS 500", "TEMPLATEDATA 500:1:Hello", "TEMPLATEDATA 500:2:Yes" }, await talk.ReadLinesAsync(3));
+            Assert.Equal(new[] { "FOCUS 500", "TEMPLATEDATA 500:1:Hello", "TEMPLATEDATA 500:2:Yes" }, Read(talk, 3));
         }
 
         [Fact]
         public async Task TvGraphicsEgc_LiveInsertShownUpdatedAndHidden()
         {
-            using var egc = new EnginePeer();
+            using var egc = CgPeer.Listen(0);
             _cg.Settings.TvGraphicsEgcPort = egc.Port;
             var service = _cg.Select<TvGraphicsEgcCgService>();
-            await egc.AcceptAsync();
             await WaitUntil(() => service.IsActive);
             var message = await LiveInsert(_cg.Page("Lower"));
 
             async Task<JObject> Command(Action<CgMessage> send, string command, bool onAir)
             {
                 send(message);
-                var outer = JObject.Parse((await egc.ReadLinesAsync(1))[0]);
-                egc.Send($"<msg id=\"{outer["ID"]}\" response=\"{command}\" result=\"success\"/>\r\n");
+                var outer = JObject.Parse(egc.ReadLine(Timeout));
+                egc.Send($"<msg id=\"{outer["ID"]}\" response=\"{command}\" result=\"success\"/>");
                 await WaitUntil(() => service.ActiveGraphics.Contains("500") == onAir);
                 Assert.Equal(("500", "GfxCommand"), ((string)outer["ID"], (string)outer["Name"]));
                 return JObject.Parse((string)outer["Data"]);

@@ -1,10 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
 using SportsDataInterface.Domain.CgServices;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Managers;
@@ -68,54 +64,4 @@ namespace SportsDataInterface.Tests.Cg
 
     [CollectionDefinition("Cg")]
     public class CgCollection : ICollectionFixture<CgWiring> { }
-
-    /// <summary>The engine's end of one connection on 127.0.0.1, in ISO-8859-1 lines.</summary>
-    public sealed class EnginePeer : IDisposable
-    {
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
-        private TcpClient _client;
-        private StreamReader _reader;
-
-        public EnginePeer() => _listener.Start();
-
-        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
-
-        public static int FreePort()
-        {
-            using (var peer = new EnginePeer())
-                return peer.Port;
-        }
-
-        public async Task AcceptAsync() => Attach(await _listener.AcceptTcpClientAsync().WaitAsync(Timeout));
-
-        public async Task ConnectAsync(int port)
-        {
-            var client = new TcpClient();
-            await client.ConnectAsync(IPAddress.Loopback, port).WaitAsync(Timeout);
-            Attach(client);
-        }
-
-        private void Attach(TcpClient client)
-        {
-            _client = client;
-            _reader = new StreamReader(client.GetStream(), Encoding.Latin1);
-        }
-
-        public void Send(string text) => _client.GetStream().Write(Encoding.Latin1.GetBytes(text));
-
-        public async Task<string[]> ReadLinesAsync(int count)
-        {
-            var lines = new string[count];
-            for (int i = 0; i < count; i++)
-                lines[i] = await _reader.ReadLineAsync().WaitAsync(Timeout);
-            return lines;
-        }
-
-        public void Dispose()
-        {
-            _client?.Dispose();
-            _listener.Stop();
-        }
-    }
 }
