@@ -5,7 +5,9 @@ using Newtonsoft.Json.Linq;
 using SportsDataInterface.Domain.CgServices;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.PageServices;
+using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Tests.OnAir;
 using StandIns;
 using Xunit;
 
@@ -66,6 +68,24 @@ namespace SportsDataInterface.Tests.Cg
             Assert.Equal("tvg_live_insert_read p2 500", trio.ReadLine(Timeout));
             trio.Send("tvg_live_insert_read p2 500");
             Assert.Equal(new[] { "tvg_set_tab 1 Hello", "tvg_set_tab 2 Yes" }, Read(trio, 2));
+        }
+
+        [Fact]
+        public void VizTrio_OnAirTabsAnsweredByTheOnAirHandlerBesideThePage()
+        {
+            using var onAir = new OnAirWiring();
+            // App hands the plugins' handlers to the running manager after the page handler.
+            foreach (var handler in PluginManager.Instance.GetFeaturesByType<IPluginCgHandler>().Select(x => x.CgHandler))
+                CgServiceManager.Instance.AddCgHandler(handler);
+            using var trio = CgPeer.Listen(0);
+            _cg.Settings.CgTcpConnectionType = TcpConnectionType.Client;
+            _cg.Settings.CgTcpConnectionPort = trio.Port;
+            _cg.Select<VizTrioSocketCgService>();
+            Assert.True(trio.WaitForConnection(Timeout));
+
+            trio.Send("on_air_get message_number=101 query=[['1','{page}101{0,1}'],['T1','MULTI[Player1=SEA(12),Team2=DAL()]'],['T2','{{Player1}} of {{Team2}}']]");
+            var onAirLines = new[] { "tvg_set_tab T1  ", "tvg_set_tab T2 J. Rodriguez of Dallas" };
+            Assert.Equal(Score.Select(x => $"tvg_set_tab {x.Tab} {x.Value}").Concat(onAirLines), Read(trio, Score.Length + 2));
         }
 
         [Fact]

@@ -27,6 +27,9 @@ namespace SportsDataInterface.Tests.Cg
             Settings.CgTcpConnectionType = TcpConnectionType.Client;
             Settings.CgTcpConnectionHost = Settings.GardadexTalkRemoteHost = Settings.TvGraphicsEgcHost = "127.0.0.1";
             Settings.CgEncoding = CgEncoding.Iso88591;
+            // The user settings are shared by every test host on the machine: the CG ones read here are set.
+            Settings.CgPrioritizeTabIndex = Settings.GardadexTalkConvertUtf8 = false;
+            Settings.CgEnableLyricAutomationCompat = true;
             if (!CgServiceManager.Instance.Services.Any())
             {
                 CgServiceManager.Instance.AddCgService(new VizTrioSocketCgService(), null);
