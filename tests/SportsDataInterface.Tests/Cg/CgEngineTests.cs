@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
@@ -22,10 +23,10 @@ namespace SportsDataInterface.Tests.Cg
     {
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
-        /// <summary>Page "Score" for 101: text, user script, tags, expression, script, array.</summary>
+        /// <summary>Page "Score" for 101: text, user script, tags, expression, script, array, linked report.</summary>
         private static readonly (string Tab, string Value)[] Score =
         {
-            ("1", "Home"), ("2", "101!"), ("3", "Score 101"), ("4", "202"), ("5", "SCORE"), ("P1", "P1=1"), ("P2", "P2=2")
+            ("1", "Home"), ("2", "101!"), ("3", "Score 101"), ("4", "202"), ("5", "SCORE"), ("P1", "P1=1"), ("P2", "P2=2"), ("6", "35")
         };
 
         private readonly CgWiring _cg;
@@ -74,6 +75,10 @@ namespace SportsDataInterface.Tests.Cg
         public void VizTrio_OnAirTabsAnsweredByTheOnAirHandlerBesideThePage()
         {
             using var onAir = new OnAirWiring();
+            // Its web stand-in serves the page's report table too.
+            string table = Path.Combine("api.radar360.renlavan.com", "reports", "v1", "leaders.json");
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(onAir.Web.DataDirectory, table)));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Cg", "Data", "web", table), Path.Combine(onAir.Web.DataDirectory, table));
             // App hands the plugins' handlers to the running manager after the page handler.
             foreach (var handler in PluginManager.Instance.GetFeaturesByType<IPluginCgHandler>().Select(x => x.CgHandler))
                 CgServiceManager.Instance.AddCgHandler(handler);

@@ -1,10 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using SportsDataInterface.Domain.CgServices;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.ReportServices;
+using SportsDataInterface.Plugins.RenlavanReports.Domain.Configuration;
+using SportsDataInterface.Plugins.RenlavanReports.Services;
+using StandIns;
 using SportsDataInterface.Tests.Domain;
 using Xunit;
 
@@ -13,10 +19,14 @@ namespace SportsDataInterface.Tests.Cg
     /// <summary>
     /// App.OnStartup's CG part over the Domain wiring: the four CG services, the page handler and
     /// the manager's start, with every engine pointed at 127.0.0.1, and the test project loaded
-    /// through the project manager.
+    /// through the project manager. Its linked report runs on the reports plugin's MLB report service
+    /// (registered as the plugin's Load does; its settings page is a WPF control) against the web
+    /// stand-in over Cg/Data/web.
     /// </summary>
     public class CgWiring : IDisposable
     {
+        private readonly IWebProxy _proxy = HttpClient.DefaultProxy;
+        private readonly WebStandIn _web = WebStandIn.Start(0, Path.Combine(AppContext.BaseDirectory, "Cg", "Data", "web"));
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "srdi-cg-" + Guid.NewGuid().ToString("N"));
 
         public CgWiring()
@@ -40,6 +50,11 @@ namespace SportsDataInterface.Tests.Cg
             }
             CgServiceManager.Instance.Start();
 
+            HttpClient.DefaultProxy = _web.Proxy;
+            var reports = new RenlavanMlbReportService(new RenlavanReportsSettingsManager { AuthorizationKey = "reports-key" });
+            if (ReportServiceManager.Instance.GetReportService(reports.Id) == null)
+                ReportServiceManager.Instance.AddReportService(reports);
+
             Directory.CreateDirectory(_folder);
             var path = Path.Combine(_folder, "cg.srdi");
             File.Copy(Path.Combine(AppContext.BaseDirectory, "Cg", "Data", "cg.srdi"), path);
@@ -61,6 +76,8 @@ namespace SportsDataInterface.Tests.Cg
         public void Dispose()
         {
             CgServiceManager.Instance.SelectedService = null;
+            HttpClient.DefaultProxy = _proxy;
+            _web.Dispose();
             Directory.Delete(_folder, true);
         }
     }
