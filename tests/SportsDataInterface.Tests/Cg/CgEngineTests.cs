@@ -8,6 +8,7 @@ using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Tests.Mlb;
 using SportsDataInterface.Tests.OnAir;
 using StandIns;
 using Xunit;
@@ -23,10 +24,14 @@ namespace SportsDataInterface.Tests.Cg
     {
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
-        /// <summary>Page "Score" for 101: text, user script, tags, expression, script, array, linked report.</summary>
+        /// <summary>
+        /// Page "Score" (default page service) for 101: text, user script, tags, expression, script,
+        /// array, and a linked report run by the MLB report service. Page "Game" (MLB page service,
+        /// the selected game) answers 300.
+        /// </summary>
         private static readonly (string Tab, string Value)[] Score =
         {
-            ("1", "Home"), ("2", "101!"), ("3", "Score 101"), ("4", "202"), ("5", "SCORE"), ("P1", "P1=1"), ("P2", "P2=2"), ("6", "35")
+            ("1", "Home"), ("2", "101!"), ("3", "Score 101"), ("4", "202"), ("5", "SCORE"), ("P1", "P1=1"), ("P2", "P2=2"), ("6", "37")
         };
 
         private readonly CgWiring _cg;
@@ -76,9 +81,9 @@ namespace SportsDataInterface.Tests.Cg
         {
             using var onAir = new OnAirWiring();
             // Its web stand-in serves the page's report table too.
-            string table = Path.Combine("api.radar360.renlavan.com", "reports", "v1", "leaders.json");
+            string table = Path.Combine("api.radar360.renlavan.com", "reports", "v1", "cd686a80-d5a0-11ee-b2e2-1f7f2cb8c72c.json");
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(onAir.Web.DataDirectory, table)));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "Cg", "Data", "web", table), Path.Combine(onAir.Web.DataDirectory, table));
+            File.Copy(Path.Combine(MlbWiring.DataDirectory, "web", table), Path.Combine(onAir.Web.DataDirectory, table));
             // App hands the plugins' handlers to the running manager after the page handler.
             foreach (var handler in PluginManager.Instance.GetFeaturesByType<IPluginCgHandler>().Select(x => x.CgHandler))
                 CgServiceManager.Instance.AddCgHandler(handler);
@@ -106,6 +111,8 @@ namespace SportsDataInterface.Tests.Cg
             engine.Send(@"X\1\*\999\1\\");
             engine.Send(@"X\1\*\101\1\P2\3A\\");
             Assert.Equal(@"R\1\Home\P2=2\Score 101\\", engine.ReadLine(Timeout));
+            engine.Send(@"X\1\*\300\1\\");
+            Assert.Equal(@"R\1\Mets Yankees\\", engine.ReadLine(Timeout));
 
             ii.Read(await LiveInsert(_cg.Page("Lower")));
             ii.Transfer();

@@ -1,43 +1,39 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using SportsDataInterface.Domain.CgServices;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Managers;
+using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.ReportServices;
-using SportsDataInterface.Plugins.RenlavanReports.Domain.Configuration;
-using SportsDataInterface.Plugins.RenlavanReports.Services;
-using StandIns;
+using SportsDataInterface.Domain.Sports.Baseball.Configuration;
 using SportsDataInterface.Tests.Domain;
+using SportsDataInterface.Tests.Mlb;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Cg
 {
     /// <summary>
-    /// App.OnStartup's CG part over the Domain wiring: the four CG services, the page handler and
-    /// the manager's start, with every engine pointed at 127.0.0.1, and the test project loaded
-    /// through the project manager. Its linked report runs on the reports plugin's MLB report service
-    /// (registered as the plugin's Load does; its settings page is a WPF control) against the web
-    /// stand-in over Cg/Data/web.
+    /// App.OnStartup's CG part: the MLB plugin (its wiring, with the reports plugin's MLB report
+    /// service and the web stand-in over Mlb/Data/web), then the Domain wiring with the baseball
+    /// settings App adds, the four CG services, the page handler and the manager's start, with every
+    /// engine pointed at 127.0.0.1, and the test project loaded through the project manager.
     /// </summary>
     public class CgWiring : IDisposable
     {
-        private readonly IWebProxy _proxy = HttpClient.DefaultProxy;
-        private readonly WebStandIn _web = WebStandIn.Start(0, Path.Combine(AppContext.BaseDirectory, "Cg", "Data", "web"));
+        private readonly MlbWiring _mlb = new MlbWiring();
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "srdi-cg-" + Guid.NewGuid().ToString("N"));
 
         public CgWiring()
         {
             new DomainWiring();
-            Settings = DependencyManager.Instance.ResolveInstance<IConfigurationContainer>().GetSettingsManager<GlobalSettingsManager>();
+            var configuration = (ConfigurationContainer)DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();
+            configuration.AddSettingsManager<BaseballSettingsManager>();
+            Settings = configuration.GetSettingsManager<GlobalSettingsManager>();
             Settings.CgServiceName = string.Empty;
             Settings.CgTcpConnectionType = TcpConnectionType.Client;
             Settings.CgTcpConnectionHost = Settings.GardadexTalkRemoteHost = Settings.TvGraphicsEgcHost = "127.0.0.1";
             Settings.CgEncoding = CgEncoding.Iso88591;
-            // The user settings are shared by every test host on the machine: the CG ones read here are set.
             Settings.CgPrioritizeTabIndex = Settings.GardadexTalkConvertUtf8 = false;
             Settings.CgEnableLyricAutomationCompat = true;
             if (!CgServiceManager.Instance.Services.Any())
@@ -49,11 +45,6 @@ namespace SportsDataInterface.Tests.Cg
                 CgServiceManager.Instance.AddCgHandler(new PageCgHandler());
             }
             CgServiceManager.Instance.Start();
-
-            HttpClient.DefaultProxy = _web.Proxy;
-            var reports = new RenlavanMlbReportService(new RenlavanReportsSettingsManager { AuthorizationKey = "reports-key" });
-            if (ReportServiceManager.Instance.GetReportService(reports.Id) == null)
-                ReportServiceManager.Instance.AddReportService(reports);
 
             Directory.CreateDirectory(_folder);
             var path = Path.Combine(_folder, "cg.srdi");
@@ -76,8 +67,9 @@ namespace SportsDataInterface.Tests.Cg
         public void Dispose()
         {
             CgServiceManager.Instance.SelectedService = null;
-            HttpClient.DefaultProxy = _proxy;
-            _web.Dispose();
+            foreach (var feature in PluginManager.Instance.Features.Where(x => (x as IPluginDataService)?.DataService == _mlb.DataService || (x as IPluginPageService)?.PageService == _mlb.PageService).ToList())
+                PluginManager.Instance.UnregisterFeature(feature);
+            _mlb.Dispose();
             Directory.Delete(_folder, true);
         }
     }
