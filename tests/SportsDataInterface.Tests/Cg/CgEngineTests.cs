@@ -8,6 +8,7 @@ using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.UserElements;
 using SportsDataInterface.Tests.Mlb;
 using SportsDataInterface.Tests.OnAir;
 using StandIns;
@@ -40,9 +41,14 @@ namespace SportsDataInterface.Tests.Cg
 
         private static string[] Read(CgPeer peer, int count) => Enumerable.Range(0, count).Select(_ => peer.ReadLine(Timeout)).ToArray();
 
-        /// <summary>What the live insert views send: the insert processed again, as a message.</summary>
+        /// <summary>
+        /// The operator types in the note and clears the option; then what the live insert views
+        /// send: the insert processed again, as a message.
+        /// </summary>
         private async Task<CgMessage> LiveInsert(Page page)
         {
+            ((EditableNoteState)page.UserElements[0].State).Text = "Hi there";
+            ((OptionState)page.UserElements[1].State).IsEnabled = false;
             await PageServiceManager.Instance.ProcessLiveInsert(page);
             var result = PageServiceManager.Instance.GetLiveInsertProcessorResult(page);
             return new CgMessage(result.Page, result.Template, result.Select(x => new CgTabValue(x.Key, x.Value)));
@@ -73,7 +79,7 @@ namespace SportsDataInterface.Tests.Cg
             viz.Read(lower, await LiveInsert(lower));
             Assert.Equal("tvg_live_insert_read p2 500", trio.ReadLine(Timeout));
             trio.Send("tvg_live_insert_read p2 500");
-            Assert.Equal(new[] { "tvg_set_tab 1 Hello", "tvg_set_tab 2 Yes" }, Read(trio, 2));
+            Assert.Equal(new[] { "tvg_set_tab 1 Hi there", "tvg_set_tab 2 No" }, Read(trio, 2));
         }
 
         [Fact]
@@ -116,7 +122,7 @@ namespace SportsDataInterface.Tests.Cg
 
             ii.Read(await LiveInsert(_cg.Page("Lower")));
             ii.Transfer();
-            Assert.Equal(new[] { @"W\500\Lower\Hello\Yes\\", @"V\5\3\1\1\500\0\\", @"Y\Õù\\" }, Read(engine, 3));
+            Assert.Equal(new[] { @"W\500\Lower\Hi there\No\\", @"V\5\3\1\1\500\0\\", @"Y\Õù\\" }, Read(engine, 3));
         }
 
         [Fact]
@@ -136,11 +142,11 @@ namespace SportsDataInterface.Tests.Cg
             Assert.Equal(Score.Select(x => $"TEMPLATEDATA Score:{x.Tab}:{x.Value}"), Read(talk, Score.Length));
 
             xpression.Read(await LiveInsert(_cg.Page("Lower")));
-            Assert.Equal(new[] { "FOCUS 500", "TEMPLATEDATA 500:1:Hello", "TEMPLATEDATA 500:2:Yes" }, Read(talk, 3));
+            Assert.Equal(new[] { "FOCUS 500", "TEMPLATEDATA 500:1:Hi there", "TEMPLATEDATA 500:2:No" }, Read(talk, 3));
         }
 
         [Fact]
-        public async Task TvGraphicsEgc_LiveInsertShownUpdatedAndHidden()
+        public async Task TvGraphicsEgc_LiveInsertShownUpdatedHiddenAndPreviewed()
         {
             using var egc = CgPeer.Listen(0);
             _cg.Settings.TvGraphicsEgcPort = egc.Port;
@@ -159,9 +165,10 @@ namespace SportsDataInterface.Tests.Cg
             }
 
             var show = await Command(service.ShowGraphic, "Show", true);
-            Assert.Equal(JObject.Parse("{'GfxName':'500','Command':'Show','Data':{'SRDI.Template':'Lower','SRDI.1':'Hello','SRDI.2':'Yes'}}"), show, JToken.EqualityComparer);
+            Assert.Equal(JObject.Parse("{'GfxName':'500','Command':'Show','Data':{'SRDI.Template':'Lower','SRDI.1':'Hi there','SRDI.2':'No'}}"), show, JToken.EqualityComparer);
             Assert.Equal("Update", (string)(await Command(service.UpdateGraphic, "Update", true))["Command"]);
             Assert.Equal("Hide", (string)(await Command(service.HideGraphic, "Hide", false))["Command"]);
+            Assert.Equal("Preview", (string)(await Command(service.PreviewGraphic, "Preview", false))["Command"]);
         }
     }
 }
