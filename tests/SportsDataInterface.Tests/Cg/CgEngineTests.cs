@@ -28,7 +28,7 @@ namespace SportsDataInterface.Tests.Cg
         /// <summary>
         /// Page "Score" (default page service) for 101: text, user script, tags, expression, script,
         /// array, and a linked report run by the MLB report service. Page "Game" (MLB page service,
-        /// the selected game) answers 300.
+        /// the selected game) answers 300, and its linked page "Home" 301 in the game 300 chose.
         /// </summary>
         private static readonly (string Tab, string Value)[] Score =
         {
@@ -119,6 +119,8 @@ namespace SportsDataInterface.Tests.Cg
             Assert.Equal(@"R\1\Home\P2=2\Score 101\\", engine.ReadLine(Timeout));
             engine.Send(@"X\1\*\300\1\\");
             Assert.Equal(@"R\1\Mets Yankees\\", engine.ReadLine(Timeout));
+            engine.Send(@"X\1\*\301\1\\");
+            Assert.Equal(@"R\1\Yankees\\", engine.ReadLine(Timeout));
 
             ii.Read(await LiveInsert(_cg.Page("Lower")));
             ii.Transfer();
