@@ -38,24 +38,7 @@ namespace SportsDataInterface.Tests.Sports
             configuration.AddSettingsManager<Bb.Configuration.BaseballSettingsManager>();
 
             if (DependencyManager.Instance.ResolveInstance<IProjectManager>() == null)
-                DependencyManager.Instance.RegisterInstance<IProjectManager>(new MemoryProjectManager());
-        }
-
-        private class MemoryProjectManager : IProjectManager
-        {
-            public IProjectContainer ProjectContainer { get; } = new ProjectContainer();
-            public event EventHandler ProjectLoading { add { } remove { } }
-            public event EventHandler ProjectLoaded { add { } remove { } }
-            public string ProjectLocation => null;
-            public void Load() { }
-            public void Load(string path) { }
-            public void Save() { }
-            public void Save(bool deferred) { }
-            public void SaveAs() { }
-            public string GenerateProjectEntityId() => Guid.NewGuid().ToString();
-            public string GenerateUniqueScriptName(string baseName) => baseName;
-            public string GenerateUniqueScriptArgumentName(IEnumerable<ScriptArgument> arguments, string baseName) => baseName;
-            public string GenerateUniqueScriptKeyName(IEnumerable<ScriptKey> keys, string baseName) => baseName;
+                DependencyManager.Instance.RegisterInstance<IProjectManager>(new SportsDataInterface.Tests.Common.MemoryProjectManager());
         }
 
         /// <summary>A page of the given context with its range masks, as a project holds it.</summary>
