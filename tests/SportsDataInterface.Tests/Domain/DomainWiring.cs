@@ -7,7 +7,6 @@ using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Services;
-using SportsDataInterface.Domain.Tokens;
 using SportsDataInterface.Domain.UserElements;
 using Xunit;
 
@@ -39,7 +38,7 @@ namespace SportsDataInterface.Tests.Domain
             DependencyManager.Instance.RegisterInstance<IRequestPageProcessor>(new RequestPageProcessor());
             DependencyManager.Instance.RegisterInstance<ILiveInsertProcessor>(new LiveInsertProcessor());
 
-            PageServiceManager.Instance.RegisterPageService(new DefaultPageService());
+            PageServiceManager.Instance.RegisterPageService(new SportsDataInterface.Presentation.Launcher.DefaultPageService());
         }
 
         public static IProjectManager ProjectManager => DependencyManager.Instance.ResolveInstance<IProjectManager>();
@@ -47,33 +46,6 @@ namespace SportsDataInterface.Tests.Domain
 
     [CollectionDefinition("Domain")]
     public class DomainCollection : ICollectionFixture<DomainWiring> { }
-
-    /// <summary>
-    /// Stands in for 005's DefaultPageService (a WPF project): the same id, "None" context and
-    /// user elements, without the views.
-    /// </summary>
-    public class DefaultPageService : PageService
-    {
-        public const string ServiceId = "24bb3c47-cea2-4090-a299-b19e5e10563b";
-
-        public DefaultPageService()
-        {
-            RegisterPageContext("None", "", "None", typeof(PageProperties), null, (page, match) => new DefaultPageContextData(this));
-            RegisterUserElement("Note", "note", "Note", typeof(EditableNoteProperties), typeof(EditableNoteState), null, null, typeof(EditableNoteTokenizer));
-            RegisterUserElement("Option", "option", "Option", typeof(OptionProperties), typeof(OptionState), null, null, typeof(OptionTokenizer));
-            RegisterUserElement("OptionGroup", "options", "Option Group", typeof(OptionGroupProperties), typeof(OptionGroupState), null, null, typeof(OptionGroupTokenizer));
-        }
-
-        public override string Id => ServiceId;
-        public override string Name => "Default";
-        public override IDataService DataService => null;
-
-        private class DefaultPageContextData : PageContextData
-        {
-            public DefaultPageContextData(IPageService pageService) : base(pageService) { }
-            public override string GetTokenPrefix(int fieldIndex) => string.Empty;
-        }
-    }
 
     /// <summary>Answers every dialog: OK, and the file names set here.</summary>
     public class TestDialogService : IApplicationDialogService

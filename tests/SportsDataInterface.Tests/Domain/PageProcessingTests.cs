@@ -14,7 +14,7 @@ namespace SportsDataInterface.Tests.Domain
         private static Field Tag(string tab, string value, FieldType type = FieldType.Tag) => new Field { Tab = tab, Value = value, Type = type };
 
         private static UserElement Element(string name, string type) =>
-            new UserElement { Name = name, Type = type, ServiceId = DefaultPageService.ServiceId };
+            new UserElement { Name = name, Type = type, ServiceId = new SportsDataInterface.Presentation.Launcher.DefaultPageService().Id };
 
         [Fact]
         public async Task LiveInsert_ResolvesUserElementTokens()
