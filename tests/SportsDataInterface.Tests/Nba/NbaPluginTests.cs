@@ -64,7 +64,7 @@ namespace SportsDataInterface.Tests.Nba
         [Fact]
         public async Task NgssFeed_AppliesLiveMessages()
         {
-            using var ngss = NgssStandIn.Start(0, Path.Combine(NbaWiring.DataDirectory, "ngss-game.jsonl"));
+            using var ngss = NgssStandIn.Start(0, Path.Combine(System.AppContext.BaseDirectory, "ngss-simulation.jsonl"));
             await _nba.StartGame(enableNgss: true, testUri: ngss.Uri);
             try
             {
@@ -100,7 +100,7 @@ namespace SportsDataInterface.Tests.Nba
         [Fact]
         public async Task NgssFeedThatCloses_LeavesTheScheduledGameFromTheRoster()
         {
-            using var ngss = NgssStandIn.Start(0, Path.Combine(NbaWiring.DataDirectory, "ngss-game.jsonl"), "other-key");
+            using var ngss = NgssStandIn.Start(0, Path.Combine(System.AppContext.BaseDirectory, "ngss-simulation.jsonl"), "other-key");
             await _nba.StartGame(enableNgss: true, testUri: ngss.Uri);
             try
             {
