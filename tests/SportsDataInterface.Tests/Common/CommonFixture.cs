@@ -1,12 +1,18 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Dialogs;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
+using SportsDataInterface.Domain.Services;
+using SportsDataInterface.Domain.Sports.Common.Managers;
 using SportsDataInterface.Presentation.Common.Dialogs;
 using SportsDataInterface.Presentation.Common.Managers;
 using SportsDataInterface.Presentation.Common.ViewModels;
@@ -16,6 +22,30 @@ namespace SportsDataInterface.Tests.Common
 {
     [CollectionDefinition("Common", DisableParallelization = true)]
     public class CommonCollection { }
+
+    /// <summary>
+    /// A roster stays loaded for the whole process once RosterManager has it, and UseRoster then loads no other under
+    /// that name (the manager offers no unload): a group that loads a roster drops one kept from another group first.
+    /// </summary>
+    public static class Rosters
+    {
+        public static void Drop(string name) =>
+            ((IDictionary)typeof(RosterManager).GetField("_rosters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RosterManager.Instance)).Remove(name);
+    }
+
+    /// <summary>Stands for the roster download: copies srdi-roster-&lt;name&gt;.xml from a test data folder.</summary>
+    public class RosterFiles : IUpdateService
+    {
+        private readonly string _directory;
+
+        public RosterFiles(string directory) => _directory = directory;
+
+        public Task UpdateLocalFileAsync(string remotePath, string localPath)
+        {
+            File.Copy(Path.Combine(_directory, Path.GetFileName(remotePath)), localPath, true);
+            return Task.CompletedTask;
+        }
+    }
 
     /// <summary>
     /// An in-memory project manager: the project stays in memory and saves are counted.

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -35,6 +34,7 @@ using SportsDataInterface.Presentation.Common.Dialogs;
 using SportsDataInterface.Presentation.Common.Managers;
 using SportsDataInterface.Presentation.Common.ViewModels;
 using SportsDataInterface.Presentation.Launcher;
+using SportsDataInterface.Tests.Common;
 using StandIns;
 using Xunit;
 
@@ -98,7 +98,7 @@ namespace SportsDataInterface.Tests.Launcher
             PageServiceManager.Instance.RegisterPageService(new DefaultPageService());
 
             // The nba roster is downloaded as the NBA plugin's Load asks for it, not kept from an earlier group.
-            Rosters.Remove("nba");
+            Rosters.Drop("nba");
 
             // PluginManager.LoadPlugins: each plugin's Load in turn. The Renlavan plugins' Loads stop at their
             // configuration page, a WPF control that can't be made here (TypeInitializationException); the
@@ -135,12 +135,10 @@ namespace SportsDataInterface.Tests.Launcher
             PluginManager.Instance.Features.Except(_features).ToList().ForEach(PluginManager.Instance.UnregisterFeature);
             ((List<IReportService>)typeof(ReportServiceManager).GetField("_reportServices", BindingFlags.NonPublic | BindingFlags.Instance)
                 .GetValue(ReportServiceManager.Instance)).RemoveAll(x => !_reportServices.Contains(x));
-            Rosters.Remove("nba");
+            Rosters.Drop("nba");
             Directory.Delete(RosterDirectory, true);
             return Task.CompletedTask;
         }
-
-        private static IDictionary Rosters => (IDictionary)typeof(RosterManager).GetField("_rosters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RosterManager.Instance);
 
         public static T Plugin<T>() => PluginManager.Instance.Plugins.OfType<T>().First();
     }

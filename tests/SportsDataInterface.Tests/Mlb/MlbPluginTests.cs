@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
 using SportsDataInterface.Domain.Managers;
@@ -112,10 +113,23 @@ namespace SportsDataInterface.Tests.Mlb
         [Fact]
         public async Task Schedule_WhenTheApiAnswers404_IsEmptyAndTheErrorLogged()
         {
-            await _mlb.DataService.PopulateSchedule(new DateTime(2024, 7, 5));
+            // Entries are read from the event: the list behind GetLogEntries is enumerated outside its lock,
+            // while the feed's timer keeps logging.
+            var errors = new ConcurrentQueue<string>();
+            EventHandler<LogEntryEventArgs> logged = (s, e) => { if (e.Entry.IsError) errors.Enqueue(e.Entry.Message); };
+            LogManager.Instance.LogEntryAdded += logged;
+            try
+            {
+                await _mlb.DataService.PopulateSchedule(new DateTime(2024, 7, 5));
 
-            Assert.Empty(_mlb.DataService.ScheduledGames);
-            Assert.Contains(LogManager.Instance.GetLogEntries(), x => x.IsError && x.Message.StartsWith("Unable to update game schedule") && x.Message.Contains("404"));
+                Assert.Empty(_mlb.DataService.ScheduledGames);
+                Assert.Contains(errors, x => x.StartsWith("Unable to update game schedule") && x.Contains("404"));
+            }
+            finally
+            {
+                LogManager.Instance.LogEntryAdded -= logged;
+                await _mlb.DataService.PopulateSchedule(new DateTime(2024, 7, 4));
+            }
         }
     }
 }

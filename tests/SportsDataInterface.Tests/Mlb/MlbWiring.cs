@@ -43,12 +43,11 @@ namespace SportsDataInterface.Tests.Mlb
         public static readonly string DataDirectory = Path.Combine(AppContext.BaseDirectory, "Mlb", "Data");
 
         private readonly IWebProxy _proxy = HttpClient.DefaultProxy;
-        private readonly WebStandIn _web;
 
         public MlbWiring()
         {
-            _web = WebStandIn.Start(0, Path.Combine(DataDirectory, "web"));
-            HttpClient.DefaultProxy = _web.Proxy;
+            Web = WebStandIn.Start(0, Path.Combine(DataDirectory, "web"));
+            HttpClient.DefaultProxy = Web.Proxy;
             // Schedules cached by an earlier run would be read instead of the stand-in's.
             string cache = Path.Combine(AppContext.BaseDirectory, "_cache", "2024");
             if (Directory.Exists(cache))
@@ -61,7 +60,7 @@ namespace SportsDataInterface.Tests.Mlb
             DependencyManager.Instance.RegisterInstance<IProjectManager>(Project);
             DependencyManager.Instance.RegisterInstance<IFormattingManager>(new ProjectFormattingManager());
             DependencyManager.Instance.RegisterInstance<IRequestPageProcessor>(new RequestPageProcessor());
-            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles());
+            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles(Path.Combine(DataDirectory, "rosters")));
 
             ReportServiceManager.Instance.AddReportService(new RenlavanMlbReportService(new RenlavanReportsSettingsManager { AuthorizationKey = "key" }));
 
@@ -69,6 +68,7 @@ namespace SportsDataInterface.Tests.Mlb
             var settings = new RenlavanMlbSettingsManager { RenlavanMlbApiKey = "key", RenlavanMlbApiKeyType = "production" };
             DataService = new RenlavanMlbDataService(settings);
             PageService = new RenlavanMlbPageService(DataService);
+            Rosters.Drop("mlb");
             RosterManager.Instance.UseRoster<BaseballRoster>("mlb").Wait();
             PluginManager.Instance.RegisterFeature(new RenlavanMlbDataServiceFeature(DataService));
             PluginManager.Instance.RegisterFeature(new RenlavanMlbPageServiceFeature(PageService));
@@ -83,6 +83,7 @@ namespace SportsDataInterface.Tests.Mlb
             loaded.Wait(TimeSpan.FromSeconds(60));
         }
 
+        public WebStandIn Web { get; }
         public MemoryProjectManager Project { get; } = new MemoryProjectManager();
         public RenlavanMlbDataService DataService { get; }
         public RenlavanMlbPageService PageService { get; }
@@ -92,17 +93,7 @@ namespace SportsDataInterface.Tests.Mlb
         {
             DataService.Stop();
             HttpClient.DefaultProxy = _proxy;
-            _web.Dispose();
-        }
-
-        /// <summary>Stands for the roster download: copies the roster from Data/rosters.</summary>
-        private class RosterFiles : IUpdateService
-        {
-            public Task UpdateLocalFileAsync(string remotePath, string localPath)
-            {
-                File.Copy(Path.Combine(DataDirectory, "rosters", Path.GetFileName(remotePath)), localPath, true);
-                return Task.CompletedTask;
-            }
+            Web.Dispose();
         }
     }
 }

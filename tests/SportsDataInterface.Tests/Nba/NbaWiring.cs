@@ -19,6 +19,7 @@ using SportsDataInterface.Plugins.RenlavanNba.FeatureSet.PageServices;
 using SportsDataInterface.Plugins.RenlavanNba.Services;
 using SportsDataInterface.Plugins.RenlavanReports.Domain.Configuration;
 using SportsDataInterface.Plugins.RenlavanReports.Services;
+using SportsDataInterface.Tests.Common;
 using StandIns;
 using Xunit;
 
@@ -67,9 +68,12 @@ namespace SportsDataInterface.Tests.Nba
             };
             DataService = new RenlavanNbaDataService(Settings);
             PageService = new RenlavanNbaPageService(DataService);
-            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles());
+            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles(DataDirectory));
             foreach (var roster in new[] { "nba", "wnba", "nbdl" })
+            {
+                Rosters.Drop(roster);
                 RosterManager.Instance.UseRoster<BasketballRoster>(roster).GetAwaiter().GetResult();
+            }
             PluginManager.Instance.RegisterFeature(new RenlavanNbaDataServiceFeature(DataService));
             PluginManager.Instance.RegisterFeature(new RenlavanNbaPageServiceFeature(PageService));
             DependencyManager.Instance.RegisterInstance<RenlavanNbaDataService>(DataService);
@@ -100,16 +104,6 @@ namespace SportsDataInterface.Tests.Nba
             for (int i = 0; i < 100 && Value(path) != expected; i++)
                 await Task.Delay(100);
             return Value(path);
-        }
-
-        /// <summary>Stands for the roster download: copies the roster from Data (only nba's is there).</summary>
-        private class RosterFiles : IUpdateService
-        {
-            public Task UpdateLocalFileAsync(string remotePath, string localPath)
-            {
-                File.Copy(Path.Combine(DataDirectory, Path.GetFileName(remotePath)), localPath, true);
-                return Task.CompletedTask;
-            }
         }
 
         public void Dispose()

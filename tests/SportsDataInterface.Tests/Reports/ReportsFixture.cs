@@ -1,12 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
-using System.Xml.Serialization;
+using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Services;
@@ -17,6 +15,7 @@ using SportsDataInterface.Plugins.RenlavanReports;
 using SportsDataInterface.Plugins.RenlavanReports.Domain.Configuration;
 using SportsDataInterface.Plugins.RenlavanReports.Utilities;
 using SportsDataInterface.Tests.Sports;
+using SportsDataInterface.Tests.Common;
 using StandIns;
 using Xunit;
 
@@ -56,7 +55,9 @@ namespace SportsDataInterface.Tests.Reports
             }
             ((RenlavanReportsSettingsManager)plugin.SettingsManager).AuthorizationKey = Key;
 
-            LoadRoster();
+            DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles(Data));
+            Rosters.Drop("mlb");
+            RosterManager.Instance.UseRoster<BaseballRoster>("mlb").GetAwaiter().GetResult();
             PageServiceManager.Instance.RegisterPageService(new LineupPageService());
 
             Web = WebStandIn.Start(0, Path.Combine(Data, "web"));
@@ -71,50 +72,11 @@ namespace SportsDataInterface.Tests.Reports
         {
             HttpClient.DefaultProxy = _proxy;
             Web.Dispose();
-            // Later groups load the roster they need: this one is dropped again (the roster manager
-            // offers no unload), or the team added to theirs is taken out.
-            var roster = RosterManager.Instance.GetRoster<BaseballRoster>("mlb");
-            _addedTeams.ForEach(x => roster.Teams.Remove(x));
-            if (_rosterCopied)
-            {
-                File.Delete(RosterFile);
-                var rosters = typeof(RosterManager).GetField("_rosters", BindingFlags.NonPublic | BindingFlags.Instance);
-                ((IDictionary)rosters.GetValue(RosterManager.Instance)).Remove("mlb");
-            }
+            Rosters.Drop("mlb");
+            File.Delete(Path.Combine(AppContext.BaseDirectory, "rosters", "srdi-roster-mlb.xml"));
         }
 
         private static readonly string Data = Path.Combine(AppContext.BaseDirectory, "Reports");
-        private static readonly string RosterFile = Path.Combine(AppContext.BaseDirectory, "rosters", "srdi-roster-mlb.xml");
-        private bool _rosterCopied;
-        private readonly List<BaseballRosterTeam> _addedTeams = new List<BaseballRosterTeam>();
-
-        /// <summary>
-        /// The roster as the program reads it from rosters/ (the copy is removed again); a roster
-        /// another test loaded first gets this team added.
-        /// </summary>
-        private void LoadRoster()
-        {
-            string source = Path.Combine(Data, "srdi-roster-mlb.xml");
-            RosterManager.Instance.UseRoster<BaseballRoster>("mlb").GetAwaiter().GetResult();
-            if (RosterManager.Instance.GetRoster<BaseballRoster>("mlb") == null && !File.Exists(RosterFile))
-            {
-                File.Copy(source, RosterFile);
-                _rosterCopied = true;
-                RosterManager.Instance.UseRoster<BaseballRoster>("mlb").GetAwaiter().GetResult();
-            }
-
-            var roster = RosterManager.Instance.GetRoster<BaseballRoster>("mlb");
-            if (_rosterCopied || roster.Teams.Any(x => x.Id == "rt-sea"))
-                return;
-            using var stream = File.OpenRead(source);
-            foreach (var team in ((BaseballRoster)new XmlSerializer(typeof(BaseballRoster)).Deserialize(stream)).Teams)
-            {
-                team.Roster = roster;
-                team.Players.ForEach(x => { x.Roster = roster; x.Team = team; });
-                roster.Teams.Add(team);
-                _addedTeams.Add(team);
-            }
-        }
     }
 
     /// <summary>
