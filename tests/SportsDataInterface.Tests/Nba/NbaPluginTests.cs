@@ -27,6 +27,7 @@ namespace SportsDataInterface.Tests.Nba
             Assert.Equal(new[] { ("1322400001", "New York Knicks (SL)", "Boston Celtics (SL)"), ("g1", "Knicks", "Celtics") },
                 _nba.DataService.ScheduledGames.Select(x => (x.Id, x.AwayTeamName, x.HomeTeamName)));
             Assert.Contains(_nba.Web.Requests, x => x.Path == "/nba/production/v8/en/games/2024/10/22/schedule.json" && x.Query == "api_key=nba-key");
+            Assert.Contains(_nba.Web.Requests, x => x.Host == "api.ngss.nba.com" && x.Path == "/Leagues/13/games" && x.Headers["x-api-key"] == "ngss-key");
         }
 
         [Fact]
