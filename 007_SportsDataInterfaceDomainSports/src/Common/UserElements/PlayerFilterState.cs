@@ -14,7 +14,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 	/// Holds the away and home player lists and the operator's selection, guarded by one lock, and
 	/// republishes the selection to stat and report consumers after each change.
 	/// </summary>
-	public abstract class PlayerFilterState : UserElementState, IPlayerFilterState
+	public abstract class PlayerFilterState : UserElementState, IPlayerFilterState, IStatFilterSource, IReportFilterSource
 	{
 		private PlayerFilterProperties _properties;
 		private object _lock = new object();

@@ -13,7 +13,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
     /// Keeps the away/home pair given by the game, the teams offered for picking, and the teams
     /// currently selected; the lists are guarded by one lock and read out only as copies.
     /// </summary>
-    public abstract class TeamFilterState : UserElementState, ITeamFilterState
+    public abstract class TeamFilterState : UserElementState, ITeamFilterState, IStatFilterSource, IReportFilterSource
     {
         public event EventHandler StatFilterSourceObjectsChanged;
         public event EventHandler ReportFilterSourceObjectsChanged;
