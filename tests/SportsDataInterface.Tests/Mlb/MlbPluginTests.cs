@@ -1,12 +1,20 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Projects.Enums;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
+using SportsDataInterface.Domain.Sports.Common.UserElements;
+using SportsDataInterface.Plugins.RenlavanMlb.Domain.Configuration;
+using SportsDataInterface.Plugins.RenlavanMlb.Services;
+using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure;
+using SportsDataInterface.Presentation.Common.Managers;
+using SportsDataInterface.Presentation.Common.ViewModels.TagBrowser;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Mlb
@@ -108,6 +116,91 @@ namespace SportsDataInterface.Tests.Mlb
 
             Assert.Equal("30", tokens.GetValue("currentgame.currentbatter.hitting.season.hr"));
             Assert.Equal("37", tokens.GetValue("currentgame.currentbatter.hitting.lastseason.hr"));
+        }
+
+        [Fact]
+        public void Scoreboard_HoldsTheDaysOtherGames()
+        {
+            var tokens = _mlb.DataService.DataTokenizer;
+
+            Assert.Equal("1", tokens.GetValue("scoreboard.league.totalgames"));
+            Assert.Equal(("Orioles", "Red Sox"), (tokens.GetValue("scoreboard.league.game1.away.nickname"), tokens.GetValue("scoreboard.league.game1.home.nickname")));
+        }
+
+        [Fact]
+        public void Start_CachesTheYearsSchedulesThatAnswer()
+        {
+            string cache = Path.Combine(AppContext.BaseDirectory, "_cache", "2024");
+
+            Assert.Contains("\"g1\"", File.ReadAllText(Path.Combine(cache, "season_schedule.json")));
+            // Not served: nothing is written, so the next start asks again.
+            Assert.False(File.Exists(Path.Combine(cache, "preseason_schedule.json")));
+        }
+
+        [Fact]
+        public async Task StatsApiLeague_GivesItsScheduleAndLiveFeed()
+        {
+            // As the game tab does with exhibition games on: the stats API's sports, one chosen, its day's games.
+            var service = new RenlavanMlbDataService(new RenlavanMlbSettingsManager());
+            await service.PopulateLeagues(true);
+            service.SelectedSportLeague = service.SportLeagues.Single(x => x.Alias == "AAA");
+            await service.PopulateSchedule(new DateTime(2024, 7, 4));
+
+            var scheduled = service.ScheduledGames.Single();
+            Assert.Equal(("745001", "Toledo Mud Hens", "Durham Bulls"), (scheduled.Id, scheduled.AwayTeamName, scheduled.HomeTeamName));
+            Assert.Contains(_mlb.Web.Requests, x => x.Host == "statsapi.mlb.com" && x.Query.StartsWith("sportId=11&"));
+            var game = await MlbApiDataProvider.GetGameData(scheduled.Id);
+            Assert.Equal(("Mud Hens", "Bulls", "Top 1"), (game.AwayTeam.Metadata.Name, game.HomeTeam.Metadata.Name, game.Status));
+            Assert.Equal(("Keith", "Baz", 1), (game.CurrentHitter.Metadata.LastName, game.CurrentPitcher.Metadata.LastName, game.CountOuts));
+        }
+
+        [Fact]
+        public async Task TagBrowser_ShowsThePageContextsTagsAtThePagesNumber()
+        {
+            UiThreadManager.Init(new SynchronizationContext());
+            var page = new Page { Type = PageType.Request, Context = new PageContext { ServiceId = _mlb.PageService.Id, Name = "SelectedGameCurrentBatter" } };
+            page.Properties.PageRangeMasks.Add(new PageRangeMask { Mask = "200" });
+            var field = new Field { Tab = "1", Index = 1 };
+            page.Fields.Add(field);
+            var folder = new PageFolder { Name = "Browse" };
+            folder.Pages.Add(page);
+            _mlb.Project.ProjectContainer.PageFolders.Add(folder);
+            try
+            {
+                var browser = new TagBrowserViewModel(field);
+                for (int i = 0; i < 250 && browser.SelectedTagObject == null; i++)
+                    await Task.Delay(20);
+
+                Assert.Equal((200, 200), (browser.PageNumbers.Single().Minimum, browser.PageNumbers.Single().Maximum));
+                Assert.Equal(new[] { "currentgame.currentbatter", "page", "field" }, browser.TagObjects.Take(3).Select(x => x.Name));
+                var context = browser.SelectedTagObject;
+                Assert.Equal("Page Context", context.Label);
+                browser.SelectedTagValue = context.TagValues.Single(x => x.Name == "lastname");
+                Assert.Equal(("lastname", "Judge"), (browser.SelectedTagPath, browser.SelectedTagValue.Value));
+            }
+            finally
+            {
+                _mlb.Project.ProjectContainer.PageFolders.Remove(folder);
+            }
+        }
+
+        [Fact]
+        public async Task LiveInsert_PlayerAndHittingFiltersGiveTheOperatorsChoice()
+        {
+            var page = new Page { Type = PageType.LiveInsert, LiveInsertPage = "600", LiveInsertTemplate = "Stat" };
+            page.UserElements.Add(new UserElement { Name = "players", Type = "BaseballPlayerFilter", ServiceId = _mlb.PageService.Id });
+            page.UserElements.Add(new UserElement { Name = "hitting", Type = "BaseballHittingFilter", ServiceId = _mlb.PageService.Id });
+            page.Fields.Add(new Field { Tab = "1", Type = FieldType.Tag, Value = "players:count players:selected1.lastname" });
+            page.Fields.Add(new Field { Tab = "2", Type = FieldType.Tag, Value = "{hitting:selectedcategory1.full}: {hitting:sources.players.selected1.stat1}" });
+            var hitting = (StatFilterState)page.UserElements[1].State;
+
+            ((PlayerFilterState)page.UserElements[0].State).SelectPlayer(Player(Game.HomeTeam, "Judge"));
+            hitting.SelectSplit(hitting.GetData().Splits.Single(x => x.Name == "season"));
+            hitting.SelectCategory(hitting.GetData().Categories.Single(x => x.Name == "hr"));
+            await PageServiceManager.Instance.ProcessLiveInsert(page);
+
+            var result = PageServiceManager.Instance.GetLiveInsertProcessorResult(page);
+            Assert.Equal(("1 Judge", "Home Runs: 30"), (result["1"], result["2"]));
         }
 
         [Fact]

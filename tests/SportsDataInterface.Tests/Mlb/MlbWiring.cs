@@ -60,6 +60,7 @@ namespace SportsDataInterface.Tests.Mlb
             DependencyManager.Instance.RegisterInstance<IProjectManager>(Project);
             DependencyManager.Instance.RegisterInstance<IFormattingManager>(new ProjectFormattingManager());
             DependencyManager.Instance.RegisterInstance<IRequestPageProcessor>(new RequestPageProcessor());
+            DependencyManager.Instance.RegisterInstance<ILiveInsertProcessor>(new LiveInsertProcessor());
             DependencyManager.Instance.RegisterInstance<IUpdateService>(new RosterFiles(Path.Combine(DataDirectory, "rosters")));
 
             ReportServiceManager.Instance.AddReportService(new RenlavanMlbReportService(new RenlavanReportsSettingsManager { AuthorizationKey = "key" }));
