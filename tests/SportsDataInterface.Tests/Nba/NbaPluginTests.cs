@@ -6,7 +6,9 @@ using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Projects.Enums;
 using SportsDataInterface.Domain.Sports.Common.Projects;
+using SportsDataInterface.Plugins.RenlavanNba.Domain.Entities;
 using SportsDataInterface.Plugins.RenlavanNba.Domain.Projects;
+using SportsDataInterface.Plugins.RenlavanNba.Services;
 using StandIns;
 using Xunit;
 
@@ -113,6 +115,29 @@ namespace SportsDataInterface.Tests.Nba
             finally
             {
                 _nba.DataService.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task GLeagueGame_ComesFromItsApiWithTheNgssSeasonLine()
+        {
+            _nba.Settings.RenlavanNbdlApiKey = "nbdl-key";
+            _nba.Settings.RenlavanNbdlApiKeyType = "production";
+            // What the game tab's league choice does (the tab itself needs the WPF dispatcher).
+            var sport = typeof(RenlavanNbaDataService).GetProperty(nameof(RenlavanNbaDataService.SportType));
+            sport.SetValue(_nba.DataService, SportType.Nbdl);
+            await _nba.StartGame(enableNgss: false);
+            try
+            {
+                Assert.Equal(("Maine", "Hart"), (_nba.Value("currentgame.home.hometown"), _nba.Value("currentgame.home.player0.lastname")));
+                Assert.Equal("158", _nba.Value("currentgame.home.player0.stats.season.points"));
+                Assert.Contains(_nba.Web.Requests, x => x.Path == "/nbdl/production/v7/en/games/g1/summary.json" && x.Query == "api_key=nbdl-key");
+                Assert.Contains(_nba.Web.Requests, x => x.Path == "/Leagues/20/seasons/22024/statistics/players" && x.Headers["x-api-key"] == "ngss-key");
+            }
+            finally
+            {
+                _nba.DataService.Stop();
+                sport.SetValue(_nba.DataService, SportType.Nba);
             }
         }
 
