@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
@@ -73,9 +76,12 @@ namespace SportsDataInterface.Tests.Domain
             project.ScriptFolders.Add(folder);
             try
             {
-                var processor = DependencyManager.Instance.ResolveInstance<IRequestPageProcessor>();
-                var result = await processor.ProcessAsync(page, "123");
-                var miss = await processor.ProcessAsync(page, "223");
+                // As the page's test console runs it, for its number only.
+                var console = new PageTestService { ProcessPageWildcards = false, PageNumber = "123" };
+                Dictionary<string, string> result = null;
+                console.TestCompleted += (s, e) => result = e.Results.ToDictionary(x => x.Tab, x => x.Value);
+                await console.RunTestAsync(page);
+                var miss = await DependencyManager.Instance.ResolveInstance<IRequestPageProcessor>().ProcessAsync(page, "223");
 
                 Assert.Equal("42/123", result["e"]);
                 Assert.Equal("?", result["s"]);
@@ -87,6 +93,27 @@ namespace SportsDataInterface.Tests.Domain
             {
                 project.ScriptFolders.Remove(folder);
             }
+        }
+
+        [Fact]
+        public void Log_EntriesGoToTheTargetsDailyFile_ErrorsToItsOwn()
+        {
+            string entry = "entry " + System.Guid.NewGuid();
+            LogEntry raised = null;
+            System.EventHandler<LogEntryEventArgs> added = (s, e) => raised = e.Entry;
+            LogManager.Instance.LogEntryAdded += added;
+            try
+            {
+                LogManager.Instance.LogError("tests", "Tests", entry);
+            }
+            finally
+            {
+                LogManager.Instance.LogEntryAdded -= added;
+            }
+
+            string logs = Path.Combine(System.AppContext.BaseDirectory, "logs");
+            Assert.Contains(entry, File.ReadAllText(Path.Combine(logs, $"{System.DateTime.Today:yyyy-MM-dd}_tests_errors.log")));
+            Assert.Equal((true, "tests", entry), (raised.IsError, raised.Target, raised.Message));
         }
 
         [Theory]

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using SportsDataInterface.Domain.Configuration;
+using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.Projects.Enums;
 using SportsDataInterface.Domain.ReportServices;
@@ -66,6 +68,26 @@ namespace SportsDataInterface.Tests.Domain
             Assert.Equal("a2", loadedField.CustomFieldArguments.Single().Id);
             Assert.Empty(loadedPage.LinkedReports);
             Assert.Equal((PageType.Linked, ""), (loadedPage.Type, loadedPage.LinkedBasePageId));
+        }
+
+        [Fact]
+        public void ProjectFormats_ComeFromTheProjectProperties_OrTheCallersDefault()
+        {
+            var properties = DomainWiring.ProjectManager.ProjectContainer.Properties;
+            properties.Set("Tests.Ordinal", "{nnn} ({NN})");
+            properties.Set("Tests.Percent", "0.0%%");
+            properties.Set("Tests.Case", TextCaseStyle.Upper);
+            try
+            {
+                Assert.Equal("Third (3RD)", FormattingHelper.FormatOrdinalStyle(3, "Tests", "Ordinal", "{n}"));
+                Assert.Equal("45.6%", FormattingHelper.FormatNumber(0.456, "Tests", "Percent", "0"));
+                Assert.Equal("45.6", FormattingHelper.FormatNumber(0.456, "Tests", "Unset", "0.0%"));
+                Assert.Equal("HOME", DependencyManager.Instance.ResolveInstance<IFormattingManager>().FormatTextCaseStyle("Home", "Tests", "Case", TextCaseStyle.Normal));
+            }
+            finally
+            {
+                properties.RemoveAll(x => x.Name.StartsWith("Tests."));
+            }
         }
 
         [Fact]

@@ -1,3 +1,6 @@
+using SportsDataInterface.Domain.Configuration;
+using SportsDataInterface.Domain.Managers;
+using SportsDataInterface.Domain.Sports.Baseball.Configuration;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Sports
@@ -48,6 +51,23 @@ namespace SportsDataInterface.Tests.Sports
             var data = new SportsTestData.BaseballData();
 
             Assert.Equal(expected, data.DataTokenizer.GetValue(path));
+        }
+
+        [Fact]
+        public void UniformOverrideSetting_GivesEveryBaseballPlayerNumber42()
+        {
+            var settings = DependencyManager.Instance.ResolveInstance<IConfigurationContainer>().GetSettingsManager<BaseballSettingsManager>();
+            var data = new SportsTestData.BaseballData();
+
+            settings.EnableJackieRobinsonUniformOverride = true;
+            try
+            {
+                Assert.Equal(("42", "42"), (data.DataTokenizer.GetValue("currentgame.away.player12.jersey"), data.DataTokenizer.GetValue("currentgame.home.lineup2.jersey")));
+            }
+            finally
+            {
+                settings.EnableJackieRobinsonUniformOverride = false;
+            }
         }
     }
 }
