@@ -50,12 +50,14 @@ namespace SportsDataInterface.Tests.Reports
         {
             var report = NewReport(ReportsFixture.NbaServiceId, "nba-players", Preset(FilterType.Includes, "seasons", "2024"));
             report.Properties.Set("Limit", 10);
-            var sorting = new ReportColumnSorting();
-            sorting.Add(new ReportColumnSort { Id = "points", Name = "points", SortDirection = 2 });
-            report.Properties.Set("ColumnSorting", sorting);
+            var manager = ReportServiceManager.Instance;
+            var points = (await manager.RunReportAsync(ReportExecutionContext.FromReport(report))).Columns.ElementAt(5);
 
-            var result = await ReportServiceManager.Instance.RunReportAsync(ReportExecutionContext.FromReport(report));
+            // The Reports tab's column header: ascending, then descending; each runs the report again.
+            await manager.ToggleReportColumnSort(report, points);
+            await manager.ToggleReportColumnSort(report, points);
 
+            var result = manager.GetReportResult(report);
             var sent = _fixture.LastRequest("/reports/v1/nba-players");
             Assert.Equal(("POST", ReportsFixture.Key), (sent.Method, sent.Headers["Authorization"]));
             Assert.Equal(@"{""limit"":10,""sortBy"":[{""id"":""points"",""dir"":""desc"",""priority"":0}],""filters"":[{""key"":""seasons"",""operator"":""eq"",""values"":[""2024""]}]}", sent.Body);
@@ -63,7 +65,9 @@ namespace SportsDataInterface.Tests.Reports
             Assert.Equal(new[] { "301", "250" }, result.Rows.Select(x => x.Cells.ElementAt(5).Value));
             Assert.False(result.Columns.First().IsSortable);
             Assert.Equal((true, 2), (result.Columns.ElementAt(5).IsSorted, result.Columns.ElementAt(5).SortDirection));
-            Assert.Same(result, ReportServiceManager.Instance.GetReportResult(report));
+
+            await manager.ClearColumnSorting(report);
+            Assert.DoesNotContain("sortBy", _fixture.LastRequest("/reports/v1/nba-players").Body);
         }
 
         [Theory]
