@@ -77,6 +77,9 @@ namespace SportsDataInterface.Tests.Nba
                 Assert.Equal(("2", "1"), (await _nba.ValueWhen("currentgame.away.fouls", "2"), _nba.Value("currentgame.away.inbonus")));
                 Assert.Equal("Dee Hart makes 3pt jumpshot", _nba.DataService.CurrentGameData.PlayByPlayEvents.Last().Description);
                 Assert.Contains("\"apikey\": \"ngss-key\"", ngss.Received.First());
+                // Records from the NGSS standings.
+                var game = _nba.DataService.CurrentGameData;
+                Assert.Equal((3, 1, 1, 3), (game.HomeTeam.Wins, game.HomeTeam.Losses, game.AwayTeam.Wins, game.AwayTeam.Losses));
             }
             finally
             {
