@@ -8,6 +8,7 @@ using ApiWrapper.Entities.NgssApi;
 using ApiWrapper.Infrastructure.NgssApi;
 using ApiWrapper.Infrastructure.RenlavanApi.Mlb;
 using ApiWrapper.Infrastructure.RenlavanApi.Nba;
+using ApiWrapper.Infrastructure.RenlavanApi.Wnba;
 using StandIns;
 using Xunit;
 
@@ -41,6 +42,18 @@ namespace SportsDataInterface.Tests.Api
             var team = standings.League.Season.Leagues[0].Divisions[0].Teams[0];
             Assert.Equal(1, team.Rank.Division);
             Assert.Equal("--", team.Era.DefaultValue);
+        }
+
+        [Fact]
+        public async Task WnbaClient_AsksUnderItsLeague_SplitsNeedNoRequest()
+        {
+            var wnba = new RenlavanWnbaRepository("key");
+
+            var game = (await wnba.GetDailyScheduleAsync(new DateTime(2024, 7, 13))).Games.Single();
+            Assert.NotNull(await wnba.GetSplitsGameAsync(2024, "REG", "sr-ny"));
+
+            Assert.Equal(("Aces", "Liberty"), (game.Away.Name, game.Home.Name));
+            Assert.Equal("/wnba/production/v8/en/games/2024/7/13/schedule.json", _web.Requests.Single().Path);
         }
 
         [Theory]
