@@ -77,18 +77,21 @@ namespace SportsDataInterface.Tests.Common
     }
 
     /// <summary>
-    /// Answers every confirmation with Answer and keeps the messages it was shown.
+    /// Answers every confirmation with Answer and keeps the messages it was shown; the file dialogs give the file
+    /// names set here (none: cancelled).
     /// </summary>
     public class AnsweringDialogService : IApplicationDialogService
     {
         public bool Answer { get; set; } = true;
+        public string OpenFileName { get; set; }
+        public string SaveFileName { get; set; }
         public List<string> Messages { get; } = new List<string>();
         public bool ConfirmOkCancel(string message, string caption) { Messages.Add(message); return Answer; }
         public bool ConfirmYesNo(string message, string caption) { Messages.Add(message); return Answer; }
         public bool? ConfirmYesNoCancel(string message, string caption) { Messages.Add(message); return Answer; }
         public void Alert(string message, string caption, bool isError = false) => Messages.Add(message);
-        public bool OpenFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => false;
-        public bool SaveFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => false;
+        public bool OpenFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => (fileName = OpenFileName) != null;
+        public bool SaveFile(ref string fileName, string initialDirectory, string title, string extension, string filter) => (fileName = SaveFileName) != null;
     }
 
     /// <summary>

@@ -1,13 +1,12 @@
 using System;
-using System.Collections.Generic;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Dialogs;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;
 using SportsDataInterface.Domain.Plugins;
 using SportsDataInterface.Domain.Projects;
-using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.UserElements;
+using SportsDataInterface.Tests.Common;
 using Xunit;
 
 namespace SportsDataInterface.Tests.Domain
@@ -20,7 +19,7 @@ namespace SportsDataInterface.Tests.Domain
     /// </summary>
     public class DomainWiring
     {
-        public TestDialogService Dialogs { get; } = new TestDialogService();
+        public AnsweringDialogService Dialogs { get; } = new AnsweringDialogService();
 
         public DomainWiring()
         {
@@ -46,29 +45,4 @@ namespace SportsDataInterface.Tests.Domain
 
     [CollectionDefinition("Domain")]
     public class DomainCollection : ICollectionFixture<DomainWiring> { }
-
-    /// <summary>Answers every dialog: OK, and the file names set here.</summary>
-    public class TestDialogService : IApplicationDialogService
-    {
-        public string OpenFileName { get; set; }
-        public string SaveFileName { get; set; }
-        public List<string> Alerts { get; } = new List<string>();
-
-        public bool ConfirmOkCancel(string message, string caption) => true;
-        public bool ConfirmYesNo(string message, string caption) => true;
-        public bool? ConfirmYesNoCancel(string message, string caption) => true;
-        public void Alert(string message, string caption, bool isError = false) => Alerts.Add(message);
-
-        public bool OpenFile(ref string fileName, string initialDirectory, string title, string extension, string filter)
-        {
-            fileName = OpenFileName;
-            return fileName != null;
-        }
-
-        public bool SaveFile(ref string fileName, string initialDirectory, string title, string extension, string filter)
-        {
-            fileName = SaveFileName;
-            return fileName != null;
-        }
-    }
 }

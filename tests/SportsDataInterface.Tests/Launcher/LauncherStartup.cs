@@ -17,7 +17,6 @@ using SportsDataInterface.Domain.Projects;
 using SportsDataInterface.Domain.ReportServices;
 using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Sports.Baseball.Configuration;
-using SportsDataInterface.Domain.Sports.Common.Managers;
 using SportsDataInterface.Domain.UserElements;
 using SportsDataInterface.Plugins.OnAir;
 using SportsDataInterface.Plugins.RenlavanMlb;

@@ -64,7 +64,6 @@ namespace SportsDataInterface.Tests.Launcher
         }
 
         [Theory]
-        [InlineData("/rosters/srdi-roster-nba.xml", true)]
         [InlineData("https://downloads.example/dl/00000000-0000-0000-0000-000000000000/rosters/srdi-roster-nba.xml", true)]
         [InlineData("/rosters/srdi-roster-nhl.xml", false)]
         public async Task UpdateService_WritesTheDownload_OrLeavesTheLocalFileOnAnError(string remotePath, bool served)

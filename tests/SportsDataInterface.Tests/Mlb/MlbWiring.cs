@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading;
-using System.Threading.Tasks;
 using SportsDataInterface.Domain.Configuration;
 using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.PageServices;

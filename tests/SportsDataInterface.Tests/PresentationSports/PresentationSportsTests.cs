@@ -8,8 +8,6 @@ using SportsDataInterface.Domain.Managers;
 using SportsDataInterface.Domain.Services;
 using SportsDataInterface.Domain.Sports.Baseball.Configuration;
 using SportsDataInterface.Domain.Sports.Baseball.Entities;
-using SportsDataInterface.Domain.Sports.Baseball.Services;
-using SportsDataInterface.Domain.Sports.Common.Entities;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Sports.Common.Extensions;
 using SportsDataInterface.Domain.Sports.Common.Managers;
@@ -20,6 +18,7 @@ using SportsDataInterface.Presentation.Sports.Baseball.UserControls.ViewModels.G
 using SportsDataInterface.Presentation.Sports.Common.UserControls.ViewModels.Configuration;
 using SportsDataInterface.Presentation.Sports.Common.UserControls.ViewModels.Rosters;
 using SportsDataInterface.Tests.Common;
+using SportsDataInterface.Tests.Sports;
 using Xunit;
 using Basketball = SportsDataInterface.Domain.Sports.Basketball;
 using BasketballGame = SportsDataInterface.Presentation.Sports.Basketball.UserControls.ViewModels.Game;
@@ -42,64 +41,6 @@ namespace SportsDataInterface.Tests.PresentationSports
                 File.WriteAllText(localPath, RosterXml);
                 return Task.CompletedTask;
             }
-        }
-
-        /// <summary>A feed holding one scheduled game, whose data "loads" when it starts.</summary>
-        private class BaseballFeed : BaseballDataService
-        {
-            public GameData Game { get; set; }
-            public override string Name => "test";
-            public override string Namespace => "test";
-            public override TVGraphics.Tokens.Tokenizer DataTokenizer => null;
-            public override GameData CurrentGameData { get; set; }
-            public override global::SportsDataInterface.Domain.Sports.Baseball.Entities.Standings.SeasonStandings SeasonStandings { get; set; }
-            public override IEnumerable<ScheduledGame> ScheduledGames => new[] { Game };
-            public override IEnumerable<GameData> ScoreboardData => new[] { Game };
-            public override int[] SeasonYears => new[] { 2024 };
-            public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
-
-            public override void Start()
-            {
-                IsStarted = true;
-                OnStarted();
-                OnGameDataLoading();
-                CurrentGameData = SelectedGame == Game ? Game : null;
-                OnGameDataLoaded();
-            }
-
-            public override void Stop()
-            {
-                IsStarted = false;
-                OnStopped();
-            }
-        }
-
-        private class BasketballFeed : Basketball.Services.BasketballDataService
-        {
-            public Basketball.Entities.GameData Game { get; set; }
-            public override string Name => "test";
-            public override string Namespace => "test";
-            public override TVGraphics.Tokens.Tokenizer DataTokenizer => null;
-            public override Basketball.Entities.GameData CurrentGameData => Game;
-            public override Basketball.Entities.Standings.SeasonStandings SeasonStandings => null;
-            public override IEnumerable<ScheduledGame> ScheduledGames => new[] { Game };
-            public override IEnumerable<Basketball.Entities.GameData> ScoreboardData => new[] { Game };
-            public override int[] SeasonYears => new[] { 2024 };
-            public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
-            public override void Start() => OnGameDataLoaded();
-            public override void Stop() { }
-        }
-
-        private static Team BaseballTeam(string id, string name, params int[] runs)
-        {
-            var team = new Team
-            {
-                Metadata = new global::SportsDataInterface.Domain.Sports.Baseball.Entities.Metadata.TeamMetadata { Id = id, Name = name, Market = "City", Alias = name.Substring(0, 3).ToUpper() },
-                ScoresByInning = runs.Select(x => new Score { Runs = x }).ToList(),
-                Players = new List<Player>()
-            };
-            team.UpdateTotals();
-            return team;
         }
 
         [Fact]
@@ -128,27 +69,25 @@ namespace SportsDataInterface.Tests.PresentationSports
         [Fact]
         public void GameSelectedAndStarted_ShowsLineScoreCountAndRosters()
         {
-            var game = new GameData { Id = "g1", CurrentInning = 2, CurrentInningHalf = "T", CountBalls = 2, CountStrikes = 1, CountOuts = 1 };
-            game.AwayTeam = BaseballTeam("a", "Away", 1, 0);
-            game.HomeTeam = BaseballTeam("h", "Home", 3);
-            var feed = new BaseballFeed { Game = game };
+            var feed = new SportsTestData.BaseballData();
             var view = new GameViewModel(feed);
             var rosters = new GameRostersViewModel(feed);
 
             feed.SelectedGame = feed.ScheduledGames.Single();
             feed.Start();
 
-            Assert.Equal(new[] { "1", "3" }, view.LineScore.LineScore.Select(x => x.TotalRuns));
-            Assert.Equal(("0", "X"), (view.LineScore.LineScore[0].Inning2, view.LineScore.LineScore[1].Inning9));
-            Assert.Equal(("Top 2", "2-1, 1 out"), (view.Inning, view.Count));
-            Assert.Equal(new[] { "Away", "Home" }, rosters.Teams.Select(x => x.Nickname));
+            Assert.Equal(new[] { "3", "4" }, view.LineScore.LineScore.Select(x => x.TotalRuns));
+            Assert.Equal(("2", "X"), (view.LineScore.LineScore[0].Inning2, view.LineScore.LineScore[1].Inning9));
+            Assert.Equal(("Bottom 7", "0-0, 0 out"), (view.Inning, view.Count));
+            Assert.Equal(new[] { "Mets", "Cubs" }, rosters.Teams.Select(x => x.Nickname));
         }
 
         [Fact]
         public void ScoringRunEvent_SelectedThroughTheDataService()
         {
             Basketball.Entities.PlayByPlayEvent Shot(string id) => new Basketball.Entities.PlayByPlayEvent { Id = id, IsAttemptedShot = true, ShotInformation = new Basketball.Entities.ShotInformation() };
-            var feed = new BasketballFeed { Game = new Basketball.Entities.GameData { PlayByPlayEvents = new[] { Shot("e1"), new Basketball.Entities.PlayByPlayEvent { Id = "e2" }, Shot("e3") } } };
+            var feed = new SportsTestData.BasketballData();
+            feed.Game.PlayByPlayEvents = new[] { Shot("e1"), new Basketball.Entities.PlayByPlayEvent { Id = "e2" }, Shot("e3") };
             var view = new BasketballGame.GameViewModel(feed);
             feed.Start();
 

@@ -134,7 +134,7 @@ namespace SportsDataInterface.Tests.Sports
             public override IEnumerable<Bk.Entities.GameData> ScoreboardData => new[] { Game };
             public override int[] SeasonYears => new[] { 2025, 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
-            public override void Start() { }
+            public override void Start() => OnGameDataLoaded();
             public override void Stop() { }
         }
 
@@ -225,7 +225,13 @@ namespace SportsDataInterface.Tests.Sports
             public override IEnumerable<Bb.Entities.GameData> ScoreboardData => new[] { CurrentGameData };
             public override int[] SeasonYears => new[] { 2026 };
             public override Task PopulateSchedule(DateTime gameDate) => Task.CompletedTask;
-            public override void Start() { }
+            public override void Start()
+            {
+                IsStarted = true;
+                OnStarted();
+                OnGameDataLoading();
+                OnGameDataLoaded();
+            }
             public override void Stop() { }
         }
 

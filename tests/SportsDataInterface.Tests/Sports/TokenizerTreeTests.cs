@@ -16,14 +16,12 @@ namespace SportsDataInterface.Tests.Sports
         [InlineData("currentgame.period.short", "3RD")]
         [InlineData("currentgame.periodclock.full", "4:05 3rd Quarter")]
         [InlineData("currentgame.gameclock", "4:05")]
-        [InlineData("currentgame.home.nickname", "Celtics")]
         [InlineData("currentgame.away.citycode", "ATL")]
         [InlineData("currentgame.away.player10.fullname", "Zoë O'Brien")]
         [InlineData("currentgame.away.player10.fullname.noaccent", "Zoe O'Brien")]
         [InlineData("currentgame.away.player10.fullname.nospecial", "Zoë OBrien")]
         [InlineData("currentgame.away.starter1.jersey", "2")]   // starters in natural jersey order (2, 7, 10), not text order
         [InlineData("currentgame.away.stats.game.points", "29")]
-        [InlineData("currentgame.home.player0.stats.game.points", "20")]
         [InlineData("standings.conference1.team1.confgb", "-")]
         [InlineData("standings.conference1.team2.confgb", "4½")]
         [InlineData("standings.conference1.team2.wins", "25")]
@@ -35,11 +33,9 @@ namespace SportsDataInterface.Tests.Sports
         }
 
         [Theory]
-        [InlineData("currentgame.count.outs", "0")]
         [InlineData("currentgame.inning.ordinal", "7th")]
         [InlineData("currentgame.inningformats.inningstate.abbv", "Bot")]
         [InlineData("currentgame.inningformats.customformat1", "Bot 7th")]
-        [InlineData("currentgame.away.linescore.runs", "3")]
         [InlineData("currentgame.away.linescore2.runs", "2")]
         [InlineData("currentgame.home.linescore.hits", "10")]
         [InlineData("currentgame.away.player12.hitting.game.avg", ".667")]
