@@ -18,57 +18,27 @@ using System.Threading.Tasks;
 
 namespace StandIns
 {
-    public sealed class NgssStandIn : IDisposable
+    public sealed class NgssStandIn : LoopbackServer
     {
-        private readonly TcpListener _listener;
-        private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly string _file;
         private readonly string _apiKey;
 
-        private NgssStandIn(int port, string file, string apiKey)
+        private NgssStandIn(int port, string file, string apiKey) : base(port)
         {
             _file = Path.GetFullPath(file);
             _apiKey = apiKey;
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
-            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-            Task.Run(AcceptLoop);
+            StartAccepting();
         }
 
         /// <summary>Starts the server on 127.0.0.1:port (0 picks a free port); apiKey null accepts any key.</summary>
         public static NgssStandIn Start(int port, string file, string apiKey = null) => new NgssStandIn(port, file, apiKey);
 
-        public int Port { get; }
         /// <summary>The value for the NgssTestUri setting.</summary>
         public string Uri => $"ws://127.0.0.1:{Port}/ws";
         /// <summary>Every text message clients sent, the authentication messages first.</summary>
         public ConcurrentQueue<string> Received { get; } = new ConcurrentQueue<string>();
-        public event Action<string> Logged;
 
-        public void Dispose()
-        {
-            _stop.Cancel();
-            _listener.Stop();
-        }
-
-        private async Task AcceptLoop()
-        {
-            while (!_stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try
-                {
-                    client = await _listener.AcceptTcpClientAsync(_stop.Token);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Serve(client));
-            }
-        }
-
-        private async Task Serve(TcpClient client)
+        protected override async Task Serve(TcpClient client)
         {
             using (client)
             {
@@ -84,7 +54,7 @@ namespace StandIns
                     }
                     string accept = Convert.ToBase64String(SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
                     await HttpReader.WriteRawAsync(stream, $"HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: {accept}\r\n\r\n", _stop.Token);
-                    Logged?.Invoke("ngss: client connected " + request.Target);
+                    Log("ngss: client connected " + request.Target);
 
                     using (WebSocket socket = WebSocket.CreateFromStream(stream, new WebSocketCreationOptions { IsServer = true }))
                     {
@@ -92,11 +62,11 @@ namespace StandIns
                         JsonNode authJson = auth == null ? null : JsonNode.Parse(auth);
                         if ((string)authJson?["type"] != "authentication" || (_apiKey != null && (string)authJson["apikey"] != _apiKey))
                         {
-                            Logged?.Invoke("ngss: authentication refused: " + auth);
+                            Log("ngss: authentication refused: " + auth);
                             await socket.CloseAsync(WebSocketCloseStatus.PolicyViolation, "authentication failed", _stop.Token);
                             return;
                         }
-                        Logged?.Invoke("ngss: authenticated");
+                        Log("ngss: authenticated");
                         Task receiving = ReceiveRest(socket);
                         foreach (string line in File.ReadLines(_file))
                         {
@@ -113,14 +83,14 @@ namespace StandIns
                             }
                             await socket.SendAsync(Encoding.UTF8.GetBytes(line), WebSocketMessageType.Text, true, _stop.Token);
                         }
-                        Logged?.Invoke("ngss: file sent");
+                        Log("ngss: file sent");
                         await receiving;
                     }
                 }
                 catch (Exception e) when (e is IOException || e is OperationCanceledException || e is WebSocketException || e is ObjectDisposedException)
                 {
                 }
-                Logged?.Invoke("ngss: client gone");
+                Log("ngss: client gone");
             }
         }
 

@@ -49,59 +49,29 @@ namespace StandIns
         public int Status { get; set; }
     }
 
-    public sealed class WebStandIn : IDisposable
+    public sealed class WebStandIn : LoopbackServer
     {
-        private readonly TcpListener _listener;
-        private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly CertificateAuthority _ca;
         private readonly ConcurrentDictionary<string, int> _statusUses = new ConcurrentDictionary<string, int>();
 
-        private WebStandIn(int port, string dataDirectory, string certsDirectory)
+        private WebStandIn(int port, string dataDirectory, string certsDirectory) : base(port)
         {
             DataDirectory = Path.GetFullPath(dataDirectory);
             _ca = new CertificateAuthority(certsDirectory ?? CertificateAuthority.DefaultCertsDirectory);
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
-            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-            Task.Run(AcceptLoop);
+            StartAccepting();
         }
 
         /// <summary>Starts the proxy on 127.0.0.1:port (0 picks a free port, see Port).</summary>
         public static WebStandIn Start(int port, string dataDirectory, string certsDirectory = null) => new WebStandIn(port, dataDirectory, certsDirectory);
 
-        public int Port { get; }
         public string DataDirectory { get; }
         public Uri ProxyUri => new Uri($"http://127.0.0.1:{Port}");
         /// <summary>For HttpClient.DefaultProxy (which ClientWebSocket uses too), or an HttpClientHandler's Proxy;
         /// 127.0.0.1 is bypassed, so the ngss and cg stand-ins stay reachable directly.</summary>
         public IWebProxy Proxy => new WebProxy(ProxyUri, true);
         public ConcurrentQueue<WebRequestRecord> Requests { get; } = new ConcurrentQueue<WebRequestRecord>();
-        public event Action<string> Logged;
 
-        public void Dispose()
-        {
-            _stop.Cancel();
-            _listener.Stop();
-        }
-
-        private async Task AcceptLoop()
-        {
-            while (!_stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try
-                {
-                    client = await _listener.AcceptTcpClientAsync(_stop.Token);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Serve(client));
-            }
-        }
-
-        private async Task Serve(TcpClient client)
+        protected override async Task Serve(TcpClient client)
         {
             using (client)
             {
@@ -190,7 +160,7 @@ namespace StandIns
             }
             record.Status = answer.Item1;
             Requests.Enqueue(record);
-            Logged?.Invoke($"{request.Method} {host}{target} -> {answer.Item1}");
+            Log($"{request.Method} {host}{target} -> {answer.Item1}");
             return answer;
         }
 
