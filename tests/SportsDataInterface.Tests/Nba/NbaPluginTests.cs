@@ -42,6 +42,8 @@ namespace SportsDataInterface.Tests.Nba
                 Assert.Equal("Hart", _nba.Value("currentgame.home.player0.lastname"));
                 Assert.Equal(new[] { "8", "2", "3" }, new[] { "points", "3pm", "3pa" }.Select(x => _nba.Value("currentgame.home.player0.stats.game." + x)));
                 Assert.Equal("Dee Hart makes three point jump shot", _nba.DataService.CurrentGameData.PlayByPlayEvents.Single().Description);
+                // The play-by-play's shot is kept, credited to its player and team.
+                Assert.Equal(("1", "Dee Hart"), (_nba.Value("currentgame.home.shots.game.fg.count"), _nba.Value("currentgame.home.shots.game.fg.shot1.player")));
             }
             finally
             {

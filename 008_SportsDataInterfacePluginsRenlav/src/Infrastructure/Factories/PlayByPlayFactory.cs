@@ -15,7 +15,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure.Factories
         /// </summary>
         internal static IEnumerable<PlayByPlayEvent> Create(string rosterName, PlayByPlay apiPlayByPlay) =>
             apiPlayByPlay.Periods?.SelectMany(period => period.Events, (period, periodEvent) =>
-                CreateEvent(rosterName, periodEvent, period.Number, period.Type)) ?? new List<PlayByPlayEvent>();
+                CreateEvent(rosterName, periodEvent, period.Number, period.Type)).ToList() ?? new List<PlayByPlayEvent>();
 
         private static PlayByPlayEvent CreateEvent(string rosterName, Event periodEvent, int? periodNumber, string periodType)
         {
