@@ -73,6 +73,7 @@ namespace SportsDataInterface.Tests.Api
         {
             var mlb = new RenlavanMlbRepository("offlineDemoData");
             var nba = new RenlavanNbaRepository("offlineDemoData");
+            var wnba = new RenlavanWnbaRepository("offlineDemoData");
 
             var mlbGame = (await mlb.GetDailyScheduleAsync(DateTime.Today)).Games[0];
             var nbaGame = (await nba.GetDailyScheduleAsync(DateTime.Today)).Games[0];
@@ -88,6 +89,12 @@ namespace SportsDataInterface.Tests.Api
             Assert.Equal(nbaGame.Id, (await nba.GetGameSummaryAsync("any")).Id);
             Assert.NotNull((await nba.GetPlayByPlayAsync("any")).Periods);
             Assert.Equal(2, (await nba.GetStandingsAsync(2024, "REG")).Conferences[0].Divisions[0].Teams.Count);
+            // The NBA plugin's WNBA league asks for the same four responses.
+            var wnbaGame = (await wnba.GetDailyScheduleAsync(DateTime.Today)).Games[0];
+            Assert.Equal(("Aces", "Liberty"), (wnbaGame.Away.Name, wnbaGame.Home.Name));
+            Assert.Equal(wnbaGame.Id, (await wnba.GetGameSummaryAsync("any")).Id);
+            Assert.NotNull((await wnba.GetPlayByPlayAsync("any")).Periods);
+            Assert.Equal(2, (await wnba.GetStandingsAsync(2024, "REG")).Conferences.Count);
             Assert.Empty(_web.Requests);
         }
     }
