@@ -66,7 +66,7 @@ namespace StandIns
                         string[] hostPort = Option("connect").Split(':');
                         try
                         {
-                            connection = CgPeer.Connect(hostPort[0], int.Parse(hostPort[1]), encoding, sends);
+                            connection = CgPeer.Connect(hostPort[0], int.Parse(hostPort[1]), encoding);
                         }
                         catch (System.Net.Sockets.SocketException e)
                         {
@@ -79,6 +79,11 @@ namespace StandIns
                         if (listener == null)
                         {
                             connection.Closed += done.Set;
+                        }
+                        // Sent only once the printer (and the close) is subscribed, so an answer that comes at once is printed.
+                        foreach (string line in sends)
+                        {
+                            connection.Send(line);
                         }
                     }
                     if (listener == null && connection == null) return Usage();
