@@ -545,18 +545,18 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 
 	public enum DragAndDropMode
 	{
-	    Move,
-	    Copy
+		Move,
+		Copy
 	}
 
 	public enum DragAndDropLocation
 	{
-	    Above,
-	    Below,
-	    Into,
-	    /// <summary>
-	    /// None comes last, so Above, Below and Into keep values 0 to 2.
-	    /// </summary>
-	    None
+		Above,
+		Below,
+		Into,
+		/// <summary>
+		/// None comes last, so Above, Below and Into keep values 0 to 2.
+		/// </summary>
+		None
 	}
 }
