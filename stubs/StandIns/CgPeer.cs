@@ -50,10 +50,10 @@ namespace StandIns
         /// <summary>Listens on 127.0.0.1:port (0 picks a free port); sendOnConnect goes to each client that connects.</summary>
         public static CgPeer Listen(int port, Encoding encoding = null, params string[] sendOnConnect) => new CgPeer(port, encoding, sendOnConnect);
 
-        /// <summary>Connects to host:port, retrying for up to 10 s while the program's listener is not up; then sends sendOnConnect.</summary>
-        public static CgPeer Connect(string host, int port, Encoding encoding = null, params string[] sendOnConnect)
+        /// <summary>Connects to host:port, retrying for up to 10 s while the program's listener is not up.</summary>
+        public static CgPeer Connect(string host, int port, Encoding encoding = null)
         {
-            var peer = new CgPeer(encoding, sendOnConnect);
+            var peer = new CgPeer(encoding, null);
             DateTime until = DateTime.UtcNow.AddSeconds(10);
             while (true)
             {
