@@ -56,8 +56,8 @@ namespace ApiWrapper.Infrastructure.NgssApi
             var apiResponse = JsonConvert.DeserializeObject<ApiResponse<T>>(responseString);
             // A reply counts as success only with Meta code 200 and a status that is either absent
             // or exactly "success".
-            if (apiResponse.Meta.Code != 200 || (apiResponse.Meta.Status != null && apiResponse.Meta.Status != "success"))
-                throw new ApiException(apiResponse.Error?.Type ?? "unspecified", apiResponse.Error?.Description ?? "error");
+            if (apiResponse?.Meta == null || apiResponse.Meta.Code != 200 || (apiResponse.Meta.Status != null && apiResponse.Meta.Status != "success"))
+                throw new ApiException(apiResponse?.Error?.Type ?? "unspecified", apiResponse?.Error?.Description ?? "error");
             return apiResponse;
         }
     }
