@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace ApiWrapper.JsonHelpers.Common
@@ -13,7 +14,7 @@ namespace ApiWrapper.JsonHelpers.Common
             var value = reader.Value!;
             // Accepts integer, float or numeric-string tokens; a non-numeric string throws a
             // FormatException.
-            return Convert.ToDouble(value);
+            return Convert.ToDouble(value, CultureInfo.InvariantCulture);
         }
 
         public override void WriteJson(JsonWriter writer, double? value, JsonSerializer serializer)
