@@ -100,6 +100,21 @@ namespace SportsDataInterface.Tests.Api
             Assert.Throws<JsonSerializationException>(() => JsonConvert.DeserializeObject(json, type, Converters));
         }
 
+        [Fact]
+        public void NumbersSentAsText_ReadAlikeUnderACommaDecimalCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal((3.5, 1.5), (Read<TeamDetailed>(@"{""era"":""3.50""}").Era.Value, Read<TeamDetailed>(@"{""games_back"":""1.5""}").GamesBack));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
         [Theory]
         [InlineData("--")]
         [InlineData("X")]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ApiWrapper.Entities.RenlavanApi.Mlb.ApiEntities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -30,9 +31,9 @@ namespace ApiWrapper.JsonHelpers.Mlb
                     return new DoubleWithDefault { Value = (double?)token, RawValue = raw };
 
                 case JTokenType.String:
-                    // Parsing uses the current culture, so a string like "3.50" may fail to parse
-                    // under a comma-decimal culture and land in DefaultValue.
-                    if (double.TryParse(raw, out var d))
+                    // Parsing uses the invariant culture, so a string like "3.50" reads the same
+                    // under any current culture.
+                    if (double.TryParse(raw, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var d))
                         return new DoubleWithDefault { Value = d, RawValue = raw };
 
                     // A non-numeric string such as "--" or "X" is kept as the default, with Value
