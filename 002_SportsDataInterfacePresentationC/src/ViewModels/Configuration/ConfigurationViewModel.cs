@@ -33,9 +33,9 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Configuration
 				LoadCategories(viewModel.Categories, category.Categories, level + 1); 
 			}
 
-			// Runs at every recursion level but always picks the first root category; throws if
+			// Runs at every recursion level but always picks the first root category, or none if
 			// there are no root categories.
-			SelectedCategory = Categories.First();
+			SelectedCategory = Categories.FirstOrDefault();
 		}
 
 		private void UpdateSelectedCategory(IEnumerable<CategoryViewModel> categories)
