@@ -110,7 +110,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.LiveInserts
             get => Service?.FrameBufferIndex == 1;
             set
             {
-                if (Service == null || Service.FrameBufferIndex == 1)
+                if (Service == null || !value || Service.FrameBufferIndex == 1)
                 {
                     return;
                 }
@@ -126,7 +126,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.LiveInserts
             get => Service?.FrameBufferIndex == 2;
             set
             {
-                if (Service == null || Service.FrameBufferIndex == 2)
+                if (Service == null || !value || Service.FrameBufferIndex == 2)
                 {
                     return;
                 }
