@@ -106,6 +106,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.LiveInserts
 		private void UnloadProject()
 		{
 			ProjectContainer.PageFolders.CollectionChanged -= PageFolders_CollectionChanged;
+			SelectedLiveInsert = null;
 			PageFolders.Clear();
 		}
 
