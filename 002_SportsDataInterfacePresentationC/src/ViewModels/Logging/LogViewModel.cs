@@ -21,6 +21,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Logging
 
         protected override void PerformRelease()
         {
+            LogManager.Instance.LogEntryAdded -= LogManager_LogEntryAdded;
+
             LogEntries.Clear();
 
             base.PerformRelease();
