@@ -105,6 +105,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Reports
 
         protected override void PerformRelease()
         {
+            ProjectManager.ProjectLoading -= ProjectManager_ProjectLoading;
+            ProjectManager.ProjectLoaded -= ProjectManager_ProjectLoaded;
             UnloadProject();
 
             base.PerformRelease();

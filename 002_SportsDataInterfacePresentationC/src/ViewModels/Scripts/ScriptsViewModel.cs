@@ -124,10 +124,12 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
       }
 
       /// <summary>
-      /// Unsubscribes from the container and state but stays subscribed to ProjectManager events.
+      /// Unsubscribes from ProjectManager events, the container and state.
       /// </summary>
       protected override void PerformRelease()
       {
+         ProjectManager.ProjectLoading -= ProjectManager_ProjectLoading;
+         ProjectManager.ProjectLoaded -= ProjectManager_ProjectLoaded;
          ProjectContainer.ScriptFolders.CollectionChanged -= ScriptFolders_CollectionChanged;
 
          ProjectState.SelectedScriptChanged -= ProjectState_SelectedScriptChanged;
