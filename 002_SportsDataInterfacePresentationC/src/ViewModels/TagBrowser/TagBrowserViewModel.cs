@@ -19,6 +19,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
         private Field _field;
         private IPageProcessor _pageProcessor;
         private bool _loaded = false;
+        private int _rootLoadVersion = 0;
 
         public ViewModelCollection<PageNumberViewModel> PageNumbers { get; } = new ViewModelCollection<PageNumberViewModel>();
         public ViewModelCollection<TagObjectViewModel> TagObjects { get; } = new ViewModelCollection<TagObjectViewModel>();
@@ -241,7 +242,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
             NotifyPropertyChanged(nameof(IsPageProcessorBusy));
         });
 
-        public bool IsPageProcessorBusy => _pageProcessor.IsBusy;
+        public bool IsPageProcessorBusy => _pageProcessor?.IsBusy ?? false;
 
         private void LoadPageNumbers()
         {
@@ -349,14 +350,20 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
         }
 
         /// <summary>
-        /// async void, so exceptions from the fetch are not observed by any caller. Overlapping
-        /// calls can each append to TagObjects after the clear.
+        /// async void, so exceptions from the fetch are not observed by any caller. Of overlapping
+        /// calls, only the most recent one appends to TagObjects after the clear.
         /// </summary>
         private async void LoadRootTagObject()
         {
+            int loadVersion = ++_rootLoadVersion;
             TagObjects.Clear();
 
             var tagObjects = await GetRootTagObjectsAsync();
+
+            if (loadVersion != _rootLoadVersion)
+            {
+                return;
+            }
 
             if (tagObjects != null)
             {
@@ -410,6 +417,10 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.TagBrowser
         {
             // Null when no page number is selected, as happens for live insert pages.
             string pageNumber = PageNumbers.FirstOrDefault(x => x.IsSelected)?.Value.ToString();
+            if (_pageProcessor == null)
+            {
+                return null;
+            }
             return await _pageProcessor.GetRootTagObjectsAsync(_page, _field, FieldArrayIndexValue, pageNumber);
         }
 
