@@ -112,7 +112,21 @@ namespace SportsDataInterface.Plugins.OnAir.Presentation.UserControls.Views
 
             using (var client = new HttpClient())
             {
-                var token = await GetElibilityToken(client, match.Groups["code"].Value, _codeVerifier);
+                Token token;
+                try
+                {
+                    token = await GetElibilityToken(client, match.Groups["code"].Value, _codeVerifier);
+                }
+                catch (HttpRequestException)
+                {
+                    Close();
+                    return;
+                }
+                catch (TaskCanceledException)
+                {
+                    Close();
+                    return;
+                }
 
                 // Runs after the await on the dispatcher thread, so the callback can touch bound
                 // collections. Close follows so ShowDialog returns.
@@ -142,6 +156,7 @@ namespace SportsDataInterface.Plugins.OnAir.Presentation.UserControls.Views
             };
 
             HttpResponseMessage tokenResponse = await client.PostAsync(baseAddress, new FormUrlEncodedContent(form));
+            tokenResponse.EnsureSuccessStatusCode();
             var jsonContent = await tokenResponse.Content.ReadAsStringAsync();
 
             Token tok = JsonConvert.DeserializeObject<Token>(jsonContent);
