@@ -161,7 +161,16 @@ namespace SportsDataInterface.Plugins.OnAir.Services
                         { "client_id", "YOUR_CLIENT_ID" }
                     })
                 };
-                var tokenResponse = await tokenClient.SendAsync(tokenRequest);
+                HttpResponseMessage tokenResponse;
+                try
+                {
+                    tokenResponse = await tokenClient.SendAsync(tokenRequest);
+                }
+                catch (HttpRequestException ex)
+                {
+                    LogManager.Instance.LogError("sr.onair", nameof(GraphQLQueryService), $"HttpRequestException in attempting token refresh: {ex.Message}");
+                    return false;
+                }
                 if (tokenResponse.IsSuccessStatusCode)
                 {
                     var tokenContent = await tokenResponse.Content.ReadAsStringAsync();
@@ -216,7 +225,7 @@ namespace SportsDataInterface.Plugins.OnAir.Services
                 return BuildErrorResponse(response);
             }
             
-            if (data["data"] == null)
+            if (data["data"] == null || data["data"].Type == JTokenType.Null)
             {
                 LogManager.Instance.LogError("sr.onair", nameof(GraphQLQueryService),"Expected JSON fields not found in response.");
                 return BuildErrorResponse(response);
