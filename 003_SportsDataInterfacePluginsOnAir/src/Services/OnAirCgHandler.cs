@@ -130,7 +130,7 @@ namespace SportsDataInterface.Plugins.OnAir.Services
                 }
             }
 
-            return replacementsList;
+            return replacementsList.OrderByDescending(x => x.Key.Length).ToList();
         }
 
         private IEnumerable<OnAirTemplate> GetTemplates(CgRequest request, IEnumerable<KeyValuePair<string, string>> replacements)
