@@ -9,8 +9,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
     internal class ScheduledGameFactory
     {
         /// <summary>
-        /// Home and Away ids fall back to an empty string, but the team names read Market and Name
-        /// directly, so a null Home or Away still throws here.
+        /// Home and Away ids and team names fall back to an empty string when the team is not set.
         /// </summary>
         public static ScheduledGame CreateScheduledGame(GameData game) =>
             new ScheduledGame
@@ -19,8 +18,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                 NbaId = game.Reference,
                 AwayTeamId = game.Away?.Id ?? "",
                 HomeTeamId = game.Home?.Id ?? "",
-                HomeTeamName = game.Home.Market + " " + game.Home.Name,
-                AwayTeamName = game.Away.Market + " " + game.Away.Name,
+                HomeTeamName = game.Home == null ? "" : game.Home.Market + " " + game.Home.Name,
+                AwayTeamName = game.Away == null ? "" : game.Away.Market + " " + game.Away.Name,
                 ScheduledDateTime = game.Scheduled ?? DateTime.MinValue,
                 Status = game.Status ?? "api error on Game.Status",
                 Venue = new Venue
