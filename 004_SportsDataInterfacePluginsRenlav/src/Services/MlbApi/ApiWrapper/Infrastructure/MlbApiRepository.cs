@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Entities.Responses;
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -41,9 +42,9 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.ApiWrapper.Inf
 
         public virtual async Task<Schedule> GetScheduleAsync(string sportId, DateTime date)
         {
-            // ToShortDateString follows the current culture, so the date format sent to the
-            // service depends on the machine's settings.
-            return await GetDeserializedResponseAsync<Schedule>($"schedule/?sportId={sportId}&date={date.ToShortDateString()}&hydrate=linescore,team");
+            // The date is formatted with the invariant culture, so the format sent to the
+            // service does not depend on the machine's settings.
+            return await GetDeserializedResponseAsync<Schedule>($"schedule/?sportId={sportId}&date={date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)}&hydrate=linescore,team");
         }
     }
 }
