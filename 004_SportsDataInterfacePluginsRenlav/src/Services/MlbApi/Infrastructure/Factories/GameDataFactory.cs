@@ -95,7 +95,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             // plate appearance. For example, the third pitch of the second batter in a half inning
             // gets AtBatSequence 3 and InningSequence equal to the first batter's pitch count plus
             // 3.
-            foreach (var inning in playsByInning)
+            foreach (var inning in playsByInning ?? Enumerable.Empty<IGrouping<int, Play>>())
             {
                 var plateAppearancesByHalfInning = inning.GroupBy(x => x.About.HalfInning);
                 foreach (var halfInning in plateAppearancesByHalfInning)
@@ -166,8 +166,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
 
         private static void SetInningAndCount(GameData gameData, GameFeedLinescore linescore)
         {
-            // For scheduled games the inning defaults stay as set, but the count is still copied,
-            // so linescore must not be null here.
+            // For scheduled games the inning defaults stay as set, but the count is still copied
+            // when the feed has a line score.
             if (gameData.IsInProgress || gameData.IsFinal)
             {
                 gameData.CurrentInning = linescore.CurrentInning;
@@ -188,9 +188,12 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
                 gameData.CurrentInningHalf = linescore.IsTopInning ? "T" : "B";
             }
 
-            gameData.CountBalls = linescore.Balls;
-            gameData.CountStrikes = linescore.Strikes;
-            gameData.CountOuts = linescore.Outs;
+            if (linescore != null)
+            {
+                gameData.CountBalls = linescore.Balls;
+                gameData.CountStrikes = linescore.Strikes;
+                gameData.CountOuts = linescore.Outs;
+            }
         }
 
         private static GameType GetGameType(GameFeed gameFeed)

@@ -11,13 +11,13 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
         /// <summary>
         /// Flattens every play into events, grouped by inning and then by half inning. GroupBy
         /// keeps first-seen order, so the output order follows the feed order. If AllPlays is
-        /// missing, inningPlays is null and the foreach throws.
+        /// missing, the list is empty.
         /// </summary>
         public static List<PlayByPlayEvent> CreatePlayByPlay(GameFeed gameFeed, GameData gameData)
         {
             var result = new List<PlayByPlayEvent>();
             var inningPlays = gameFeed.LiveData?.Plays?.AllPlays?.GroupBy(x => x.About.Inning);
-            foreach (var inningPlay in inningPlays)
+            foreach (var inningPlay in inningPlays ?? Enumerable.Empty<IGrouping<int, Play>>())
             {
                 var halfPlays = inningPlay.GroupBy(x => x.About.HalfInning);
                 foreach (var halfPlay in halfPlays)
