@@ -371,7 +371,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
 
             string awayId = scheduledGame.AwayTeamId;
             string homeId = scheduledGame.HomeTeamId;
-            if (GameType == GameType.RegularSeason)
+            if (GameType == GameType.RegularSeason && _cacheService.SeasonSchedule?.Games != null)
             {
                 // Games between the two teams in either home/away order, sorted by start time so
                 // date gaps can mark series boundaries.
