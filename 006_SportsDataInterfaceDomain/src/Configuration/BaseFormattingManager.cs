@@ -104,7 +104,7 @@ namespace SportsDataInterface.Domain.Configuration {
             if (converter != null && !converter.CanConvertFrom(typeof(string))) {
                 return JsonConvert.SerializeObject(value, new JsonSerializerSettings() { DefaultValueHandling = DefaultValueHandling.Ignore });
             }
-            return value.ToString();
+            return value == null ? null : value.ToString();
         }
 
         protected abstract BaseConfiguration GetDefaultConfiguration();

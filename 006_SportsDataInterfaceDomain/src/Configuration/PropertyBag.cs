@@ -37,7 +37,7 @@ namespace SportsDataInterface.Domain.Configuration {
                 str = JsonConvert.SerializeObject(value, new JsonSerializerSettings { DefaultValueHandling = DefaultValueHandling.Ignore });
             }
             else {
-                str = value.ToString();
+                str = value?.ToString();
             }
 
             // Changed fires only when the stored text differs, so setting the same value again
