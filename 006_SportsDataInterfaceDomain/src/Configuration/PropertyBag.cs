@@ -100,6 +100,7 @@ namespace SportsDataInterface.Domain.Configuration {
         public void RemoveAll(Predicate<Item> match) {
             CheckSynced();
             Items.RemoveAll(match);
+            SyncItems();
         }
 
         private void CheckSynced() {
