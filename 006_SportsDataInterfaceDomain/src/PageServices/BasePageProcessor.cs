@@ -482,7 +482,7 @@ namespace SportsDataInterface.Domain.PageServices
 
 						// Add root page context tokenizer
 						string tokenPath = pageContextData.GetTokenPrefix(fieldIndex);
-						Tokenizer tokenizer = pageService.DataService?.DataTokenizer.Get(tokenPath);
+						Tokenizer tokenizer = pageService.DataService?.DataTokenizer?.Get(tokenPath);
 						if (tokenizer != null)
 						{
 							tagObjects.Add(new TagObject(tokenPath, "Page Context", tokenizer, false));
