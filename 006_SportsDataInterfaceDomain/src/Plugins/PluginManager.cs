@@ -146,7 +146,7 @@ namespace SportsDataInterface.Domain.Plugins
 
             foreach (var type in types)
             {
-                if (type.IsClass && typeof(IPlugin).IsAssignableFrom(type))
+                if (type.IsClass && !type.IsAbstract && typeof(IPlugin).IsAssignableFrom(type))
                 {
                     // The type needs a public parameterless constructor, or CreateInstance throws.
                     var plugin = (IPlugin)Activator.CreateInstance(type);
