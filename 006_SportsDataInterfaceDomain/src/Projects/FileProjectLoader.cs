@@ -67,9 +67,12 @@ namespace SportsDataInterface.Domain.Projects
 
             Loading?.Invoke(this, EventArgs.Empty);
 
-            UpdateProjectPath(fileName);
+            lock (_saveLock)
+            {
+               UpdateProjectPath(fileName);
 
-            LoadProject();
+               LoadProject();
+            }
 
             Loaded?.Invoke(this, EventArgs.Empty);
          }
@@ -84,9 +87,12 @@ namespace SportsDataInterface.Domain.Projects
 
          Loading?.Invoke(this, EventArgs.Empty);
 
-         UpdateProjectPath(path);
+         lock (_saveLock)
+         {
+            UpdateProjectPath(path);
 
-         LoadProject();
+            LoadProject();
+         }
 
          Loaded?.Invoke(this, EventArgs.Empty);
       }
