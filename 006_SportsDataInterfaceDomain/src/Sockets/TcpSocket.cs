@@ -255,8 +255,17 @@ namespace SportsDataInterface.Domain.Sockets
             {
                 Socket listener = (Socket)ar.AsyncState;
 
-                Socket socket = listener.EndAccept(ar);
-                if (socket.Connected)
+                Socket socket = null;
+                try
+                {
+                    socket = listener.EndAccept(ar);
+                }
+                catch (SocketException ex) when (ex.SocketErrorCode != System.Net.Sockets.SocketError.OperationAborted)
+                {
+                    this.OnSocketError(new SocketErrorEventArgs(ex.ErrorCode, ex.Message));
+                }
+
+                if (socket != null && socket.Connected)
                 {
                     // The accepted socket goes only to ConnectRequest handlers, which decide
                     // whether to keep it or close it. TextConnection closes it when it already has
@@ -428,8 +437,6 @@ namespace SportsDataInterface.Domain.Sockets
             // Calls are ignored while connecting or connected.
             if (!this.SocketConnected && !this.SocketConnecting)
             {
-                this.State = SocketState.Connecting;
-
                 IPAddress remoteAddress = null;
                 switch (Uri.CheckHostName(this.RemoteHost))
                 {
@@ -457,6 +464,8 @@ namespace SportsDataInterface.Domain.Sockets
                 {
                     throw new InvalidOperationException("No suitable IPv4 address found.");
                 }
+
+                this.State = SocketState.Connecting;
 
                 this.m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Completion arrives in ConnectCallback on a thread-pool thread, so Connected,
@@ -491,11 +500,19 @@ namespace SportsDataInterface.Domain.Sockets
                 this.m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Binds all local IPv4 interfaces. A port already in use throws from Bind, to the
                 // caller.
-                this.m_socket.Bind(new IPEndPoint(IPAddress.Any, this.LocalPort));
-                // Backlog of one pending connection. Further requests that arrive before the
-                // accept is re-armed may be refused by the operating system.
-                this.m_socket.Listen(1);
-                this.m_socket.BeginAccept(new AsyncCallback(this.AcceptCallback), this.m_socket);
+                try
+                {
+                    this.m_socket.Bind(new IPEndPoint(IPAddress.Any, this.LocalPort));
+                    // Backlog of one pending connection. Further requests that arrive before the
+                    // accept is re-armed may be refused by the operating system.
+                    this.m_socket.Listen(1);
+                    this.m_socket.BeginAccept(new AsyncCallback(this.AcceptCallback), this.m_socket);
+                }
+                catch
+                {
+                    this.CloseSocket();
+                    throw;
+                }
             }
         }
 
