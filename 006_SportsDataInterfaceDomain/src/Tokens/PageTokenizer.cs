@@ -55,7 +55,7 @@ namespace SportsDataInterface.Domain.Tokens
         public Page Page { get; }
 
         [TokenValue("name")]
-        public string Name { get { return this.Page.Name; } }
+        public string Name { get { return this.Page?.Name; } }
 
         [TokenValue("number")]
         public string PageNumber { get; }
