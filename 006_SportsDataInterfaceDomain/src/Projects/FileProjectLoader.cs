@@ -256,7 +256,7 @@ namespace SportsDataInterface.Domain.Projects
                file.Position = 0;
                using (var reader = new XmlTextReader(file))
                {
-                  var serializer = new XmlSerializer(typeof(T), types);
+                  var serializer = Utilities.XmlConverter.GetSerializer(typeof(T), types);
                   reader.Normalization = false;
                   // With no resolver, external DTDs and entities referenced by the file are not
                   // fetched.
@@ -329,7 +329,7 @@ namespace SportsDataInterface.Domain.Projects
             {
                using (var writer = new StreamWriter(tempFileName))
                {
-                  var serializer = new XmlSerializer(obj.GetType(), types);
+                  var serializer = Utilities.XmlConverter.GetSerializer(obj.GetType(), types);
                   serializer.Serialize(writer, obj);
                }
 

@@ -36,7 +36,7 @@ namespace SportsDataInterface.Domain.Utilities
             {
                 // The serializer is built for the runtime type of value, so a null value throws
                 // here. types lists extra derived types that may appear in members.
-                var xmlSerializer = new System.Xml.Serialization.XmlSerializer(value.GetType(), types.ToArray());
+                var xmlSerializer = GetSerializer(value.GetType(), types.ToArray());
                 xmlSerializer.Serialize(writer, value);
                 return writer.ToString();
             }
@@ -95,7 +95,7 @@ namespace SportsDataInterface.Domain.Utilities
                 xmlReader.XmlResolver = null;
                 // T must match the root element's type; a mismatch makes Deserialize throw
                 // InvalidOperationException.
-                System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T), types.ToArray());
+                System.Xml.Serialization.XmlSerializer xmlSerializer = GetSerializer(typeof(T), types.ToArray());
                 xmlReader.Normalization = false; // disable attribute default value normalization
                 return (T)xmlSerializer.Deserialize(xmlReader);
             }
@@ -128,7 +128,7 @@ namespace SportsDataInterface.Domain.Utilities
                 using (var xmlReader = new System.Xml.XmlTextReader(fileReader))
                 {
                     xmlReader.XmlResolver = null;
-                    System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T), types.ToArray());
+                    System.Xml.Serialization.XmlSerializer xmlSerializer = GetSerializer(typeof(T), types.ToArray());
                     xmlReader.Normalization = false; // disable attribute default value normalization
                     return (T)xmlSerializer.Deserialize(xmlReader);
                 }
@@ -164,11 +164,20 @@ namespace SportsDataInterface.Domain.Utilities
                 using (var xmlReader = new System.Xml.XmlTextReader(fileReader))
                 {
                     xmlReader.XmlResolver = null;
-                    System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T), types.ToArray());
+                    System.Xml.Serialization.XmlSerializer xmlSerializer = GetSerializer(typeof(T), types.ToArray());
                     xmlReader.Normalization = false; // disable attribute default value normalization
                     return (T)xmlSerializer.Deserialize(xmlReader);
                 }
             }
+        }
+
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, System.Xml.Serialization.XmlSerializer> serializerCache =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, System.Xml.Serialization.XmlSerializer>();
+
+        internal static System.Xml.Serialization.XmlSerializer GetSerializer(Type type, Type[] extraTypes)
+        {
+            string key = string.Join("|", new[] { type }.Concat(extraTypes).Select(t => t.AssemblyQualifiedName));
+            return serializerCache.GetOrAdd(key, _ => new System.Xml.Serialization.XmlSerializer(type, extraTypes));
         }
 
         #endregion
