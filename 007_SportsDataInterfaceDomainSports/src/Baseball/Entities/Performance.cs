@@ -72,6 +72,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Entities
                         Hitting.BaseOnBalls++;
                         break;
                     case AtBatType.IntentionalWalk:
+                        Hitting.BaseOnBalls++;
                         Hitting.IntentionalBaseOnBalls++;
                         break;
 
