@@ -33,7 +33,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Projects
         public override void Sync(PageProperties properties)
         {
             base.Sync(properties);
-            if (properties is LineupsPageProperties pageProperties)
+            if (properties is DueupsPageProperties pageProperties)
             {
                 AssignOneEntryPerPage = pageProperties.AssignOneEntryPerPage;
             }
