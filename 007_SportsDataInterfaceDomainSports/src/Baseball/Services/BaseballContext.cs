@@ -106,7 +106,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
             }
 
             // get the specified pitcher on the team
-            return GetTeamByIndex(teamIndex).GetPitcherByIndex(index);
+            return GetTeamByIndex(teamIndex)?.GetPitcherByIndex(index);
         }
 
         /// <summary>
