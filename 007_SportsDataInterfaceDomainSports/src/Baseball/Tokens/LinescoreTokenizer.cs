@@ -39,7 +39,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Tokens
 
         private string GetValue(int? value)
         {
-            if (Score.Runs != null)
+            if (Score.Runs != null && value != null)
             {
                 return value.Value.ToString();
             }
