@@ -78,6 +78,33 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Entities
         public HistoricalPerformance(HistoricalPerformance clone)
             : base(clone)
         {
+            _isFinal = clone._isFinal;
+            PerformerId = clone.PerformerId;
+            GamesPlayed = clone.GamesPlayed;
+            PointsPerGame = clone.PointsPerGame;
+            AssistsPerGame = clone.AssistsPerGame;
+            BlocksPerGame = clone.BlocksPerGame;
+            PersonalFoulsPerGame = clone.PersonalFoulsPerGame;
+            FlagrantFoulsPerGame = clone.FlagrantFoulsPerGame;
+            TechnicalFoulsPerGame = clone.TechnicalFoulsPerGame;
+            OffensiveFoulsPerGame = clone.OffensiveFoulsPerGame;
+            FoulsDrawnPerGame = clone.FoulsDrawnPerGame;
+            ReboundsPerGame = clone.ReboundsPerGame;
+            StealsPerGame = clone.StealsPerGame;
+            TurnoversPerGame = clone.TurnoversPerGame;
+            FieldGoalsMadePerGame = clone.FieldGoalsMadePerGame;
+            FieldGoalsAttemptedPerGame = clone.FieldGoalsAttemptedPerGame;
+            ThreePointsMadePerGame = clone.ThreePointsMadePerGame;
+            ThreePointsAttemptedPerGame = clone.ThreePointsAttemptedPerGame;
+            FreeThrowsMadePerGame = clone.FreeThrowsMadePerGame;
+            FreeThrowsAttemptedPerGame = clone.FreeThrowsAttemptedPerGame;
+            MinutesPerGame = clone.MinutesPerGame;
+            OffensiveReboundsPerGame = clone.OffensiveReboundsPerGame;
+            DefensiveReboundsPerGame = clone.DefensiveReboundsPerGame;
+            PointsOffTurnoversPerGame = clone.PointsOffTurnoversPerGame;
+            FastBreakPointsPerGame = clone.FastBreakPointsPerGame;
+            SecondChancePointsPerGame = clone.SecondChancePointsPerGame;
+            PointsInPaintPerGame = clone.PointsInPaintPerGame;
         }
 
         /// <summary>
