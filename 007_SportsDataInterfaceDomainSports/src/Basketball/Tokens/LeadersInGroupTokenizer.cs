@@ -110,16 +110,19 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetPointsLeader(Match match)
         {
             // Token indexes are 1-based, so "points1" reads element 0 of the sorted list. An index
-            // of 0 or past the number of players makes ElementAt throw rather than return null.
+            // of 0 or past the number of players returns null.
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Points").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Points").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("points")]
         public IEnumerable<string> GetPointsCategoryElements()
         {
             // Always advertises five ranks whatever the player count, so a group with fewer than
-            // five players lists names that throw when read.
+            // five players lists names that read as empty.
             for (int i = 1; i <= 5; i++)
                 yield return $"points{i:0}";
         }
@@ -133,7 +136,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetAssistsLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Assists").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Assists").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("assists")]
@@ -148,7 +154,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetReboundsLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Rebounds").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Rebounds").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("rebounds")]
@@ -163,7 +172,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetStealsLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Steals").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Steals").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("steals")]
@@ -178,7 +190,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetBlocksLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Blocks").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Blocks").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("blocks")]
@@ -193,7 +208,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetTurnoversLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Turnovers").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Turnovers").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("turnovers")]
@@ -208,7 +226,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetPersonalFoulsLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Personal Fouls").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Personal Fouls").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("personalfouls")]
@@ -224,7 +245,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetBenchPointsLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Bench Points").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Bench Points").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("benchpoints")]
@@ -239,7 +263,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetFieldGoalsMadeLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Field Goals (Made)").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Field Goals (Made)").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("fgm")]
@@ -256,7 +283,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         public PlayerLeaderStatTokenizer GetFreeThrowsMadeLeader(Match match)
         {
             int index = int.Parse(match.Groups["index"].Value);
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Free Throws (Made)").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Free Throws (Made)").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("ftm")]
@@ -273,7 +303,10 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
             int index = int.Parse(match.Groups["index"].Value);
             // The "3pm" key starts with a digit, which the pattern handles literally: "3pm2" gives
             // index 2.
-            return new PlayerLeaderStatTokenizer(GetLeadersByCategory("Three Pointers (Made)").ElementAt(index - 1));
+            var leaders = GetLeadersByCategory("Three Pointers (Made)").ToList();
+            if (index < 1 || index > leaders.Count)
+                return null;
+            return new PlayerLeaderStatTokenizer(leaders[index - 1]);
         }
 
         [TokenArrayElements("3pm")]
