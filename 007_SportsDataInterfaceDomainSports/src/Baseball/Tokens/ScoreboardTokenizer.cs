@@ -53,6 +53,11 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Tokens
         [TokenArray("conference", @"conference(?'index'\d{1,2})")]
         public GamesScoreboardTokenizer GetConferenceScoreboard(Match match)
         {
+            if (SeasonStandings == null)
+            {
+                return null;
+            }
+
             var conferences = SeasonStandings.Conferences.ToList();
             // The pattern has a single group, so group 1 is the index group.
             int index = Convert.ToInt32(match.Groups[1].Value);

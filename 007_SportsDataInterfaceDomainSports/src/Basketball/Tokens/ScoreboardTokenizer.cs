@@ -33,6 +33,11 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         [TokenArray("conference", "conference(?'index'\\d{1,2})")]
         public GamesScoreboardTokenizer GetConferenceScoreboard(Match match)
         {
+            if (SeasonStandings == null)
+            {
+                return null;
+            }
+
             var conferences = SeasonStandings.Conferences.ToList();
             // Groups[1] is the named 'index' group, because the pattern has no unnamed groups
             // ahead of it. The pattern allows one or two digits, so values from 0 to 99 reach the
@@ -57,8 +62,8 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         [TokenArrayElements("conference")]
         public IEnumerable<string> GetConferenceScoreboardElements()
         {
-            // With no standings, no conference elements are listed. GetConferenceScoreboard still
-            // reads SeasonStandings directly and has no such guard.
+            // With no standings, no conference elements are listed. GetConferenceScoreboard then
+            // gives null as well.
             if (SeasonStandings != null)
             {
                 int index = 1;
