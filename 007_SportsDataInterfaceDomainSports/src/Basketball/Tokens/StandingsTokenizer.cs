@@ -80,6 +80,11 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         [TokenArray(token: "team", regexPattern: "^team(?'index'\\d{1,2})$")]
         public TeamStandingsTokenizer GetTeamStandings(Match match)
         {
+            if (SeasonStandings == null)
+            {
+                return null;
+            }
+
             var index = Convert.ToInt32(match.Groups[1].Value);
 
             var allDivisions = SeasonStandings.Conferences.SelectMany(x => x.Divisions).ToList();
@@ -132,6 +137,11 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         {
             // Emits one name per team in the season, so the names line up with the positions
             // GetTeamStandings accepts.
+            if (SeasonStandings == null)
+            {
+                yield break;
+            }
+
             var total = SeasonStandings.Conferences.SelectMany(x => x.Divisions).SelectMany(x => x.Teams).Count();
 
             for (var i = 1; i <= total; i++)
