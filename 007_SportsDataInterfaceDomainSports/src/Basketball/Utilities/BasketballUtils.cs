@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SportsDataInterface.Domain.Sports.Common.Entities.Interfaces;
 using SportsDataInterface.Domain.Sports.Common.Extensions;
 
@@ -73,7 +74,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Utilities
         /// <summary>
         /// Accepts "m:ss" or bare seconds; e.g. "11:42.5" gives 702.5 seconds. Parts after a second
         /// colon are ignored, and an unparseable part counts as zero, so "5:xx" gives 300. Parsing
-        /// uses the current culture.
+        /// uses the invariant culture.
         /// </summary>
         public static TimeSpan ParseGameClock(string value)
         {
@@ -86,14 +87,14 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Utilities
             string[] parts = value.Split(':');
             if (parts.Length > 1)
             {
-                if (!double.TryParse(parts[0], out timeMinutes))
+                if (!double.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out timeMinutes))
                     timeMinutes = 0;
-                if (!double.TryParse(parts[1], out timeSeconds))
+                if (!double.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out timeSeconds))
                     timeSeconds = 0;
             }
             else
             {
-                if (!double.TryParse(value, out timeSeconds))
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out timeSeconds))
                     timeSeconds = 0;
             }
 
