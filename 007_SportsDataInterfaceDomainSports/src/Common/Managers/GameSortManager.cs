@@ -50,13 +50,14 @@ namespace SportsDataInterface.Domain.Sports.Common.Managers
                 currentOrder = group.Entries.Select(x => x.GameId).ToList();
             }
 
-            if (currentOrder?.Count == 0)
+            if (currentOrder == null || currentOrder.Count == 0)
             {
                 currentOrder = games.Select(x => x.Id).ToList();
             }
              
-            // The result is the position of gameId in the games as passed, or -1 if it is absent.
-            return games.ToList().FindIndex(x => x.Id == gameId);
+            // The result is the position of gameId in the saved order, or in the games as passed when
+            // there is none, or -1 if it is absent.
+            return currentOrder.IndexOf(gameId);
         }
 
         public void UpdateGameIndex(string groupId, IEnumerable<IGameData> games, IGameData game, int index)
