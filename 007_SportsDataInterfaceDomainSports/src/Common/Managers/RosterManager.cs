@@ -65,9 +65,12 @@ namespace SportsDataInterface.Domain.Sports.Common.Managers
             }
 
             // A roster that has already loaded is never fetched or reloaded again.
-            if (_rosters.ContainsKey(rosterName))
+            lock (_lock)
             {
-                return;
+                if (_rosters.ContainsKey(rosterName))
+                {
+                    return;
+                }
             }
 
             if (!Directory.Exists(RosterDirectory))
@@ -125,7 +128,10 @@ namespace SportsDataInterface.Domain.Sports.Common.Managers
 
                     // Stored only after wiring succeeds. A failed load leaves no entry, so a later
                     // UseRoster call tries again.
-                    _rosters[rosterName] = roster;
+                    lock (_lock)
+                    {
+                        _rosters[rosterName] = roster;
+                    }
 
                 }
                 catch (Exception ex)
@@ -518,20 +524,25 @@ namespace SportsDataInterface.Domain.Sports.Common.Managers
                 x.IsPreferredTeam = isPreferred && team == x;
             }
 
-            List<RosterPreferredTeam> preferred = new List<RosterPreferredTeam>();
+            List<RosterPreferredTeam> preferred;
 
-            // The saved list is rebuilt only from rosters loaded now, and it replaces the stored
-            // setting entirely.
-            foreach (var roster in _rosters)
+            lock (_lock)
             {
-                var preferredTeam = roster.Value.Teams.FirstOrDefault(x => x.IsPreferredTeam);
+                // Saved entries of rosters not loaded now are kept; entries of loaded rosters are
+                // rebuilt from their current teams.
+                preferred = GetRosterPreferredTeams().Where(x => x.RosterName != null && !_rosters.ContainsKey(x.RosterName)).ToList();
 
-                if (preferredTeam == null)
+                foreach (var roster in _rosters)
                 {
-                    continue;
-                }
+                    var preferredTeam = roster.Value.Teams.FirstOrDefault(x => x.IsPreferredTeam);
 
-                preferred.Add(new RosterPreferredTeam() { RosterName = roster.Key, TeamId = preferredTeam.Id });
+                    if (preferredTeam == null)
+                    {
+                        continue;
+                    }
+
+                    preferred.Add(new RosterPreferredTeam() { RosterName = roster.Key, TeamId = preferredTeam.Id });
+                }
             }
 
             SetRosterPreferredTeams(preferred);
