@@ -276,15 +276,12 @@ namespace SportsDataInterface.Domain.Sports.Common.Tokens
             // The age is counted to the current clock, not to the game's date.
             DateTime gameDateTime = DateTime.Now;
 
-            TimeSpan ageTimeSpan = gameDateTime - actualBirthDate.Value;
-            // Counting whole days from the first day of year 1 turns the span into calendar years,
-            // and the year minus one is the age in whole years. For example, 10,000 days lands in
-            // year 28, which gives 27.
-            DateTime ageDateTime = DateTime.MinValue.AddDays(ageTimeSpan.Days);
+            // The difference in calendar years, less one when this year's birthday is still to come.
+            int age = gameDateTime.Year - actualBirthDate.Value.Year;
+            if (gameDateTime.Date < actualBirthDate.Value.AddYears(age))
+                age--;
 
-            // The result comes from whole days only, so near a birthday it can be off by one
-            // because of leap days.
-            return string.Format("{0}", ageDateTime.Year - 1);
+            return string.Format("{0}", age);
         }
 
         [TokenValue("age")]
