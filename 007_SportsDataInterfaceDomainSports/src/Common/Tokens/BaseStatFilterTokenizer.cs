@@ -84,7 +84,7 @@ namespace SportsDataInterface.Domain.Sports.Common.Tokens
         }
 
         [TokenObject("selectedsplit")]
-        public StatFilterSplitTokenizer SelectedSplit => new StatFilterSplitTokenizer(this, StateData?.SelectedSplit);
+        public StatFilterSplitTokenizer SelectedSplit => (StateData?.SelectedSplit == null) ? null : new StatFilterSplitTokenizer(this, StateData.SelectedSplit);
 
         [TokenObject("sources")]
         public StatFilterSourcesTokenizer Sources => new StatFilterSourcesTokenizer(this, UserElement, State, StateData);
