@@ -83,7 +83,7 @@ namespace SportsDataInterface.Domain.Sports.Common.Tokens
             // Lists the element names that SourcesArray accepts back.
             foreach (Domain.Projects.UserElement source in this.State?.GetSources())
             {
-                List<StatFilterDataTable> dataTables = this.State.GetDataTables();
+                List<StatFilterDataTable> dataTables = this.State.GetDataTables().Where(x => (object)x.UserElement == (object)source).ToList();
                 // With more than one table every name carries a type suffix so teams and players
                 // stay distinct; with one table or none the bare name is listed.
                 if (dataTables.Count > 1)
