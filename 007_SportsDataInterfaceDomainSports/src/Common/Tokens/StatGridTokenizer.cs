@@ -320,7 +320,7 @@ namespace SportsDataInterface.Domain.Sports.Common.Tokens
         /// Without display-name overrides the display name is the nickname.
         /// </summary>
         [TokenValue("displayname")]
-        public string DisplayName => base.GetOverride("DisplayNameFormatted", this.NicknameFormatted);
+        public string DisplayName => base.GetOverride("DisplayNameFormatted", Domain.Configuration.FormattingManager.Instance.FormatName("TeamNickname", base.GetOverride("DisplayName", this.NicknameNoFormat)));
 
         [TokenValue("displayname.noformat.noaccent")]
         public string DisplayNameNoFormatNoAccent => global::SportsDataInterface.Domain.Utilities.Formatting.RemoveDiacritics(this.DisplayNameNoFormat);
