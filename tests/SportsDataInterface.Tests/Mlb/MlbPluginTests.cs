@@ -204,6 +204,21 @@ namespace SportsDataInterface.Tests.Mlb
         }
 
         [Fact]
+        public void PlayerFilter_PastTheTotalLimit_DropsTheEarliestPickAlsoWhenOrderedByTeam()
+        {
+            var element = new UserElement { Name = "players", Type = "BaseballPlayerFilter", ServiceId = _mlb.PageService.Id };
+            var properties = (PlayerFilterProperties)element.Properties;
+            (properties.OrderByTeam, properties.MaximumAwayPlayers, properties.MaximumHomePlayers, properties.MaximumTotalPlayers) = (true, 2, 2, 2);
+            var state = (PlayerFilterState)element.State;
+
+            // Ordered by team, the away pick Lindor stands first, but Judge was picked first.
+            foreach (var (team, lastName) in new[] { (Game.HomeTeam, "Judge"), (Game.AwayTeam, "Lindor"), (Game.HomeTeam, "Cole") })
+                state.SelectPlayer(Player(team, lastName));
+
+            Assert.Equal(new[] { "Lindor", "Cole" }, state.GetData().SelectedPlayers.Select(x => ((Player)x).Metadata.LastName));
+        }
+
+        [Fact]
         public async Task Schedule_WhenTheApiAnswers404_IsEmptyAndTheErrorLogged()
         {
             // Entries are read from the event: the list behind GetLogEntries is enumerated outside its lock,

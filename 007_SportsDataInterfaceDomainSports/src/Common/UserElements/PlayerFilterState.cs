@@ -23,6 +23,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 		private List<IPlayer> _awayPlayers = new List<IPlayer>();
 		private List<IPlayer> _homePlayers = new List<IPlayer>();
 		private List<IPlayer> _selectedPlayers = new List<IPlayer>();
+		private readonly List<IPlayer> _selectedPlayersOrder = new List<IPlayer>();
 
 		public PlayerFilterState(IPageService pageService, UserElement userElement)
 			: base(pageService, userElement)
@@ -98,8 +99,11 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 				// are matched by Id rather than by reference.
 				List<string> selectedIds =
 					_selectedPlayers.Select(x => x.Id).ToList();
+				List<string> orderedIds =
+					_selectedPlayersOrder.Select(x => x.Id).ToList();
 
 				_selectedPlayers.Clear();
+				_selectedPlayersOrder.Clear();
 			
 				_awayTeam = awayTeam;
 				_homeTeam = homeTeam;
@@ -133,6 +137,16 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 						_selectedPlayers.Add(player);
 					}
 				}
+
+				foreach (string id in orderedIds)
+				{
+					IPlayer player = _selectedPlayers.FirstOrDefault(x => x.Id == id);
+
+					if (player != null)
+					{
+						_selectedPlayersOrder.Add(player);
+					}
+				}
 			}
 
 			// Raised outside the lock so handlers that read the selection do not run while it is
@@ -145,6 +159,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 			lock (_lock)
 			{
 				_selectedPlayers.Clear();
+				_selectedPlayersOrder.Clear();
 			}
 
 			OnUpdated();
@@ -160,27 +175,28 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 			{
 				if (_selectedPlayers.Contains(player))
 				{
-					_selectedPlayers.Remove(player);
+					RemoveSelectedPlayer(player);
 				}
 				else
 				{
 					_selectedPlayers.Add(player);
+					_selectedPlayersOrder.Add(player);
 
 					while (true)
 					{
-						IEnumerable<IPlayer> players = _selectedPlayers.Where(_awayPlayers.Contains);
+						IEnumerable<IPlayer> players = _selectedPlayersOrder.Where(_awayPlayers.Contains);
 
 						if (players.Count() > _properties.MaximumAwayPlayers)
 						{
-							_selectedPlayers.Remove(players.First());
+							RemoveSelectedPlayer(players.First());
 							continue;
 						}
 
-						players = _selectedPlayers.Where(_homePlayers.Contains);
+						players = _selectedPlayersOrder.Where(_homePlayers.Contains);
 
 						if (players.Count() > _properties.MaximumHomePlayers)
 						{
-							_selectedPlayers.Remove(players.First());
+							RemoveSelectedPlayer(players.First());
 							continue;
 						}
 
@@ -188,7 +204,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 						// selected player regardless of team.
 						if (_selectedPlayers.Count > _properties.MaximumTotalPlayers)
 						{
-							_selectedPlayers.RemoveAt(0);
+							RemoveSelectedPlayer(_selectedPlayersOrder[0]);
 							continue;
 						}
 
@@ -200,6 +216,12 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 			}
 
 			OnUpdated();
+		}
+
+		private void RemoveSelectedPlayer(IPlayer player)
+		{
+			_selectedPlayers.Remove(player);
+			_selectedPlayersOrder.Remove(player);
 		}
 
 		protected override void OnUpdated()

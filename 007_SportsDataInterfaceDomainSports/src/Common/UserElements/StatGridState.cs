@@ -45,6 +45,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
       // objects are new instances; a selected player missing from the new rosters (or filtered out
       // as inactive) is dropped.
       List<string> selectedPlayerIDs = _selectedPlayers.Select(x => x.Id).ToList();
+      List<string> orderedPlayerIDs = _selectedPlayersOrder.Select(x => x.Id).ToList();
 
       _selectedPlayers.Clear();
       _awayPlayers.Clear();
@@ -68,6 +69,15 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 
         if (player != null)
           _selectedPlayers.Add(player);
+      }
+
+      _selectedPlayersOrder.Clear();
+
+      foreach (string id in orderedPlayerIDs) {
+        IPlayer player = _selectedPlayers.FirstOrDefault(x => x.Id == id);
+
+        if (player != null)
+          _selectedPlayersOrder.Add(player);
       }
 
       FillStats();
@@ -189,37 +199,45 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
 
     public void ClearSelectedPlayers() { lock (_lock) {
       _selectedPlayers.Clear();
+      _selectedPlayersOrder.Clear();
     } OnUpdated(); }
+
+    private void RemoveSelectedPlayer(IPlayer player) {
+      _selectedPlayers.Remove(player);
+      _selectedPlayersOrder.Remove(player);
+    }
 
     public void SelectPlayer(IPlayer player) { lock (_lock) {
       if (_selectedPlayers.Contains(player)) {
         _selectedPlayers.Remove(player);
+        _selectedPlayersOrder.Remove(player);
       }
       else {
         _selectedPlayers.Add(player);
+        _selectedPlayersOrder.Add(player);
 
         // Trims one player per pass until all three limits hold, always removing the
         // earliest-added match first; e.g. with MaximumAwayPlayers 2 and away picks A,B, selecting
         // C drops A.
         while (true) {
-          var awaySelected = _selectedPlayers.Where(x => _awayPlayers.Contains(x));
-          var homeSelected = _selectedPlayers.Where(x => _homePlayers.Contains(x));
+          var awaySelected = _selectedPlayersOrder.Where(x => _awayPlayers.Contains(x));
+          var homeSelected = _selectedPlayersOrder.Where(x => _homePlayers.Contains(x));
 
           // find oldest ones and remove them
           if (awaySelected.Count() > _properties.MaximumAwayPlayers)
-            _selectedPlayers.Remove(awaySelected.First());
+            RemoveSelectedPlayer(awaySelected.First());
           else if (homeSelected.Count() > _properties.MaximumHomePlayers)
-            _selectedPlayers.Remove(homeSelected.First());
+            RemoveSelectedPlayer(homeSelected.First());
           else if (_selectedPlayers.Count > _properties.MaximumTotalPlayers) {
-            _selectedPlayers.RemoveAt(0);
+            RemoveSelectedPlayer(_selectedPlayersOrder[0]);
           }
           else {
             break;
           }
         }
 
-        // Sorting runs only after trimming, because the trimming loop relies on list order meaning
-        // insertion order.
+        // Sorting runs only after trimming; the trimming loop reads insertion order from
+        // _selectedPlayersOrder.
         _selectedPlayers.Sort(SelectedPlayerSort);
       }
     } OnUpdated(); }
@@ -443,6 +461,7 @@ namespace SportsDataInterface.Domain.Sports.Common.UserElements
     List<string> _homeTeamStats = new List<string>();
     List<List<string>> _homePlayerStats = new List<List<string>>();
     readonly List<IPlayer> _selectedPlayers = new List<IPlayer>();
+    readonly List<IPlayer> _selectedPlayersOrder = new List<IPlayer>();
     StatFilterSplit _selectedSplit = null;
     readonly List<StatFilterCategory> _categories = new List<StatFilterCategory>();
     readonly List<StatFilterCategory> _selectedCategories = new List<StatFilterCategory>();
