@@ -136,6 +136,8 @@ namespace SportsDataInterface.Tests.Nba
             {
                 Assert.Equal(("Maine", "Hart"), (_nba.Value("currentgame.home.hometown"), _nba.Value("currentgame.home.player0.lastname")));
                 Assert.Equal("158", _nba.Value("currentgame.home.player0.stats.season.points"));
+                // An event before any score carries no points.
+                Assert.Equal("Jump ball", _nba.DataService.CurrentGameData.PlayByPlayEvents.Single().Description);
                 Assert.Contains(_nba.Web.Requests, x => x.Path == "/nbdl/production/v7/en/games/g1/summary.json" && x.Query == "api_key=nbdl-key");
                 Assert.Contains(_nba.Web.Requests, x => x.Path == "/Leagues/20/seasons/22024/statistics/players" && x.Headers["x-api-key"] == "ngss-key");
             }
