@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using ApiWrapper.Entities.RenlavanApi.Nba.ApiEntities;
 
 namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure
@@ -61,14 +62,14 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Infrastructure
             string[] parts = value.Split(new[] { ':' });
             if (parts.Length > 1)
             {
-                // TryParse uses the current culture, so a comma decimal separator may change how
-                // fractional seconds parse.
-                if (!double.TryParse(parts[0], out minutes))
+                // TryParse uses the invariant culture here, so a dot always marks fractional
+                // seconds.
+                if (!double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out minutes))
                     minutes = 0d;
-                if (!double.TryParse(parts[1], out seconds))
+                if (!double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
                     seconds = 0d;
             }
-            else if (!double.TryParse(value, out seconds))
+            else if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
                 seconds = 0d;
             }
