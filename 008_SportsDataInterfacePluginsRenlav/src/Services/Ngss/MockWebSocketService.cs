@@ -84,6 +84,10 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
             catch (ObjectDisposedException)
             {
             }
+            catch (Exception ex) when (ex is Newtonsoft.Json.JsonException || ex is ArgumentException
+                || ex is FormatException || ex is OverflowException)
+            {
+            }
             finally
             {
                 Closed?.Invoke(this, EventArgs.Empty);
