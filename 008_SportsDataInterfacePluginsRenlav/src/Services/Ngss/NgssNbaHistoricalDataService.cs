@@ -314,10 +314,10 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
             }
             BoxscoreResponse.StatisticsObject stats = player.Statistics;
 
-            // GamesPlayed drops by one for every listed player, whatever the minutes they played.
+            // GamesPlayed drops by one only for a listed player who played some minutes.
             // For example, 40 games and 800 points minus a 25-point game gives 39 games and 775
             // points.
-            result.GamesPlayed = result.GamesPlayed - 1;
+            result.GamesPlayed = result.GamesPlayed - (XmlConvert.ToTimeSpan(stats.SMinutes) > TimeSpan.Zero ? 1 : 0);
             result.Points = result.Points - stats.SPoints;
             result.Assists = result.Assists - stats.SAssists;
             result.Blocks = result.Blocks - stats.SBlocks;
