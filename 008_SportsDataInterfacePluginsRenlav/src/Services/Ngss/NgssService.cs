@@ -161,6 +161,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
         {
             var message = DeserializeMessage(e.Message);
 
+            lock (_lock)
             switch (message)
             {
                 case EventMessage eventMessage:
