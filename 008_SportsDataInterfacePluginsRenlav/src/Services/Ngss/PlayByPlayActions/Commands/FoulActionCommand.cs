@@ -56,7 +56,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss.PlayByPlayAction
             //
             // Check for flagrant foul subtypes
             //
-            if (!string.IsNullOrEmpty(action.Descriptor))
+            if (!string.IsNullOrEmpty(action.Descriptor) && action.SubType != "flagrant")
             {
                 switch (action.Descriptor)
                 {
