@@ -3,6 +3,7 @@ using SportsDataInterface.Plugins.RenlavanNba.Domain.Configuration;
 using SportsDataInterface.Plugins.RenlavanNba.Services.Ngss.Domain.Messages;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -348,7 +349,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss.PlayByPlayAction
                 if (regexMatch.Success)
                 {
                     double minutes = Convert.ToDouble(regexMatch.Groups["min"].Value);
-                    double seconds = Convert.ToDouble(regexMatch.Groups["sec"].Value);
+                    double seconds = Convert.ToDouble(regexMatch.Groups["sec"].Value, CultureInfo.InvariantCulture);
                     clockTotalSeconds = (minutes * 60.0) + seconds;
                 }
             }
@@ -368,11 +369,11 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss.PlayByPlayAction
                 if (regexMatch.Success)
                 {
                     double minutes = Convert.ToDouble(regexMatch.Groups["min"].Value);
-                    double seconds = Convert.ToDouble(regexMatch.Groups["sec"].Value);
+                    double seconds = Convert.ToDouble(regexMatch.Groups["sec"].Value, CultureInfo.InvariantCulture);
 
                     // Minutes drop a leading zero and seconds show no fraction. For example,
                     // "PT05M07.30S" gives "5:07".
-                    clock = string.Format("{0:#0}:{1:00}", minutes, seconds);
+                    clock = string.Format("{0:#0}:{1:00}", minutes, Math.Floor(seconds));
                 }
             }
 
