@@ -64,11 +64,12 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
 
         private void DestroyWebSocket()
         {
-            // Closed is raised only when a socket existed, so a second call does nothing.
-            if (_webSocket == null) return;
+            // Closed is raised only when a socket existed, so a second call, also one from another
+            // thread, does nothing.
+            var webSocket = Interlocked.Exchange(ref _webSocket, null);
+            if (webSocket == null) return;
 
-            _webSocket.Dispose();
-            _webSocket = null;
+            webSocket.Dispose();
 
             // Call closed event
             Closed?.Invoke(this, EventArgs.Empty);
@@ -101,6 +102,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
             byte[] buffer = new byte[8192];
             var buf = new ArraySegment<byte>(buffer);
             StringBuilder messageBuffer = new StringBuilder();
+            Decoder decoder = Encoding.UTF8.GetDecoder();
 
             try
             {
@@ -113,15 +115,15 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
                     {
                         await _webSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, _cancellationToken);
 
-                        Closed?.Invoke(this, EventArgs.Empty);
-
                         DestroyWebSocket();
                         break;
                     }
 
-                    // Each frame is decoded on its own with ASCII, the same encoding Authenticate
-                    // uses to send.
-                    messageBuffer.Append(Encoding.ASCII.GetString(buffer, 0, result.Count));
+                    // Each frame is decoded as UTF-8; the decoder keeps partial characters that
+                    // span frames.
+                    char[] chars = new char[decoder.GetCharCount(buffer, 0, result.Count)];
+                    decoder.GetChars(buffer, 0, result.Count, chars, 0);
+                    messageBuffer.Append(chars);
 
                     if (result.EndOfMessage)
                     {
@@ -138,6 +140,8 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services.Ngss
             catch (WebSocketException e)
             {
                 Console.WriteLine("WebSocketException: " + e.Message);
+
+                DestroyWebSocket();
             }
             catch (OperationCanceledException e)
             {
