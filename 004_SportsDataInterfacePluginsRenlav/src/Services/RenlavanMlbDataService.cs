@@ -83,7 +83,19 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
             _updateTimer.Elapsed += UpdateTimer_Elapsed;
         }
 
-        private void StartUpdateTimer() => _updateTimer.Start();
+        /// <summary>
+        /// Shares a lock with Stop, so a load or tick that ends after Stop leaves the timer stopped.
+        /// </summary>
+        private void StartUpdateTimer()
+        {
+            lock (_timerLock)
+            {
+                if (this.IsStarted)
+                    _updateTimer.Start();
+            }
+        }
+
+        private readonly object _timerLock = new object();
         private void StopUpdateTimer() => _updateTimer.Stop();
 
         /// <summary>
@@ -127,7 +139,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
 
         public override async Task PopulateSchedule(DateTime gameDate)
         {
-            _scheduledGames.Clear();
+            var scheduledGames = new List<ScheduledGame>();
 
             LogManager.Instance.LogMessage("sr.mlb", "RenlavanMlbDataService", "Updating game schedule for " + gameDate.ToShortDateString() + "...");
 
@@ -153,7 +165,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
                     LogManager.Instance.LogMessage("sr.mlb", "RenlavanMlbDataService", $"Found {games.Count} games on {gameDate.ToShortDateString()}");
                     foreach (ScheduledGame game in games)
                     {
-                        this._scheduledGames.Add(game);
+                        scheduledGames.Add(game);
                     }
                 }
             }
@@ -164,7 +176,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
 
             // This runs even after a failure or a null result. Valid games are listed first,
             // because false sorts before true, and each group is then ordered by scheduled time.
-            this._scheduledGames = this._scheduledGames.OrderBy(game => !game.IsValid).ThenBy(game => game.ScheduledDateTime).ToList();
+            this._scheduledGames = scheduledGames.OrderBy(game => !game.IsValid).ThenBy(game => game.ScheduledDateTime).ToList();
         }
 
         public async Task PopulateLeagues(bool enableExhibitionGames)
@@ -212,9 +224,12 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
         {
             LogManager.Instance.LogMessage("sr.mlb", "RenlavanMlbDataService", "Stopping service");
 
-            this.EndUpdates();
+            lock (_timerLock)
+            {
+                this.EndUpdates();
 
-            this.IsStarted = false;
+                this.IsStarted = false;
+            }
             this.OnStopped();
         }
 

@@ -120,7 +120,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
         {
             // The ignore list is rebuilt along with the schedule, so entries from a previous date
             // never linger.
-            _scheduledGames.Clear();
+            var scheduledGames = new List<ScheduledGame>();
             _scoreboardGamesToIgnore.Clear();
 
             LogManager.Instance.LogMessage("sr.nba", nameof(RenlavanNbaDataService), $"Updating game schedule for {gameDate.ToShortDateString()}...");
@@ -130,7 +130,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
                 LogManager.Instance.LogMessage("sr.nba", nameof(RenlavanNbaDataService), $"Found {games.Count} games on {gameDate.ToShortDateString()}");
                 foreach (var game in games)
                 {
-                    _scheduledGames.Add(game);
+                    scheduledGames.Add(game);
                 }
             }
             catch (Exception ex)
@@ -164,7 +164,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
                         summerLeagueGames.ForEach(x => { x.AwayTeamName += " (SL)"; x.HomeTeamName += " (SL)"; });
                         LogManager.Instance.LogMessage("sr.nba", nameof(RenlavanNbaDataService), $"Found {summerLeagueGames.Count} summer league games on {gameDate.ToShortDateString()}");
 
-                        _scheduledGames.AddRange(summerLeagueGames.OrderBy(game => game.ScheduledDateTime));
+                        scheduledGames.AddRange(summerLeagueGames.OrderBy(game => game.ScheduledDateTime));
                         _scoreboardGamesToIgnore.AddRange(summerLeagueGames);
                     }
                 }
@@ -186,13 +186,13 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
                     AwayTeamName = "Away Team",
                     ScheduledDateTime = DateTime.Today
                 };
-                _scheduledGames.Add(testGame);
+                scheduledGames.Add(testGame);
             }
 
             // Valid games are listed first, because false sorts before true, and each group is
             // ordered by start time. Assigning a new list replaces the reference instead of
             // mutating the list readers may be enumerating.
-            _scheduledGames = _scheduledGames.OrderBy(x => !x.IsValid).ThenBy(game => game.ScheduledDateTime).ToList();
+            _scheduledGames = scheduledGames.OrderBy(x => !x.IsValid).ThenBy(game => game.ScheduledDateTime).ToList();
         }
 
         public override void Start()
@@ -213,9 +213,12 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
         {
             LogManager.Instance.LogMessage("sr.nba", nameof(RenlavanNbaDataService), $"Stopping service");
 
-            EndUpdates();
+            lock (_timerLock)
+            {
+                EndUpdates();
 
-            IsStarted = false;
+                IsStarted = false;
+            }
             OnStopped();
         }
 
@@ -502,9 +505,21 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
             _updateTimer.Elapsed += UpdateTimer_Elapsed;
         }
 
-        private void StartUpdateTimer() => _updateTimer.Start();
+        /// <summary>
+        /// Shares a lock with Stop, so a load or tick that ends after Stop leaves the timer stopped.
+        /// </summary>
+        private void StartUpdateTimer()
+        {
+            lock (_timerLock)
+            {
+                if (IsStarted)
+                    _updateTimer.Start();
+            }
+        }
 
         private void StopUpdateTimer() => _updateTimer.Stop();
+
+        private readonly object _timerLock = new object();
 
         /// <summary>
         /// Runs on a thread-pool thread, so the provider calls below block that thread with
