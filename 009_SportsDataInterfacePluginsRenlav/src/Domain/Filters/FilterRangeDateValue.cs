@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace SportsDataInterface.Plugins.RenlavanReports.Domain.Filters
 {
@@ -43,7 +44,7 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Domain.Filters
 
         public override void SetValue(string value)
         {
-            if (!DateTime.TryParse(value, out DateTime date))
+            if (!DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out DateTime date))
             {
                 date = DateTime.UtcNow.Date;
             }
