@@ -25,16 +25,16 @@ namespace SportsDataInterface.Presentation.Common.MarkupExtensions
         {
             if (_enumType == null) throw new InvalidOperationException("The EnumType must be specified.");
 
-            Type nullableType = Nullable.GetUnderlyingType(_enumType) ?? _enumType;
-            Array enumValues = GetEnumValues(nullableType);
+            Type underlyingType = Nullable.GetUnderlyingType(_enumType) ?? _enumType;
+            Array enumValues = GetEnumValues(underlyingType);
 
             // A non-nullable enum type returns the filtered values as they stand.
-            if (nullableType == _enumType) return enumValues;
+            if (underlyingType == _enumType) return enumValues;
 
             // For a nullable enum type the array is one slot longer and values are copied from
             // index 1, leaving slot 0 at its default so the list has a leading entry ahead of the
             // real values.
-            Array nullableEnumValues = Array.CreateInstance(nullableType, enumValues.Length + 1);
+            Array nullableEnumValues = Array.CreateInstance(underlyingType, enumValues.Length + 1);
             enumValues.CopyTo(nullableEnumValues, 1);
 
             return nullableEnumValues;

@@ -10,8 +10,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels
         {
             // Resolved once during construction, so the configuration container must be registered
             // before any derived view model is created; SettingsManager never changes afterwards.
-            var iocTool = DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();
-            SettingsManager = iocTool.GetSettingsManager<GlobalSettingsManager>();
+            var configurationContainer = DependencyManager.Instance.ResolveInstance<IConfigurationContainer>();
+            SettingsManager = configurationContainer.GetSettingsManager<GlobalSettingsManager>();
         }
 
         protected IProjectManager ProjectManager

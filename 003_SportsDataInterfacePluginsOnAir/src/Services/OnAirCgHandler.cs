@@ -192,12 +192,12 @@ namespace SportsDataInterface.Plugins.OnAir.Services
             {
                 foreach (Match m in matches)
                 {
-                    var getType = m.Groups["type"].Value;
+                    var entryType = m.Groups["type"].Value;
                     var index = m.Groups["index"].Value;
                     var team = m.Groups["team"].Value;
                     var jersey = m.Groups["jersey"].Value;
                     
-                    switch(getType)
+                    switch(entryType)
                     {
                         case "Player":
                             replacements["Player" + index] = $"player({team},{jersey})";

@@ -286,24 +286,24 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.LiveInserts
 		{
 			// Tables are rebuilt on the UI thread because DataTables is bound to the view.
 			RunOnUiThread(() => {
-				var tableVMs = new List<DataTable>();
+				var tables = new List<DataTable>();
 
-				tableVMs.AddRange(_dataSources.SelectMany(x => x.GetDataTables()));
-				var tableCount = tableVMs.Count();
+				tables.AddRange(_dataSources.SelectMany(x => x.GetDataTables()));
+				var tableCount = tables.Count();
 				// When the total table count is unchanged, existing view models are updated by
 				// position. For example, 3 tables followed by 3 tables means three in-place
 				// updates, while 3 followed by 4 clears the list and creates 4 new view models.
 				if (DataTables.Count() == tableCount)
 				{
-					for (int m_Index = 0; m_Index < DataTables.Count(); m_Index++)
+					for (int index = 0; index < DataTables.Count(); index++)
 					{
-						DataTables[m_Index].Update(tableVMs.ElementAt(m_Index));
+						DataTables[index].Update(tables.ElementAt(index));
 					}
 				}
 				else
 				{
 					DataTables.Clear();
-					foreach (var table in tableVMs)
+					foreach (var table in tables)
 					{
 						DataTables.Add(new ViewModels.UserElements.DataTableViewModel(table));
 					}

@@ -21,18 +21,18 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.PageSetup
             IProjectManager projectManager = DependencyManager.Instance.ResolveInstance<IProjectManager>();
             foreach (var folder in projectManager.ProjectContainer.PageFolders)
             {
-                var folderModel = new PageFolderViewModel(folder);
+                var folderViewModel = new PageFolderViewModel(folder);
                 foreach (Page page in folder.Pages)
                 {
                     // Only base pages may be linked, so other page types are skipped.
                     if (page.Type != PageType.Request)
                         continue;
-                    folderModel.Pages.Add(new PageViewModel(page));
+                    folderViewModel.Pages.Add(new PageViewModel(page));
                 }
                 // Folders without any base page are left out of the list.
-                if(folderModel.Pages.Count > 0)
+                if(folderViewModel.Pages.Count > 0)
                 {
-                    PageFolders.Add(folderModel);
+                    PageFolders.Add(folderViewModel);
                 }
             }
         }

@@ -15,12 +15,12 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.UserElements
         {
             foreach (var item in Properties.Items)
             {
-                string i = item.Label;
+                string line = item.Label;
                 // An empty value is written as the bare label, so "Yes|||1" and "Maybe" round-trip
                 // unchanged.
                 if (!string.IsNullOrEmpty(item.Value))
-                    i += "|||" + item.Value;
-                _itemsText += i + "\n";
+                    line += "|||" + item.Value;
+                _itemsText += line + "\n";
             }
         }
 
