@@ -55,8 +55,8 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 				_host = host;
 				// These handlers stay attached until ReleaseMouse removes them, on mouse up or on
 				// cancel.
-				_host.MouseUp += Host_PreviewMouseUp;
-				_host.MouseMove += Host_PreviewMouseMove;
+				_host.MouseUp += Host_MouseUp;
+				_host.MouseMove += Host_MouseMove;
 
 				_startItem = startItem;
 				_beginning = true;
@@ -94,7 +94,7 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 		private static void CompleteDragOperation(bool canceled)
 		{
 			// A cancel comes from Escape while the button is still down, so capture is released
-			// here. A normal drop has already released it in Host_PreviewMouseUp.
+			// here. A normal drop has already released it in Host_MouseUp.
 			if (canceled)
 			{
 				ReleaseMouse();
@@ -260,8 +260,8 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 
 			if (_host != null)
 			{
-				_host.MouseMove -= Host_PreviewMouseMove;
-				_host.MouseUp -= Host_PreviewMouseUp;
+				_host.MouseMove -= Host_MouseMove;
+				_host.MouseUp -= Host_MouseUp;
 				if (_host.IsMouseCaptured)
 				{
 					_host.ReleaseMouseCapture();
@@ -380,7 +380,7 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 			e.Handled = true;
 		}
 
-		private static void Host_PreviewMouseUp(object sender, MouseButtonEventArgs e)
+		private static void Host_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			//If the mouse is released too early, mouse capture releases.
 			ReleaseMouse();
@@ -394,7 +394,7 @@ namespace SportsDataInterface.Presentation.Common.Interaction
 			}
 		}
 
-		private static void Host_PreviewMouseMove(object sender, MouseEventArgs e)
+		private static void Host_MouseMove(object sender, MouseEventArgs e)
 		{
 			// Stored so that Ctrl presses can recompute the target without a new mouse move.
 			_lastMouseEvent = e;
