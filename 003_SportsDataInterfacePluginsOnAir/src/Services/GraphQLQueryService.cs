@@ -85,8 +85,7 @@ namespace SportsDataInterface.Plugins.OnAir.Services
             // is read back, by array position, and order is not used.
             var queryData =
                 $"mutation {{ translatePage(input: {{ pageNumber: {JsonConvert.ToString(pageNumber)}, templates: {templateArray}}}) {{ pageNumber isPageNumberIgnored resolvedTemplates {{ order resolvedTemplate }} }} }}";
-            var queryObject = new { query = queryData };
-            return queryObject;
+            return new { query = queryData };
         }
 
         private async Task<HttpResponseMessage> SendRequestAsync(object queryObject, HttpClient client)

@@ -163,8 +163,7 @@ namespace SportsDataInterface.Plugins.OnAir.Services
         {
             // Captures everything between "MULTI[" and the first "]", e.g.
             // "MULTI[Player1=SEA(12),Team2=DAL()]".
-            var match = Regex.Match(CleanTabName(tab), "MULTI\\[(?'reps'[^\\]]+)\\]");
-            return match;
+            return Regex.Match(CleanTabName(tab), "MULTI\\[(?'reps'[^\\]]+)\\]");
         }
         
         private IEnumerable<KeyValuePair<string, string>> GetReplacements(CgTab tab)

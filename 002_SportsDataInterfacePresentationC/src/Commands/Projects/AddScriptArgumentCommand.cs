@@ -25,10 +25,10 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
             base.Execute(parameter);
 
             // Renames a created argument to a name that is unique within its container, then
-            // saves. The cast requires Model.Container to be an IEnumerable<ScriptArgument>.
+            // saves.
             if (_duplicated && Model != null)
             {
-                Model.Name = ProjectManager.GenerateUniqueScriptArgumentName((IEnumerable<ScriptArgument>) Model.Container,
+                Model.Name = ProjectManager.GenerateUniqueScriptArgumentName(Model.Container,
                     Model.Name);
                 ProjectManager.Save();
             }

@@ -24,11 +24,10 @@ namespace SportsDataInterface.Presentation.Common.Commands.Projects
         {
             base.Execute(parameter);
 
-            // Renames a created key to a name that is unique within its container, then saves. The
-            // cast requires Model.Container to be an IEnumerable<ScriptKey>.
+            // Renames a created key to a name that is unique within its container, then saves.
             if (_duplicated && Model != null)
             {
-                Model.Name = ProjectManager.GenerateUniqueScriptKeyName((IEnumerable<ScriptKey>) Model.Container, Model.Name);
+                Model.Name = ProjectManager.GenerateUniqueScriptKeyName(Model.Container, Model.Name);
                 ProjectManager.Save();
             }
         }

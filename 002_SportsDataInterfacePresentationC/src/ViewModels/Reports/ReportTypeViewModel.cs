@@ -12,9 +12,7 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Reports
     {
         public ReportTypeViewModel(ReportFolder model, IReportService reportService)
         {
-            // The cast throws if the folder's Reports collection is not a
-            // ProjectEntityCollection<Report>.
-            AddReportCommand = new AddReportCommand((ProjectEntityCollection<Report>)model.Reports, reportService);
+            AddReportCommand = new AddReportCommand(model.Reports, reportService);
             Model = model;
             ReportService = reportService;
         }

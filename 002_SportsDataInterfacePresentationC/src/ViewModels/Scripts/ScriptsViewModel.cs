@@ -73,10 +73,8 @@ namespace SportsDataInterface.Presentation.Common.ViewModels.Scripts
          if (!ProjectState.HasSelectedScript)
             return null;
 
-         var model = this.ScriptFolders.SelectMany(x => x.Scripts)
-                                       .FirstOrDefault(x => x.Model == ProjectState.SelectedScript);
-
-         return model;
+         return this.ScriptFolders.SelectMany(x => x.Scripts)
+                                  .FirstOrDefault(x => x.Model == ProjectState.SelectedScript);
       }
 
       public ScriptViewModel SelectedScript

@@ -79,8 +79,7 @@ namespace ApiWrapper.Infrastructure.RenlavanApi
             HttpResponseMessage response = await _httpClient.GetAsync(requestString).ConfigureAwait(false);
             // Non-success HTTP status throws HttpRequestException before any body is read.
             response.EnsureSuccessStatusCode();
-            string content = await response.Content.ReadAsStringAsync();
-            return content;
+            return await response.Content.ReadAsStringAsync();
         }
     }
 }

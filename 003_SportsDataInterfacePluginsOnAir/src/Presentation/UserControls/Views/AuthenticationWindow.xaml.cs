@@ -159,8 +159,7 @@ namespace SportsDataInterface.Plugins.OnAir.Presentation.UserControls.Views
             tokenResponse.EnsureSuccessStatusCode();
             var jsonContent = await tokenResponse.Content.ReadAsStringAsync();
 
-            Token tok = JsonConvert.DeserializeObject<Token>(jsonContent);
-            return tok;
+            return JsonConvert.DeserializeObject<Token>(jsonContent);
         }
     }
 }
