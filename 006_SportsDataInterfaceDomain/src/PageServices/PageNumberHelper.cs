@@ -129,14 +129,14 @@ namespace SportsDataInterface.Domain.PageServices
 
             if (useBlockSize)
             {
-                // maize pads block values to blockSize digits: mask 5** with block size 2, minimum
+                // blockFormat pads block values to blockSize digits: mask 5** with block size 2, minimum
                 // 1 and maximum 20 gives 501 and 520.
-                string maize = new string('0', blockSize);
+                string blockFormat = new string('0', blockSize);
                 string prefix = pageNumberMask.Substring(0, pageNumberMask.Length - blockSize);
 
                 return new PageNumberRange(
-                    prefix + minimumBlockValue.ToString(maize),
-                    prefix + maximumBlockValue.ToString(maize));
+                    prefix + minimumBlockValue.ToString(blockFormat),
+                    prefix + maximumBlockValue.ToString(blockFormat));
             }
                 
             return new PageNumberRange(pageNumberMask, pageNumberMask);

@@ -86,7 +86,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                 // the other team's pitcher has a different id.
                 string pitcherId = string.Empty;
                 int inningNumber = inning.Number ?? default;
-                PitchingPerformance? inningStartingPitcherPitching = null;
+                PitchingPerformance? currentPitcherPitching = null;
 
                 foreach (Half inningHalf in inning.Halfs)
                 {
@@ -123,16 +123,16 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                                 pitcherId = newestPitcherId;
                                 if (string.IsNullOrEmpty(pitcherId))
                                 {
-                                    inningStartingPitcherPitching = null;
+                                    currentPitcherPitching = null;
                                 }
                                 else
                                 {
                                     Player? pitcherPlayer = allPlayersInGame.FirstOrDefault(x => x.SourceId == pitcherId);
-                                    inningStartingPitcherPitching = pitcherPlayer?.GamePerformance?.Pitching;
+                                    currentPitcherPitching = pitcherPlayer?.GamePerformance?.Pitching;
                                 }
                             }
                             
-                            if (inningStartingPitcherPitching != null && Helpers.IsValidPitch(pitch))
+                            if (currentPitcherPitching != null && Helpers.IsValidPitch(pitch))
                             {
                                 // Both sequence counters are 1-based and only count pitches that
                                 // are recorded. Pitches with no known pitcher performance do not
@@ -149,13 +149,13 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                                 RecordedPitch recordedPitch = new RecordedPitch
                                 {
                                     Inning = inningNumber,
-                                    Index = inningStartingPitcherPitching.RecordedPitches.Count,
+                                    Index = currentPitcherPitching.RecordedPitches.Count,
                                     AtBatSequence = atBatSequence,
                                     InningSequence = inningSequence,
                                     IsStrike = Helpers.IsStrike(pitch),
                                     Speed = pitchSpeed
                                 };
-                                inningStartingPitcherPitching.RecordedPitches.Add(recordedPitch);
+                                currentPitcherPitching.RecordedPitches.Add(recordedPitch);
                             }
 
                             // An at-bat is only recorded when the hitter was found among the
@@ -542,7 +542,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                     Players = new List<LineupPlayer>(),
                 };
 
-                int id = 1;
+                int pitchingOrder = 1;
                 foreach (string pid in lineup)
                 {
                     Player? player = team.Players.FirstOrDefault(x => x.SourceId == pid);
@@ -552,7 +552,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                         Player = player
                     };
                     // The pitching order is 1-based and follows the lineup order.
-                    lineupPlayer.Player.PitchingOrder = id++;
+                    lineupPlayer.Player.PitchingOrder = pitchingOrder++;
                     lineupPlayer.Player.IsInPitchingLineup = true;
                     lineupPlayer.Player.IsActiveInPitchingLineup = (pid == activePitcherId);
                     lineupPlayer.LineupPosition = "P";

@@ -14,7 +14,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
             if (outcomeRunners == null)
                 return new Runners();
 
-            Team winningTeam;
+            Team battingTeam;
             string onFirstId;
             string onSecondId;
             string onThirdId;
@@ -24,10 +24,10 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
             {
                 // In the top half the away team bats, so runners are looked up among away players.
                 case "T":
-                    winningTeam = gameData.AwayTeam;
+                    battingTeam = gameData.AwayTeam;
                     break;
                 case "B":
-                    winningTeam = gameData.HomeTeam;
+                    battingTeam = gameData.HomeTeam;
                     break;
                 default:
                     return new Runners();
@@ -53,9 +53,9 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
 
             // A runner id not found on the batting team's roster leaves that base null rather than
             // failing.
-            var onFirst = winningTeam.Players.FirstOrDefault(p => p.SourceId == onFirstId);
-            var onSecond = winningTeam.Players.FirstOrDefault(p => p.SourceId == onSecondId);
-            var onThird = winningTeam.Players.FirstOrDefault(p => p.SourceId == onThirdId);
+            var onFirst = battingTeam.Players.FirstOrDefault(p => p.SourceId == onFirstId);
+            var onSecond = battingTeam.Players.FirstOrDefault(p => p.SourceId == onSecondId);
+            var onThird = battingTeam.Players.FirstOrDefault(p => p.SourceId == onThirdId);
 
             return new Runners
             {

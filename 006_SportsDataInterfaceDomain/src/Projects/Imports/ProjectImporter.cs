@@ -228,12 +228,12 @@ namespace SportsDataInterface.Domain.Projects.Imports
 
             foreach (var oldCustomFieldKey in oldField.CustomFieldKeys)
             {
-                var newCustomFieldArgument = new NewCustomFieldKey()
+                var newCustomFieldKey = new NewCustomFieldKey()
                 {
                     Id = oldCustomFieldKey.Id,
                     Value = oldCustomFieldKey.Value
                 };
-                newField.CustomFieldKeys.Add(newCustomFieldArgument);
+                newField.CustomFieldKeys.Add(newCustomFieldKey);
             }
 
             return newField;

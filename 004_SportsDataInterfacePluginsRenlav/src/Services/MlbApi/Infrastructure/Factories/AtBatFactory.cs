@@ -14,14 +14,14 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
         /// </summary>
         public static RecordedAtBat CreateAtBat(GameFeed gameFeed, Play play)
         {
-            AtBatType eventName = ApiHelpers.GetAtBatType(play.Result.Event);
+            AtBatType atBatType = ApiHelpers.GetAtBatType(play.Result.Event);
             // A play with no events gives null here, and the property reads below then fail.
             PlayEvent playEvent = play.PlayEvents.LastOrDefault();
 
             bool isHit = false;
             // Only singles, doubles, triples and home runs count as hits; errors, walks and
             // fielder's choices do not.
-            switch (eventName)
+            switch (atBatType)
             {
                 case AtBatType.Single:
                 case AtBatType.Double:
@@ -35,7 +35,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
 
             return new RecordedAtBat()
             {
-                Type = eventName,
+                Type = atBatType,
                 IsHit = isHit,
                 IsOfficial = ApiHelpers.IsOfficialAtBat(play),
                 IsRisp = ApiHelpers.HasRunnersInScoringPosition(playEvent),

@@ -20,12 +20,12 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
         {
             var result = new List<Player>();
 
-            var boxscorePlayers = ApiHelpers.GetBoxscoreTeam(gameFeed, team.SourceId);
+            var boxscoreTeam = ApiHelpers.GetBoxscoreTeam(gameFeed, team.SourceId);
 
             var gameFeed_players = gameFeed.GameData?.Players;
             if (gameFeed_players != null)
             {
-                foreach (var boxscorePlayer in boxscorePlayers.Players)
+                foreach (var boxscorePlayer in boxscoreTeam.Players)
                 {
                     if (gameFeed_players.TryGetValue(boxscorePlayer.Key, out var gameFeedPlayer))
                     {
