@@ -374,9 +374,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
 
                     // Standings always come from Renlavan's regular season ("REG") for the
                     // selected game's year, whatever the league source.
-                    SeasonStandings seasonStandings = RenlavanMlbDataProvider.GetStandings(this.SelectedGame.ScheduledDateTime.Year, "REG").GetAwaiter().GetResult();
-
-                    _seasonStandings = seasonStandings;
+                    _seasonStandings = RenlavanMlbDataProvider.GetStandings(this.SelectedGame.ScheduledDateTime.Year, "REG").GetAwaiter().GetResult();
 
                     OnStandingsUpdated();
                 }

@@ -125,9 +125,7 @@ namespace SportsDataInterface.Domain.CgServices
 
         private void _connection_LineReceived(object sender, TextConnectionLineEventArgs e)
         {
-            string line = e.Line;
-
-            ProcessLine(line);
+            ProcessLine(e.Line);
         }
 
         private void ProcessLine(string line)

@@ -249,7 +249,7 @@ namespace SportsDataInterface.Domain.Configuration {
             }
             set {
                 // Both sides are compared as ints because the settings field holds the raw number.
-                if ((int)this._settings.CgTcpConnectionType != (int)value) {
+                if (this._settings.CgTcpConnectionType != (int)value) {
                     this._settings.CgTcpConnectionType = (int)value;
                     this._settings.Save();
                     this.NotifyPropertyChanged("CgTcpConnectionType");
@@ -315,7 +315,7 @@ namespace SportsDataInterface.Domain.Configuration {
                 return (CgEncoding)this._settings.CgEncoding;
             }
             set {
-                if ((int)this._settings.CgEncoding != (int)value) {
+                if (this._settings.CgEncoding != (int)value) {
                     this._settings.CgEncoding = (int)value;
                     this._settings.Save();
                     this.NotifyPropertyChanged("CgEncoding");
@@ -364,7 +364,7 @@ namespace SportsDataInterface.Domain.Configuration {
                 return (LiveInsertButtonsStyle)this._settings.LiveInsertButtonsStyle;
             }
             set {
-                if ((int)this._settings.LiveInsertButtonsStyle != (int)value) {
+                if (this._settings.LiveInsertButtonsStyle != (int)value) {
                     this._settings.LiveInsertButtonsStyle = (int)value;
                     this._settings.Save();
                     this.NotifyPropertyChanged("LiveInsertButtonsStyle");

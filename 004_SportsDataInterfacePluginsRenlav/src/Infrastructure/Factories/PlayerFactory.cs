@@ -38,8 +38,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
 			// The filter runs before the role factory, so the factory only ever sees players that
 			// passed it.
 			var valid = players.Where(statisticsFilter).ToList();
-			var filtered = valid.Select(playerRoleFactory).ToList();
-			return filtered;
+			return valid.Select(playerRoleFactory).ToList();
 		}
 
 		/// <summary>

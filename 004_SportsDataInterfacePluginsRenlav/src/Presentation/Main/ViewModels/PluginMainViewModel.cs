@@ -20,7 +20,6 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.Main.ViewModels
             this.GameTabViewModel = new GameTabViewModel(dataService);
             this.ScoreboardTabViewModel = new ScoreboardTabViewModel(dataService);
             this.StandingsTabViewModel = new StandingsTabViewModel(dataService);
-            // The rosters tab also casts this service to ISportDataService.
             this.RostersTabViewModel = new RostersTabViewModel(dataService);
         }
 

@@ -21,10 +21,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Presentation.Tabs.ViewModels
         {
             // Wraps the shared roster registered under "mlb" in RosterManager, independent of the
             // selected game.
-            this.MlbRostersViewModel = new RostersViewModel((IRoster)RosterManager.Instance.GetRoster<BaseballRoster>("mlb"));
-            // The cast throws InvalidCastException if the service does not implement
-            // ISportDataService.
-            this.GameRostersViewModel = new GameRostersViewModel((ISportDataService)dataService);
+            this.MlbRostersViewModel = new RostersViewModel(RosterManager.Instance.GetRoster<BaseballRoster>("mlb"));
+            this.GameRostersViewModel = new GameRostersViewModel(dataService);
         }
 
         /// <summary>

@@ -29,9 +29,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
 
             var gameFeed = await repository.GetGameFeedAsync(gameId);
 
-            var gameData = GameDataFactory.CreateGameData(gameFeed);
-
-            return gameData;
+            return GameDataFactory.CreateGameData(gameFeed);
         }
 
         /// <summary>
@@ -47,9 +45,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             // If the schedule has no dates, the result is an empty list rather than an error.
             var games = schedule.Dates.SelectMany(x => x.Games);
 
-            var scheduledGames = games.Select(ScheduledGameFactory.CreateScheduledGame).ToList();
-
-            return scheduledGames;
+            return games.Select(ScheduledGameFactory.CreateScheduledGame).ToList();
         }
 
         public static async Task<List<SportLeague>> GetSportLeagues()

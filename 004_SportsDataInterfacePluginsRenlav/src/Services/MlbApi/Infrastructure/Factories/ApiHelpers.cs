@@ -40,10 +40,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services.MlbApi.Infrastructure
             => (gameFeed.GameData?.Status?.AbstractGameCode ?? "") == "L";
 
         public static bool IsGameFinal(GameFeed gameFeed)
-        {
-            string code = gameFeed.GameData?.Status?.AbstractGameCode;
-            return code == "F";
-        }
+            => gameFeed.GameData?.Status?.AbstractGameCode == "F";
 
         /// <summary>
         /// Null when the team is not in this game or the feed lists no probable pitcher for that
