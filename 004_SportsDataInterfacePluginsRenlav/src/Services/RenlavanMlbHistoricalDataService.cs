@@ -229,8 +229,8 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
                 if (splitType == SplitType.VersusLeftHandPitchers)
                 {
                     string pitcherSide = result.GetValue(i, "pitcherthrowinghandattimeofpa");
-                    // Rows against right-handed pitchers are stored under RighthandedRight instead
-                    // of RightHanded; every other row of this report keeps the RightHanded split.
+                    // Rows against right-handed pitchers are stored under VersusRightHandPitchers
+                    // instead; every other row of this report keeps the VersusLeftHandPitchers split.
                     if (pitcherSide == "RIGHT")
                     {
                         method.Invoke(result, i, player.Id, SplitType.VersusRightHandPitchers);

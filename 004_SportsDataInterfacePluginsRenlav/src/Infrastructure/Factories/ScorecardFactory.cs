@@ -76,7 +76,7 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Infrastructure.Factories
                             }
                         }
 
-                        // Position 12 in a lineup event adds a Hit entry for that player.
+                        // Position 12 in a lineup event adds a PinchRunner entry for that player.
                         if (position == 12)
                         {
                             CreateScorecardEntry(scorecards, ScorecardEntryType.PinchRunner, playerId, inningNumber);
