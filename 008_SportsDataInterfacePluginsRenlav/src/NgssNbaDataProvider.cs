@@ -27,8 +27,8 @@ namespace SportsDataInterface.Plugins.RenlavanNba
                 if (apiResponse == null)
                     continue;
 
-                var yesterdayUtc = dateTime.ToUniversalTime();
-                apiResponse.RemoveAll(x => x.GameTimeUtc < yesterdayUtc || x.GameTimeUtc > yesterdayUtc.AddDays(1));
+                var windowStartUtc = dateTime.ToUniversalTime();
+                apiResponse.RemoveAll(x => x.GameTimeUtc < windowStartUtc || x.GameTimeUtc > windowStartUtc.AddDays(1));
 
                 var gamesToAdd = apiResponse.Select(ScheduledGameFactory.Create).OrderBy(game => game.ScheduledDateTime).ToList();
                 foreach (var game in gamesToAdd)

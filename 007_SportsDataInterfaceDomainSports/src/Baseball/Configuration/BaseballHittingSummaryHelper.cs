@@ -144,7 +144,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
             // True when some non-positive at-bat drove in a run and at least one positive at-bat
             // exists. Those RBIs vanish when non-positive at-bats are filtered out below, so the
             // RBI stat is later appended to keep them.
-            bool onlyHomers = atBats.Any(ab => !ab.IsPositive && ab.Rbi > 0) && atBats.Any(ab => ab.IsPositive);
+            bool hasRbisFromNonPositiveAtBats = atBats.Any(ab => !ab.IsPositive && ab.Rbi > 0) && atBats.Any(ab => ab.IsPositive);
             // When there is any positive result, only positive at-bats are summarised. When there
             // are none, the outs are kept so the line is not empty.
             if (atBats.Any(ab => ab.IsPositive))
@@ -196,7 +196,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
                 string name = Format(atBats[0], true, false, 1);
                 // If the RBIs came from a non-positive at-bat, the plain name is used instead,
                 // because the expanded RBI wording would credit the RBIs to this hit.
-                if (atBats[0].IsPositive && onlyHomers)
+                if (atBats[0].IsPositive && hasRbisFromNonPositiveAtBats)
                 {
                     negOnly = false;
                     name = Format(atBats[0], false, false, 1);
@@ -262,7 +262,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
             }
 
             // game summary only
-            if (!addAfter && onlyHomers)
+            if (!addAfter && hasRbisFromNonPositiveAtBats)
             {
                 stats.Add(rbiStat);
             }

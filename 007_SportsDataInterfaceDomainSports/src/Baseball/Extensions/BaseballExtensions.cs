@@ -92,9 +92,9 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Extensions
 
             // Duplicate ids are removed and the first appearance is kept, in slot order. For
             // example, ids A, B, A, C become A, B, C, so lineup slot 3 is C.
-            var players1 = playerList.GroupBy(player => player.Id).Select(group => group.First()).ToList();
+            var uniquePlayers = playerList.GroupBy(player => player.Id).Select(group => group.First()).ToList();
             // A slot past the end of the deduplicated list gives null.
-            return lineupSlot > players1.Count ? null : players1[lineupSlot - 1];
+            return lineupSlot > uniquePlayers.Count ? null : uniquePlayers[lineupSlot - 1];
         }
 
         public static Player GetPlayerByDueupSlot(this Team team, int dueupSlot)
@@ -112,13 +112,13 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Extensions
                 {
                     // Slots with no active player are skipped, so a replaced starter is never
                     // matched by position.
-                    var slot1 = slot.Players?.FirstOrDefault(p => p.Player.IsActiveInBattingLineup)?.Player;
-                    if (slot1 == null)
+                    var activePlayer = slot.Players?.FirstOrDefault(p => p.Player.IsActiveInBattingLineup)?.Player;
+                    if (activePlayer == null)
                         continue;
 
                     // The position is compared without regard to case.
-                    if (string.Compare(slot1.Position, position, true) == 0)
-                        return slot1;
+                    if (string.Compare(activePlayer.Position, position, true) == 0)
+                        return activePlayer;
                 }
             }
 

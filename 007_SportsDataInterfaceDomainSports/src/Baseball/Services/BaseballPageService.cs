@@ -199,16 +199,16 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
             {
                 // for player vs player, parse two digit team-batter combinations
                 case PlayerComparisonType.PlayerVsPlayer:
-                    // The block must be exactly four characters, two for the team and two for the
-                    // batter, both kept as text. For example, "0112" gives team "01" and batter
-                    // "12". Any other length falls through to null.
+                    // The block must be exactly four characters, two for each player's jersey number,
+                    // both kept as text. For example, "0112" gives "01" and "12". Any other length
+                    // falls through to null.
                     if (match.Block.Length == 4)
                     {
-                        var team1 = match.Block.Substring(0, 2);
-                        var batter1 = match.Block.Substring(2, 2);
+                        var jerseyNumber1 = match.Block.Substring(0, 2);
+                        var jerseyNumber2 = match.Block.Substring(2, 2);
 
                         return new GamePlayerComparisonContext(this, _dataService, match.Index,
-                            playerComparisonPageProperties.UsePreferredTeam, team1, batter1);
+                            playerComparisonPageProperties.UsePreferredTeam, jerseyNumber1, jerseyNumber2);
                     }
                     break;
 
@@ -219,11 +219,11 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
                         // For example, block "312" gives lineup slot 3 and batter "12".
                         // Convert.ToInt32 throws a FormatException if the first character is not a
                         // digit.
-                        var team1 = Convert.ToInt32(match.Block.Substring(0, 1));
-                        var batter1 = match.Block.Substring(1, 2);
+                        var lineupSlot = Convert.ToInt32(match.Block.Substring(0, 1));
+                        var jerseyNumber = match.Block.Substring(1, 2);
 
                         return new GamePlayerComparisonContext(this, _dataService, match.Index,
-                            playerComparisonPageProperties.UsePreferredTeam, team1, batter1);
+                            playerComparisonPageProperties.UsePreferredTeam, lineupSlot, jerseyNumber);
 
                     }
 
@@ -370,19 +370,19 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
         private Team GetBattingOrPitchingTeam(bool batting)
         {
             var game = _dataService?.CurrentGameData;
-            var team1 = game?.AwayTeam;
-            var team2 = game?.HomeTeam;
+            var battingTeam = game?.AwayTeam;
+            var pitchingTeam = game?.HomeTeam;
 
 
             // Only "B" (bottom half) makes home the batting team. Any other value, including null,
             // keeps away batting and home pitching.
             if (game?.CurrentInningHalf == "B")
             {
-                team1 = game?.HomeTeam;
-                team2 = game?.AwayTeam;
+                battingTeam = game?.HomeTeam;
+                pitchingTeam = game?.AwayTeam;
             }
 
-            return batting ? team1 : team2;
+            return batting ? battingTeam : pitchingTeam;
         }
 
         /// <summary>
@@ -393,18 +393,18 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Services
         private Team GetPreferredTeam(bool isPreferred)
         {
             var game = _dataService?.CurrentGameData;
-            var team1 = game?.AwayTeam;
-            var team2 = game?.HomeTeam;
+            var opponent = game?.AwayTeam;
+            var preferredTeam = game?.HomeTeam;
 
             // Home is the preferred team unless the away team is the preferred one. The pair is
-            // swapped so that team2 always holds the preferred side and team1 its opponent.
-            if (SportUtils.IsPreferredTeam(team1))
+            // swapped so that preferredTeam always holds the preferred side and opponent the other.
+            if (SportUtils.IsPreferredTeam(opponent))
             {
-                team1 = game?.HomeTeam;
-                team2 = game?.AwayTeam;
+                opponent = game?.HomeTeam;
+                preferredTeam = game?.AwayTeam;
             }
 
-            return isPreferred ? team2 : team1;
+            return isPreferred ? preferredTeam : opponent;
         }
 
         /// <summary>

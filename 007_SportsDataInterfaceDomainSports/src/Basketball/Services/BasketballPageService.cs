@@ -238,17 +238,17 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Services
         {
             GameData gameData = _dataService?.CurrentGameData;
 
-            Team teamA = gameData?.AwayTeam;
-            Team teamB = gameData?.HomeTeam;
+            Team opponent = gameData?.AwayTeam;
+            Team preferredTeam = gameData?.HomeTeam;
 
-            if (SportUtils.IsPreferredTeam(teamA))
+            if (SportUtils.IsPreferredTeam(opponent))
             {
-                teamA = gameData?.HomeTeam;
-                teamB = gameData?.AwayTeam;
+                opponent = gameData?.HomeTeam;
+                preferredTeam = gameData?.AwayTeam;
             }
 
             // True returns the preferred team, false returns its opponent.
-            return isPreferred ? teamB : teamA;
+            return isPreferred ? preferredTeam : opponent;
         }
     }
 }

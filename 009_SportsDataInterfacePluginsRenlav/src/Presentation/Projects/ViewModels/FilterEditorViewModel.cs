@@ -333,12 +333,12 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Presentation.Projects.View
 
         private void UpdateFilteredItems()
         {
-            var isSearching = string.IsNullOrEmpty(this.SearchString);
+            var showAll = string.IsNullOrEmpty(this.SearchString);
             foreach (var itemViewModel in this.FilterValues)
             {
                 // Case-insensitive substring match on the value's label; an empty search makes
                 // every value visible.
-                itemViewModel.IsVisible = isSearching || itemViewModel.Model.Label.ToLower().Contains(this.SearchString.ToLower());
+                itemViewModel.IsVisible = showAll || itemViewModel.Model.Label.ToLower().Contains(this.SearchString.ToLower());
             }
         }
 
