@@ -404,8 +404,7 @@ namespace SportsDataInterface.Plugins.RenlavanNba.Services
                     // is not raised.
                     if ( SportType == SportType.Nba)
                     {
-                        var istStandings = RenlavanNbaDataProvider.GetStandings(SportType, SeasonYear, "IST").GetAwaiter().GetResult();
-                        _istStandings = istStandings;
+                        _istStandings = RenlavanNbaDataProvider.GetStandings(SportType, SeasonYear, "IST").GetAwaiter().GetResult();
                     }
                     OnStandingsUpdated();
                 }

@@ -357,9 +357,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
         /// </summary>
         public override string FormatStatCategory(IDataService dataService, string groupKey, string id, string property)
         {
-            var returnVal = base.FormatStatCategory(dataService, groupKey, id, property);
-
-            return returnVal;
+            return base.FormatStatCategory(dataService, groupKey, id, property);
         }
 
         public override string FormatStatSplit(IDataService dataService, string groupKey, string id, string property)

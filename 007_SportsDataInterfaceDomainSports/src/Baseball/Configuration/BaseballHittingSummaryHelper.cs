@@ -638,9 +638,7 @@ namespace SportsDataInterface.Domain.Sports.Baseball.Configuration
                 }
             }
 
-            var text = string.Join(", ", stats.Select(x => x.Name).ToArray());
-
-            return text;
+            return string.Join(", ", stats.Select(x => x.Name).ToArray());
         }
 
         public static string GetFirstAtBatSummary(HittingPerformance hitting)

@@ -96,8 +96,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
             string sectionKey = "BasketballPeriodFormatting";
             string propertyKey = $"{formattingKey}{style}Style";
             var formattingStyle = GetProperty<string>(sectionKey, propertyKey);
-            var cleanedPeriod = Formatting.FormatOrdinal(formattingStyle, formattingPeriod);
-            return cleanedPeriod;
+            return Formatting.FormatOrdinal(formattingStyle, formattingPeriod);
         }
 
         public string FormatPeriodState(string style, GameData gameData, bool includeGameClock)
@@ -231,8 +230,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
 
         public override string FormatStatCategory(IDataService dataService, string groupKey, string id, string property)
         {
-            var retVal = base.FormatStatCategory(dataService, groupKey, id, property);
-            return retVal;
+            return base.FormatStatCategory(dataService, groupKey, id, property);
         }
 
         public override string FormatStatSplit(IDataService dataService, string groupKey, string id, string property)
@@ -242,7 +240,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Configuration
             // Other services get the base text unchanged.
             if (dataService is IBasketballDataService sportService)
             {
-                var gameData = ((ISportDataService)sportService).CurrentGameData;
+                var gameData = sportService.CurrentGameData;
                 // With no current game, a null time is passed to FormatDayOrNight.
                 retVal = retVal.Replace("{dayornight}", FormattingManager.Instance.FormatDayOrNight(gameData?.ScheduledDateTime));
                 retVal = SportFormatting.FormatSeasonYears(retVal, "season", sportService.SeasonYears);

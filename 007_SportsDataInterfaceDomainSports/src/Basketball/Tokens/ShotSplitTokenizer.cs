@@ -201,8 +201,7 @@ namespace SportsDataInterface.Domain.Sports.Basketball.Tokens
         /// <returns>Shots by type</returns>
         private IEnumerable<ShotInformation> GetShotsByType(IEnumerable<ShotInformation> shots, string type)
         {
-            var result = shots.Where(shot => FilterShotByType(shot, type));
-            return result;
+            return shots.Where(shot => FilterShotByType(shot, type));
         }
 
         /// <summary>

@@ -37,12 +37,12 @@ namespace SportsDataInterface.Plugins.RenlavanReports.Domain.Tokens
                         {
                             // Negative outs are clamped to zero.
                             ipRawValue = Math.Max(0, ipRawValue);
-                            var v = ((double)ipRawValue / 3);
-                            var full = Math.Floor(v);
+                            var innings = ipRawValue / 3;
+                            var full = Math.Floor(innings);
                             var remaining = ipRawValue % 3;
                             // Whole innings plus leftover outs as a tenths digit, e.g. 20 outs
                             // gives 6 + 2/10 = 6.2.
-                            inningsPitched = full + ((double)remaining / 10);
+                            inningsPitched = full + (remaining / 10);
                         }
 
                         return BaseballFormattingManager.Instance.FormatInningsPitched(inningsPitched);
