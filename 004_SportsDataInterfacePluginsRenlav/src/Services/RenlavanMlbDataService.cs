@@ -95,8 +95,9 @@ namespace SportsDataInterface.Plugins.RenlavanMlb.Services
             }
         }
 
-        private readonly object _timerLock = new object();
         private void StopUpdateTimer() => _updateTimer.Stop();
+
+        private readonly object _timerLock = new object();
 
         /// <summary>
         /// AutoReset is false, so the timer is restarted only after UpdateData returns. Ticks
