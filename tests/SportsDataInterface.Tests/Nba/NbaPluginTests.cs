@@ -30,6 +30,10 @@ namespace SportsDataInterface.Tests.Nba
                 _nba.DataService.ScheduledGames.Select(x => (x.Id, x.AwayTeamName, x.HomeTeamName)));
             Assert.Contains(_nba.Web.Requests, x => x.Path == "/nba/production/v8/en/games/2024/10/22/schedule.json" && x.Query == "api_key=nba-key");
             Assert.Contains(_nba.Web.Requests, x => x.Host == "api.ngss.nba.com" && x.Path == "/Leagues/13/games" && x.Headers["x-api-key"] == "ngss-key");
+
+            // Paging options join the day's query.
+            await new ApiWrapper.Infrastructure.NgssApi.NgssNbaRepository("ngss-key").GetDailySchedule("13", NbaWiring.GameDay, limit: 5);
+            Assert.Contains(_nba.Web.Requests, x => x.Path == "/Leagues/13/games" && x.Query.StartsWith("FromDateUtc=") && x.Query.EndsWith("&Limit=5"));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace ApiWrapper.Infrastructure.NgssApi
 
         /// <summary>
         /// Options are added only when they differ from the service defaults, so a call with no
-        /// arguments sends a bare URL.
+        /// arguments sends a bare URL; an endpoint that has a query already gets them appended to it.
         /// </summary>
         protected async Task<ApiResponse<T>> GetDeserializedAsync<T>(string endpoint, int? limit = null, int? offset = null, bool responseOk = false, string format = "json")
         {
@@ -45,7 +45,7 @@ namespace ApiWrapper.Infrastructure.NgssApi
             if (format != "json")
                 options.Add("Format=" + format);
             if (options.Count > 0)
-                url = url + "?" + string.Join("&", options);
+                url = url + (url.Contains("?") ? "&" : "?") + string.Join("&", options);
             
 
             var response = await _httpClient.GetAsync(url).ConfigureAwait(false);
