@@ -112,7 +112,7 @@ namespace SportsDataInterface.Domain.Managers
 
         public IEnumerable<LogEntry> GetLogEntries() {
             lock (_lock) {
-                return _entries.Select(x => x);
+                return _entries.ToList();
             }
         }
 

@@ -101,10 +101,15 @@ namespace SportsDataInterface.Tests.Domain
             string entry = "entry " + System.Guid.NewGuid();
             LogEntry raised = null;
             System.EventHandler<LogEntryEventArgs> added = (s, e) => raised = e.Entry;
+            LogManager.Instance.LogMessage("tests", "Tests", "before " + entry);
             LogManager.Instance.LogEntryAdded += added;
             try
             {
+                // The entries a reader holds stay readable while another entry is logged.
+                using var reading = LogManager.Instance.GetLogEntries().GetEnumerator();
+                reading.MoveNext();
                 LogManager.Instance.LogError("tests", "Tests", entry);
+                while (reading.MoveNext()) { }
             }
             finally
             {

@@ -221,8 +221,7 @@ namespace SportsDataInterface.Tests.Mlb
         [Fact]
         public async Task Schedule_WhenTheApiAnswers404_IsEmptyAndTheErrorLogged()
         {
-            // Entries are read from the event: the list behind GetLogEntries is enumerated outside its lock,
-            // while the feed's timer keeps logging.
+            // Entries are read from the event, as the feed's timer keeps logging.
             var errors = new ConcurrentQueue<string>();
             EventHandler<LogEntryEventArgs> logged = (s, e) => { if (e.Entry.IsError) errors.Enqueue(e.Entry.Message); };
             LogManager.Instance.LogEntryAdded += logged;
