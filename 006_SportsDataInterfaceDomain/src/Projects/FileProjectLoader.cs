@@ -245,7 +245,8 @@ namespace SportsDataInterface.Domain.Projects
 
       /// <summary>
       /// A missing default project gives a new empty T. Any other failure asks the user: either
-      /// switch to the default path and get an empty T, or end the process.
+      /// switch to the default path and get the saved default project (an empty T when there is
+      /// none), or end the process.
       /// </summary>
       private T Deserialize<T>(string fileName, Type[] types)
       {
@@ -281,16 +282,19 @@ namespace SportsDataInterface.Domain.Projects
             var fullErrorMessage = GetFullErrorMessage(ex);
 
             var messageText = $"There was an error loading the selected project:\n\n{fileName}\n\n{fullErrorMessage}";
-            messageText += "\n\nPress Ok to load a default empty project or Cancel to exit the application.  It is strongly recommended that you exit the application and backup any critical files before continuing.";
+            messageText += "\n\nPress Ok to load the default project or Cancel to exit the application.  It is strongly recommended that you exit the application and backup any critical files before continuing.";
 
             LogManager.Instance.LogError("general", typeof(FileProjectLoader).Name, $"Unable to load project: {fullErrorMessage}");
 
             var applicationDialogService = DependencyManager.Instance.ResolveInstance<IApplicationDialogService>();
             if (applicationDialogService.ConfirmOkCancel(messageText, "Project Load Error"))
             {
-               // Only the path changes, so the unreadable file is left as it was. The next save
-               // writes the empty project to default.srdi.
+               // Only the path changes, so the unreadable file is left as it was. A saved default
+               // project is loaded from there; without one, the next save writes the empty project
+               // to default.srdi.
                UpdateProjectPath(DefaultProjectPath);
+               if (string.Compare(fileName, DefaultProjectPath, true) != 0 && File.Exists(DefaultProjectPath))
+                  return Deserialize<T>(DefaultProjectPath, types);
             }
             else
             {

@@ -71,6 +71,36 @@ namespace SportsDataInterface.Tests.Domain
         }
 
         [Fact]
+        public void UnreadableProject_OkLoadsTheSavedDefaultProject_AndLeavesItsFile()
+        {
+            var defaultPath = Path.Combine(AppContext.BaseDirectory, "projects", "default.srdi");
+            var saved = File.Exists(defaultPath) ? File.ReadAllBytes(defaultPath) : null;
+            var broken = Path.Combine(_folder, "broken.srdi");
+            File.WriteAllText(broken, "not a project");
+            try
+            {
+                var manager = new DefaultProjectManager();
+                _wiring.Dialogs.SaveFileName = defaultPath;
+                manager.SaveAs();
+                manager.ProjectContainer.PageFolders.Add(new PageFolder { Name = "Kept" });
+
+                manager.Load(broken);
+                manager.Save();
+
+                Assert.Equal(defaultPath, manager.ProjectLocation);
+                Assert.Contains(manager.ProjectContainer.PageFolders, x => x.Name == "Kept");
+                Assert.Contains("Kept", File.ReadAllText(defaultPath));
+            }
+            finally
+            {
+                if (saved == null)
+                    File.Delete(defaultPath);
+                else
+                    File.WriteAllBytes(defaultPath, saved);
+            }
+        }
+
+        [Fact]
         public void ProjectFormats_ComeFromTheProjectProperties_OrTheCallersDefault()
         {
             var properties = DomainWiring.ProjectManager.ProjectContainer.Properties;
