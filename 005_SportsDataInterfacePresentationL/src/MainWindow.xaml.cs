@@ -128,17 +128,13 @@ namespace SportsDataInterface.Presentation.Launcher
             if (_liveInsertsPoppedOut)
             {
                 // Closing the popout raises LiveInsertsPopoutView_Closed synchronously, which
-                // clears the flag, reinserts the tab and unhooks the popout's handlers before the
-                // lines below run.
+                // clears the flag, reinserts the tab, unhooks the popout's handlers and
+                // re-subscribes the main window's before the lines below run.
                 _liveInsertsPopoutView?.Close();
                 _liveInsertsPopoutView = null;
 
+                // The Closed handler has already reinserted the tab, so SelectTab can find it.
                 SelectTab("Live Inserts");
-                // Re-subscribe the main window's handlers that were removed when the popout
-                // opened. The Closed handler has already reinserted the tab, so SelectTab can find
-                // it.
-                PreviewKeyDown += MainWindow_PreviewKeyDown;
-                IsKeyboardFocusWithinChanged += KeyboardFocusWithinChanged;
             }
             else
             {
@@ -244,6 +240,10 @@ namespace SportsDataInterface.Presentation.Launcher
                 _liveInsertsPopoutView.IsKeyboardFocusWithinChanged -= KeyboardFocusWithinChanged;
                 _liveInsertsPopoutView = null;
             }
+
+            // Re-subscribe the main window's handlers that were removed when the popout opened.
+            PreviewKeyDown += MainWindow_PreviewKeyDown;
+            IsKeyboardFocusWithinChanged += KeyboardFocusWithinChanged;
         }
 
         private void AddPluginTab(IPluginTab pluginFeature)
